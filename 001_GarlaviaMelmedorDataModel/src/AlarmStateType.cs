@@ -1,0 +1,12 @@
+namespace Garlavia.Melmedor.DataModel
+{
+    /// <summary>
+    /// Value 1 is not defined; a stored 1 maps to no named state.
+    /// </summary>
+    public enum AlarmStateType
+    {
+        Invalid = 0,
+        AlarmSet = 2,
+        AlarmClear = 3,
+    }
+}

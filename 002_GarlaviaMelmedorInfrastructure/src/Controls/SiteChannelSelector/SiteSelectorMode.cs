@@ -1,0 +1,12 @@
+namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
+{
+    /// <summary>
+    /// Controls whether the selector allows one site, several, or both.
+    /// </summary>
+    public enum SiteSelectorMode
+    {
+        FullComponent,
+        SingleSiteOnly,
+        MultiSiteOnly
+    }
+}

@@ -1,0 +1,34 @@
+using System.Windows;
+using System.Windows.Input;
+
+namespace Garlavia.Melmedor.FL900.Dialogs.AV9000
+{
+    public partial class SiteMultCalcDialogView : Window
+    {
+        public SiteMultCalcDialogView()
+        {
+            this.InitializeComponent();
+
+            this.ViewTitleBar.MouseDown += this.OnViewTitleBarMouseDown;
+        }
+
+        /// <summary>
+        /// Handle mouse down event on the title bar to either restore the window or drag the window as required
+        /// </summary>
+        private void OnViewTitleBarMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            // A double click only returns the window to its normal state, so a maximised dialog
+            // can be restored from its own title bar.
+            if (e.ClickCount == 2)
+            {
+                this.WindowState = WindowState.Normal;
+            }
+            else if (e.ChangedButton == MouseButton.Left)
+            {
+                // DragMove is only valid while the left button is down, hence the button check
+                // before calling it.
+                this.DragMove();
+            }
+        }
+    }
+}
