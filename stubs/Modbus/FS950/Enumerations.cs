@@ -1,0 +1,1033 @@
+// Replaces the enumerations of the maker's instrument library MELMEDORModbus (FL1500 side), which is not
+// available: every member name the callers use, each a distinct value unless noted.
+namespace Modbus.Garlavia.FS950
+{
+    public enum FS950InstrumentSensorIds
+    {
+        FloDarId = 0,
+    }
+
+    public enum FS950SensorIds
+    {
+        UltraSonicId = 0,
+    }
+}
+
+namespace Modbus.Garlavia.FS950.Enumerations
+{
+    public enum AlarmType
+    {
+        ChannelAlarm = 0,
+        Measurement = 1,
+        SystemAlarm = 2,
+    }
+
+    public enum Av9000ApplicationPresetType
+    {
+        OpenChannel = 0,
+        Pressurized_180 = 1,
+    }
+
+    public enum Av9000DiagnosticsModeType
+    {
+        AsymmetricSpectra = 0,
+        CompleteCombination = 1,
+        CtsValues = 2,
+        EchoShot = 3,
+        ExtendedAll = 4,
+        ExtendedSpectra = 5,
+        Hirschmean = 6,
+        LowVelocityResonance = 7,
+        Normal = 8,
+        StaffPlateTest = 9,
+        SurfaceTest = 10,
+        Temperature = 11,
+        TimeSeries = 12,
+    }
+
+    public enum Av9000QualityParameterType
+    {
+        None = 0,
+        ProbeEcho = 1,
+        Score = 2,
+        ScrDb = 3,
+        SnrDb = 4,
+        Temperature = 5,
+        TransmitQuality = 6,
+        VelocityCooked = 7,
+        VelocityRaw = 8,
+    }
+
+    public enum Av9000ScaleSelectType
+    {
+        Best = 0,
+        Cumulative = 1,
+        FFT_Scale_5 = 2,
+        Fvs = 3,
+        Manual = 4,
+        Scale3 = 5,
+        Scale4 = 6,
+        Scale5 = 7,
+        StdAuto = 8,
+    }
+
+    public enum Av9000TargetSetsType
+    {
+        FifteenTargets = 0,
+        FiveTargets = 1,
+        Golay_Code = 2,
+        NoTargets = 3,
+        RejectDrops = 4,
+        RejectNone = 5,
+        RejectSpikeAndDrop = 6,
+        RejectSpikes = 7,
+        TenTargets = 8,
+    }
+
+    public enum BacklightIntensityLevelType
+    {
+        None = 0,
+    }
+
+    public enum BaudRateType
+    {
+        Baud115200 = 0,
+    }
+
+    public enum BubblerRateType
+    {
+        BubbleEvery300Seconds = 0,
+        BubbleEvery30Minutes = 1,
+        BubbleEvery30Seconds = 2,
+        BubbleEvery60Minutes = 3,
+        BubbleEvery60Seconds = 4,
+        pumpTimes10 = 5,
+        pumpTimes15 = 6,
+        pumpTimes3 = 7,
+        pumpTimes30 = 8,
+        pumpTimes5 = 9,
+    }
+
+    public enum CallInterval
+    {
+        FifteenMinutes = 0,
+        Minutes10 = 1,
+        Minutes12 = 2,
+        Minutes120 = 3,
+        Minutes1440 = 4,
+        Minutes15 = 5,
+        Minutes180 = 6,
+        Minutes240 = 7,
+        Minutes30 = 8,
+        Minutes360 = 9,
+        Minutes5 = 10,
+        Minutes6 = 11,
+        Minutes60 = 12,
+        Minutes720 = 13,
+    }
+
+    public enum ChangedFlags
+    {
+        None = 0,
+    }
+
+    public enum ChannelAlarmTriggerType
+    {
+        None = 0,
+        Calibrate = 1,
+        Hi = 2,
+        High = 3,
+        Low = 4,
+        Rain1 = 5,
+        Rate = 6,
+        Setpoint = 7,
+    }
+
+    public enum ChannelSourceType
+    {
+        // Composite4..Composite24 name the sensor ports 1..4, as Port1..Port4 do.
+        None = 0,
+        Algorithm = 10,
+        Analog = 11,
+        Analog1 = 12,
+        Analog2 = 13,
+        BatteryModule = 14,
+        Calibration = 15,
+        Channel1 = 16,
+        Channel2 = 17,
+        Channel3 = 18,
+        Channel4 = 19,
+        CommunicationModule1 = 20,
+        CommunicationModule2 = 21,
+        CommunicationModule3 = 22,
+        Composite12 = 3,
+        Composite24 = 4,
+        Composite4 = 1,
+        Composite8 = 2,
+        FloDarPm = 23,
+        FloDarPro = 24,
+        Internal = 25,
+        Invalid = 26,
+        IO9000 = 27,
+        IOInput1 = 28,
+        IOInput2 = 29,
+        IOInput3 = 30,
+        IOInput4 = 31,
+        IOPort = 32,
+        Logger = 33,
+        LowPass = 34,
+        NotInstalled = 35,
+        pHmV = 36,
+        pHmVln1 = 37,
+        pHmVln2 = 38,
+        pHmVln3 = 39,
+        Port1 = 1,
+        Port2 = 2,
+        Port3 = 3,
+        Port4 = 4,
+        Pulse1 = 40,
+        Pulse2 = 41,
+        RadarPm = 42,
+        RadarPro = 43,
+        Raw = 44,
+        SensorCh1 = 45,
+        SensorCh2 = 46,
+        SensorCh3 = 47,
+        SensorCh4 = 48,
+        SensorPort1 = 49,
+        SensorPort2 = 50,
+        SensorPort3 = 51,
+        SensorPort4 = 52,
+        Signature1 = 53,
+        Signature2 = 54,
+        Signature3 = 55,
+        Signature4 = 56,
+        Undefined = 57,
+        Utility = 58,
+        ZeroOffset = 59,
+    }
+
+    public enum ChannelType
+    {
+        ChannelOff = 0,
+        AI1 = 1,
+        AnalogInput0_20Milliamps = 2,
+        AnalogInputA = 3,
+        AnalogInputA0_20Milliamps = 4,
+        AnalogInputB = 5,
+        AnalogInputB0_20Milliamps = 6,
+        AnalogInputOnBoard = 7,
+        AvgVelocity = 8,
+        Battery = 9,
+        Bins = 10,
+        Bubbler = 11,
+        Conductivity1 = 12,
+        Depth = 13,
+        DepthAndPH = 14,
+        DigitalInput3 = 15,
+        DirectionDownstream = 16,
+        DirectionInvalid = 17,
+        DirectionLeft = 18,
+        DirectionME = 19,
+        DirectionMW = 20,
+        DirectionNE = 21,
+        DirectionNW = 22,
+        DirectionRight = 23,
+        DirectionSW = 24,
+        DirectionUpstream = 25,
+        Distance = 26,
+        Distance1 = 27,
+        DistanceReadingCount1 = 28,
+        DistanceToSurface = 29,
+        eCT_Flow = 30,
+        eCT_Level = 31,
+        eCT_Velocity = 32,
+        ExternalInputFlowRate = 33,
+        ExternalInputVolume = 34,
+        Flow = 35,
+        Flow1 = 36,
+        FlowComp = 37,
+        FlowN = 38,
+        FlowNEast = 39,
+        FlowNWest = 40,
+        FlowRate = 41,
+        FlowStdInvalid = 42,
+        FlumeU = 43,
+        Gain1 = 44,
+        GpIoAnalogInput0 = 45,
+        GpIoAnalogInput1 = 46,
+        Head = 47,
+        IndicatorTurbulence = 48,
+        IndicatorVeness = 49,
+        InternalAnalogInput = 50,
+        IntervalRainfall = 51,
+        IO9000InputChannelA = 52,
+        IO9000InputChannelB = 53,
+        IO9001 = 54,
+        IO9002 = 55,
+        Level = 56,
+        Level1 = 57,
+        LevelAV = 58,
+        LevelMain = 59,
+        LevelOn = 60,
+        LevelRate = 61,
+        MaximumDistance1 = 62,
+        MeasuredLevel = 63,
+        MeasuredSurfaceVelocity = 64,
+        MeasuredSVSVelocity = 65,
+        MeasuredVelocity = 66,
+        MeasurementRate = 67,
+        MinimumDistance1 = 68,
+        ModemSignalQuality = 69,
+        ModemSignalStrength = 70,
+        MONITORIO9000AI1 = 71,
+        MONITORIO9000AI2 = 72,
+        MONITORSYSTEMANALOGINPUT = 73,
+        Nos1 = 74,
+        OpenChannelFlow = 75,
+        pH = 76,
+        PH1 = 77,
+        PlatformDistance = 78,
+        Pmr1 = 79,
+        PointVelocity = 80,
+        PowerSupply = 81,
+        Rain = 82,
+        Rain1 = 83,
+        RawLevel1 = 84,
+        ResultantDir = 85,
+        SurchargeLevel1 = 86,
+        SurchargeVelocity1 = 87,
+        SurfaceVelocity1 = 88,
+        Surge = 89,
+        Tank = 90,
+        Temperature = 91,
+        Temperature1 = 92,
+        TenthArea = 93,
+        TenthFlow = 94,
+        TenthFlow2 = 95,
+        TenthTotalizeFlow = 96,
+        TenthVolume = 97,
+        TenthVolume2 = 98,
+        TenthVolume3 = 99,
+        Totalizer = 100,
+        UltrasonicLevel = 101,
+        Velocity = 102,
+        Velocity1 = 103,
+        Velocity2 = 104,
+        VelocityAV = 105,
+        VelocityCalc = 106,
+        VelocityEast = 107,
+        VelocityInvalid = 108,
+        VelocityNorth = 109,
+        VelocityRate = 110,
+        VelocityWest = 111,
+        Volume1 = 112,
+        VolumeCalc = 113,
+        WaterHead = 114,
+        WaterVelocity = 115,
+        WFlow = 116,
+        ChannelTypeT982DistanceSingle = 117,
+        ChannelTypeT982Velocity = 118,
+        ChannelTypeT982Flow = 119,
+        ChannelTypeT982Temperature = 120,
+        ChannelTypeT982Rain = 121,
+        ChannelTypeT982DistanceDual = 122,
+        ChannelTypeT982MinDistanceDual = 123,
+        ChannelTypeT982DistanceFilter = 124,
+        ChannelTypeT982MinVelocity = 125,
+        ChannelTypeT982AvgVelocity = 126,
+        Rainfall = 127,
+        Volume = 128,
+    }
+
+    public enum CommProtocol
+    {
+        Ascii = 0,
+    }
+
+    public enum DataUnitType
+    {
+        Excel = 0,
+        Measurement = 1,
+    }
+
+    public enum DigitalInputPowerSourceType
+    {
+        CustomerProvided = 0,
+        Internal = 1,
+    }
+
+    public enum DigitalInputTriggerType
+    {
+        High = 0,
+        Low = 1,
+    }
+
+    public enum EndianOrderType
+    {
+        None = 0,
+    }
+
+    public enum FileID
+    {
+        AppFlash = 0,
+        SmartSensor = 1,
+    }
+
+    public enum FileLogRecordType
+    {
+        Cyclops = 0,
+        Encoder4To20mA = 1,
+        Flo = 2,
+        FloDar = 3,
+        FlowSensor = 4,
+        LevelSensor = 5,
+        pH = 6,
+        RainGauge = 7,
+        Sampler = 8,
+        SVS = 9,
+        Tote3 = 10,
+        US9000 = 11,
+    }
+
+    public enum FileSectionType
+    {
+        AlarmLog = 0,
+        DataLog = 1,
+        DataLogHeader = 2,
+        EventLog = 3,
+        FileLog = 4,
+        GeneralSettings = 5,
+        Info = 6,
+        MfgSettings = 7,
+        ProgramSettings = 8,
+        SampleLog = 9,
+    }
+
+    public enum FileType
+    {
+        AlarmLog = 0,
+        DataLog = 1,
+        EventLog = 2,
+        FileLog = 3,
+        GeneralSettings = 4,
+        InstrumentFirmware = 5,
+        MfgSettings = 6,
+        Port1DiagnosticData = 7,
+        Port2DiagnosticData = 8,
+        Port3DiagnosticData = 9,
+        Port4DiagnosticData = 10,
+        ProgramSettings = 11,
+        SampleLog = 12,
+    }
+
+    public enum FloDarSvsSourceType
+    {
+        None = 0,
+        AutodetedOrigin = 1,
+        eNone = 2,
+        eSvs1 = 3,
+        eSvs2 = 4,
+        eSvs3 = 5,
+        eSvs4 = 6,
+        Invalid = 7,
+        Logger = 8,
+        NoValue = 9,
+        Port1 = 10,
+        Port2 = 11,
+        Port3 = 12,
+        Port4 = 13,
+    }
+
+    public enum FloDarUltrasonicSensorType
+    {
+        ex100_100khz = 0,
+        ex50_50khz = 1,
+        LongRange = 2,
+        MAXSONAR = 3,
+        SONARRANGER = 4,
+        Standard = 5,
+    }
+
+    public enum FloDarVelocityMethodType
+    {
+        DirectMeanValue = 0,
+        Efficiency = 1,
+        Independent = 2,
+        Secondary = 3,
+        VelocityMultiplier = 4,
+    }
+
+    public enum FlowSourceType
+    {
+        None = 0,
+    }
+
+    public enum InstrumentId
+    {
+        FL1500 = 0,
+    }
+
+    public enum InstrumentIdType
+    {
+        None = 0,
+        FL1500FaradayTrans1 = 1500,
+    }
+
+    public enum InstrumentTypes
+    {
+        FL1500FaradayTrans1 = InstrumentIdType.FL1500FaradayTrans1,
+    }
+
+    public enum LogChannelSourceType
+    {
+        NotInstalled = 0,
+        Disabled = 1,
+    }
+
+    public enum LoggingIntervalType
+    {
+        Every5Min = 0,
+        FifteenMinutes = 1,
+        Minute1 = 2,
+        Minute10 = 3,
+        Minute12 = 4,
+        Minute15 = 5,
+        Minute2 = 6,
+        Minute20 = 7,
+        Minute3 = 8,
+        Minute30 = 9,
+        Minute4 = 10,
+        Minute5 = 11,
+        Minute6 = 12,
+        Minute60 = 13,
+    }
+
+    public enum LoopPowerType
+    {
+        LoopPowerChild = 0,
+        LoopPowerParent = 1,
+    }
+
+    public enum LoopScaleType
+    {
+        LoopScaleT0To20 = 0,
+        LoopScaleT4To20 = 1,
+        LoopType0to20 = 2,
+        LoopType4to20 = 3,
+        mA0to20 = 4,
+        mA4to20 = 5,
+    }
+
+    public enum ManufacturerIdType
+    {
+        None = 0,
+    }
+
+    public enum MeasurementMethod
+    {
+        FromBottom = 0,
+    }
+
+    public enum MechanicalTotalizerFlowSourceType
+    {
+        FlowChannel1 = 0,
+        FlowChannel2 = 1,
+        FlowChannel3 = 2,
+        FlowChannel4 = 3,
+        FlowChannelA = 4,
+        FlowChannelB = 5,
+        FlowChannelInternal = 6,
+        InternalAnalogInputOverrange = 7,
+        IO9000AIP1Overrange = 8,
+        IO9000AIP2Overrange = 9,
+        NoSource = 10,
+        NotApplicable = 11,
+        Port1Overrange = 12,
+        Port2Overrange = 13,
+        Port3Overrange = 14,
+        Port4Overrange = 15,
+    }
+
+    public enum MedianFilterSizeType
+    {
+        None = 0,
+        Disabled = 1,
+        ElevenSamples = 2,
+        Filter11 = 3,
+        Filter3 = 4,
+        Filter5 = 5,
+        Filter7 = 6,
+        Filter9 = 7,
+        FiveSamples = 8,
+        N11Surface = 9,
+        N3Surface = 10,
+        N5Surface = 11,
+        N7Surface = 12,
+        N9Surface = 13,
+        NineSamples = 14,
+        NoFilter = 15,
+        Off = 16,
+        SevenSamples = 17,
+        ThreeSamples = 18,
+    }
+
+    public enum MemoryMode
+    {
+        Wrap = 0,
+    }
+
+    public enum ModelType
+    {
+        Unknown = 0,
+        Advanced = 1,
+        Basic = 2,
+        FL1500 = 3,
+        FS950 = 4,
+    }
+
+    public enum ModemType
+    {
+        None = 0,
+        AirLinkGsm = 1,
+        AirLinkMc55 = 2,
+        Detecting = 3,
+        Dialup = 4,
+        Disabled = 5,
+        EV3Verizon = 6,
+        GPRS = 7,
+        H5GPRS = 8,
+        NotDetected = 9,
+        NotInstalled = 10,
+        NotSupported = 11,
+        Sprint = 12,
+        Verizon = 13,
+    }
+
+    public enum ParityType
+    {
+        None = 0,
+        Even = 1,
+        Odd = 2,
+    }
+
+    public enum PowerSupplyStatusType
+    {
+        None = 0,
+    }
+
+    public enum PrimaryDeviceStatusType
+    {
+        Failure = 0,
+    }
+
+    public enum RainMode
+    {
+        NotSupported = 0,
+    }
+
+    public enum SampleResultType
+    {
+        Failed = 0,
+        Success = 1,
+    }
+
+    public enum SensorPortType
+    {
+        SensorType = 0,
+    }
+
+    public enum SensorType
+    {
+        None = 0,
+        Area_Velocity = 1,
+        AV9000 = 2,
+        Av9000 = 3,
+        Av9000SmartSensor = 4,
+        BL = 5,
+        BL900 = 6,
+        Bl900 = 7,
+        BL9000 = 8,
+        bubbler = 9,
+        CO = 10,
+        DetectInProgress = 11,
+        FL900Controller = 12,
+        flo_tote_3 = 13,
+        FloDar = 14,
+        FloDarPro = 15,
+        FloTote = 16,
+        FloTote3 = 17,
+        FloTote_ID = 18,
+        FlowStick = 19,
+        FS950 = 20,
+        FS950Transducer = 21,
+        GammaFlowStick = 22,
+        InProcessOfDetecting = 23,
+        IO9000 = 24,
+        IO_9000_AI = 25,
+        IS = 26,
+        KBand = 27,
+        Laser = 28,
+        LevelRadarAcoustic = 29,
+        Logger = 30,
+        LU = 31,
+        MultitrodeSmall4Inch = 32,
+        MultitrodeSmall6Inch = 33,
+        NONE = 34,
+        NoSensorPresent = 35,
+        NotDetected = 36,
+        NotReady = 37,
+        OnLineTransducer = 38,
+        Optimizer350 = 39,
+        PC = 40,
+        pH = 41,
+        PH = 42,
+        Ph = 43,
+        ph_orp = 44,
+        PortableSmall = 45,
+        pulse_area_velocity = 46,
+        Reserved = 47,
+        SAMPLER = 48,
+        Sensor12Inch = 49,
+        Sensor12Inch1Mhz = 50,
+        Sensor12Inch2Mhz = 51,
+        Sensor24Inch = 52,
+        Sensor24Inch05 = 53,
+        Sensor2Inch = 54,
+        Sensor6Inch1Mhz = 55,
+        Sensor6Inch2Mhz = 56,
+        Simulator = 57,
+        SINGLE_AI_MODULE = 58,
+        SVS = 59,
+        Svs = 60,
+        Tote3 = 61,
+        tri_beam = 62,
+        TU = 63,
+        UBand = 64,
+        Ultrasonic2 = 65,
+        Unknown = 66,
+        UnknownSensor = 67,
+        Unsupported = 68,
+        US9000 = 69,
+        Us9000 = 70,
+        us9000_pulse = 71,
+        VE = 72,
+        WAs = 73,
+        WS10 = 74,
+        XBand = 75,
+        NotAssigned = 76,
+        Ultrasonic = 77,
+        P3n = 78,
+        P4n = 79,
+        P5n = 80,
+        Pb3n = 81,
+        Pb4n = 82,
+        Pb5n = 83,
+        pHa = 84,
+        FloToteChemicalDoser = 85,
+        FL1500 = 86,
+        ModularFlow = 87,
+        Submerged = 88,
+        AreaVel = 89,
+        Rain = 90,
+        Flo = 91,
+        Cyclops = 92,
+        FloDaarSampTCSSpot = 93,
+        PortableAv9000 = 94,
+        PhOrpAmmonia = 95,
+        US900X = 96,
+    }
+
+    public enum SystemAlarmSourceType
+    {
+        NotInstalled = 0,
+        InternalDiginput1 = 1,
+        InternalDiginput2 = 2,
+        InternalDigitalInput1 = 3,
+        InternalDigitalInput2 = 4,
+        InternalDigitalInputAlarm1 = 5,
+        InternalDigitalInputAlarm2 = 6,
+        Invalid = 7,
+        Io9000Diginput1 = 8,
+        Io9000Diginput2 = 9,
+        Io9000Diginput3 = 10,
+        Io9000Diginput4 = 11,
+        IO9000DigitalInput1 = 12,
+        IO9000DigitalInput2 = 13,
+        IO9000DigitalInput3 = 14,
+        IO9000DigitalInput4 = 15,
+        IO9000DigitalInputAlarm1 = 16,
+        IO9000DigitalInputAlarm2 = 17,
+        IO9000DigitalInputAlarm3 = 18,
+        IO9000DigitalInputAlarm4 = 19,
+        LowMainPower = 20,
+        LowMainPowerAlarm = 21,
+        MainPower = 22,
+        NONE = 23,
+        NotConfigured = 24,
+        SensorIDError = 25,
+        SensorLowPower = 26,
+        SensorSerialCoomError = 27,
+        SensorTimeout = 28,
+        SensorTimeOut = 29,
+        SensorTimeoutAlarm = 30,
+    }
+
+    public enum TimeFormatType
+    {
+        None = 0,
+    }
+
+    public enum TimeZoneType
+    {
+        Afghanistan = 0,
+        Alaskan = 1,
+        Arab = 2,
+        Arabian = 3,
+        Arabic = 4,
+        Argentina_Uruguay = 5,
+        Armenian = 6,
+        Atlantic = 7,
+        AUS_Central = 8,
+        AUS_East = 9,
+        Azerbaijan = 10,
+        Azores = 11,
+        Canada_Central = 12,
+        Cape_Verde = 13,
+        Caucasus = 14,
+        Cen_Australia = 15,
+        Central = 16,
+        Central_America = 17,
+        Central_Asia = 18,
+        Central_Europe = 19,
+        Central_Pacific = 20,
+        China = 21,
+        Dateline = 22,
+        E_Australia = 23,
+        East_Africa = 24,
+        Egypt = 25,
+        Europe_Central = 26,
+        Fiji = 27,
+        FLE = 28,
+        Georgian = 29,
+        GMT = 30,
+        Greenland = 31,
+        GTB = 32,
+        Hawaiian = 33,
+        India = 34,
+        Iran = 35,
+        Israel = 36,
+        Japan = 37,
+        Jordan = 38,
+        Kaliningrad_RTZ1 = 39,
+        Korea = 40,
+        Mexico_Mountain = 41,
+        Mexico_Pacific = 42,
+        Mid_Atlantic = 43,
+        Middle_East = 44,
+        Montevideo = 45,
+        Mountain = 46,
+        MX_SA_Western = 47,
+        Myanmar = 48,
+        N_Central_Asia = 49,
+        Namibia = 50,
+        Nepal = 51,
+        New_Zealand = 52,
+        Newfoundland = 53,
+        North_Central_Asia = 54,
+        North_East_Asia = 55,
+        Pacific_SA = 56,
+        Pakistan = 57,
+        Romance = 58,
+        Russian_RTZ2 = 59,
+        SA_Eastern = 60,
+        SA_Pacific = 61,
+        SA_Western = 62,
+        Samoa = 63,
+        Singapore = 64,
+        South_Africa = 65,
+        South_East_Asia = 66,
+        Sri_Lanka = 67,
+        Taipei = 68,
+        Tasmania = 69,
+        US_Central = 70,
+        US_East = 71,
+        US_Eastern = 72,
+        US_Mountain = 73,
+        US_Mountain_No_DST = 74,
+        US_Pacific = 75,
+        Venezuela = 76,
+        Vladivostok = 77,
+        W_Australia = 78,
+        W_Europe = 79,
+        West_Asia = 80,
+        West_Central = 81,
+        West_Pacific = 82,
+        Yakutsk = 83,
+    }
+
+    public enum TotalizerScalingFactorType
+    {
+        OneHundredGallons = 0,
+        ScalingFactorHundreds = 1,
+        ScalingFactorHundreths = 2,
+        ScalingFactorNone = 3,
+        ScalingFactorOnes = 4,
+        ScalingFactorTens = 5,
+        ScalingFactorTenThousandths = 6,
+        ScalingFactorTenths = 7,
+        ScalingFactorThousandths = 8,
+        X1 = 9,
+        X10 = 10,
+        X100 = 11,
+        X1000 = 12,
+        X10000 = 13,
+        X100000 = 14,
+        X1000000 = 15,
+        X100000000_10 = 16,
+        X10000000_10 = 17,
+        X1000000_10 = 18,
+        X100000_10 = 19,
+        X10000_10 = 20,
+        X1000_10 = 21,
+        X100_10 = 22,
+        X10_10 = 23,
+        X_0_1 = 24,
+    }
+
+    public enum UnitType
+    {
+        None = 0,
+        AbsPressPsi = 1,
+        BoltPreload_Lb = 2,
+        BoltPreload_N = 3,
+        Cf2 = 4,
+        Cfh = 5,
+        Cfs = 6,
+        Counts = 7,
+        CubicMetersPerSecond = 8,
+        Degc = 9,
+        Degf = 10,
+        DegreesPh = 11,
+        fsaNONE = 12,
+        Ft = 13,
+        Ft_sec2 = 14,
+        Gal = 15,
+        Gph = 16,
+        Gpm = 17,
+        Gps = 18,
+        In = 19,
+        invalid = 20,
+        InvalidUnit = 21,
+        kHz = 22,
+        KiloKgForce_m = 23,
+        KiloNewton_m = 24,
+        Kpa = 25,
+        LbForce_Feet = 26,
+        M = 27,
+        M3 = 28,
+        Mg_l = 29,
+        Mgd = 30,
+        Mgh = 31,
+        Mld = 32,
+        Mm = 33,
+        Mmcm = 34,
+        MmH2O = 35,
+        MmHg = 36,
+        Mpa = 37,
+        Nm = 38,
+        NoUnits = 39,
+        Ohm_m = 40,
+        Percent = 41,
+        pH = 42,
+        PS = 43,
+        s = 44,
+        scf = 45,
+        TON = 46,
+        Undefined = 47,
+        Unitless = 48,
+        unknown = 49,
+        US = 50,
+        USGallons = 51,
+        // Velocity and litre units the unit lists need.
+        Fps = 52,
+        Mps = 53,
+        Lps = 54,
+    }
+
+    public enum Us9000GainProfileType
+    {
+        FreeAirHigh = 0,
+        FreeAirLow = 1,
+        FreeAirMid = 2,
+        Profile0 = 3,
+        Profile1 = 4,
+        Profile2 = 5,
+        Profile3 = 6,
+        Profile4 = 7,
+        Profile5 = 8,
+        StillingTubeHigh = 9,
+        StillingTubeLow = 10,
+        StillingTubeMid = 11,
+    }
+
+    public enum Us9000SensorType
+    {
+        Downlooking = 0,
+        InPipe = 1,
+        OpenChannel = 2,
+        PipeFlow = 3,
+        Q45 = 4,
+        Q70 = 5,
+    }
+
+    public enum VelocityInputSourceType
+    {
+        None = 0,
+        A0Internal = 1,
+        A1__Ai1 = 2,
+        A4__Ai4 = 3,
+        AnalogInputA = 4,
+        AnalogInputB = 5,
+        AnalogInputOnBoard = 6,
+        AnalogPort1 = 7,
+        AnalogPort4 = 8,
+        NotInstalled = 9,
+        Port1 = 10,
+        Port2 = 11,
+        Port3 = 12,
+        Port4 = 13,
+        Port5 = 14,
+        Port6 = 15,
+        Port7 = 16,
+    }
+
+    public enum pHAcFrequencyType
+    {
+        Hz50 = 0,
+        Hz60 = 1,
+    }
+
+    public enum pHPowerModeType
+    {
+        AlwaysOn = 0,
+        Mode4To20mA = 1,
+        ModeSleep = 2,
+        PowerCycled = 3,
+    }
+}
+
+namespace Modbus.Garlavia.FS950.ProgramSettings
+{
+    public enum ErrorTriggerFlags
+    {
+        None = 0,
+    }
+
+    public enum TableColumns
+    {
+        Area = 0,
+        Level = 1,
+    }
+}
+
