@@ -8,5 +8,6 @@ namespace Garlavia.Melmedor.DataModel
         Invalid = 0,
         AlarmSet = 2,
         AlarmClear = 3,
+        UnknownAlarmState = 4,
     }
 }

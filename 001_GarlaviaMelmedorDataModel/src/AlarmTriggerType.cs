@@ -11,5 +11,6 @@ namespace Garlavia.Melmedor.DataModel
         High = 2,
         HighHigh = 3,
         Rate = 4,
+        UnknownTrigger = 5,
     }
 }

@@ -11,6 +11,11 @@ namespace Garlavia.Melmedor.DataModel
         /// </summary>
         FL900 = 38, // DO NOT CHANGE the decimal value for instrument type - this variable is stored in the database
         AS950 = 133, // DO NOT CHANGE the decimal value for instrument type - this variable is stored in the database
-        FS950 = 134 // DO NOT CHANGE the decimal value for instrument type - this variable is stored in the database
+        FS950 = 134, // DO NOT CHANGE the decimal value for instrument type - this variable is stored in the database
+        FAST = 135,
+
+        // Other names: Undefined is Unknown; FL1500 is the FS950 instrument the FS950 driver serves.
+        Undefined = Unknown,
+        FL1500 = FS950,
     }
 }

@@ -14,6 +14,15 @@ namespace Garlavia.Melmedor.DataModel
         MultiTechEv3Verizon = 6,
         MultiTechH5Gprs = 7,
         Lat3Att = 8,
-        Lvw3Verizon = 9
+        Lvw3Verizon = 9,
+        BaseModem = 10,
+        CDMAAnalog = 11,
+        Digi = 12,
+        ExternalUSR = 13,
+        GPRSMarconi = 14,
+        GPRSTelit = 15,
+        Hughes9502 = 16,
+        Iridium = 17,
+        PremierEvo = 18,
     }
 }

@@ -36,5 +36,28 @@ namespace Garlavia.Melmedor.DataModel
         /// </summary>
         Bl9000 = 10,
         Io9000 = 11,
+
+        // New sensors and detection states.
+        DetectInProgress = 12,
+        FloDarPro = 13,
+        NotDetected = 14,
+        Sensor12inch = 15,
+        Sensor12inch1MHz = 16,
+        Sensor12inch2MHz = 17,
+        Sensor24inch = 18,
+        Sensor24inch05 = 19,
+        Sensor2inch = 20,
+        Sensor6inch1MHz = 21,
+        Sensor6inch2MHz = 22,
+        SensorOnlineTransducer = 23,
+        SensorOptimizer350 = 24,
+        SensorSimulator = 25,
+
+        // The driver's spellings of the sensors above.
+        Av9000 = AV9000,
+        Bl900 = Bl9000,
+        Ph = PH,
+        Svs = SVS,
+        Us9000 = US9000,
     }
 }

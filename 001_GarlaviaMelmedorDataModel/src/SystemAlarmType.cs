@@ -37,6 +37,12 @@ namespace Garlavia.Melmedor.DataModel
         /// Io9000DigitalInput4 is 24, not 23, so input numbers cannot be derived by adding an
         /// offset to the value.
         /// </summary>
-        Io9000DigitalInput4 = 24
+        Io9000DigitalInput4 = 24,
+        StartSample = 25,
+        ChangeBottle = 26,
+        NextSample = 27,
+        ChangeNextBottle = 28,
+        StartNewProgram = 29,
+        FlowPulse = 30,
     }
 }

@@ -273,8 +273,8 @@ namespace Garlavia.Melmedor.Infrastructure.Chart
             // collection initializer adds entries one at a time, so a repeated key throws
             // ArgumentException here. Channel keys are a prefix plus the ChannelType member name.
             // ValidateGraphApplicationSettings looks up all three prefixes for every ChannelType
-            // from PowerSupply upward. A new member in that range therefore needs a fill-brush, a
-            // colour and a line-style entry here, or validation throws KeyNotFoundException.
+            // from PowerSupply upward. A member in that range without entries in the list below
+            // gets default ones after it.
             // Renaming a member changes its key, so a value saved under the old name is no longer
             // read. Colour defaults come from GetDefaultChannelColor in the order the entries
             // appear, so inserting or moving one shifts the default colour of every later channel.
@@ -2373,6 +2373,18 @@ namespace Garlavia.Melmedor.Infrastructure.Chart
                                    new GraphSetting { DefaultValue = "Red" } 
                                }
                            };
+
+            // Channel types from PowerSupply upward that have no entries above get the same
+            // defaults, so every one of them has its three entries.
+            foreach (ChannelType channelType in Enum.GetValues(typeof(ChannelType)))
+            {
+                if (channelType >= ChannelType.PowerSupply && !Settings.ContainsKey("GraphDefaultChannelColor" + channelType))
+                {
+                    Settings.Add("GraphDefaultChannelFillBrush" + channelType, new GraphSetting { DefaultValue = DefaultChannelFillBrush });
+                    Settings.Add("GraphDefaultChannelColor" + channelType, new GraphSetting { DefaultValue = GetDefaultChannelColor() });
+                    Settings.Add("GraphDefaultChannelLineStyle" + channelType, new GraphSetting { DefaultValue = DefaultChannelFillBrush });
+                }
+            }
         }
 
         /// <summary>

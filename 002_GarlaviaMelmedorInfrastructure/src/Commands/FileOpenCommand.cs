@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows;
 using System.Windows.Input;
-using Garlavia.Melmedor.Infrastructure.DefaultApplicationSettings;
 using Garlavia.Melmedor.Infrastructure.Exceptions;
 using Garlavia.Melmedor.Infrastructure.Properties;
 using Garlavia.Melmedor.Infrastructure.Services;

@@ -6,7 +6,11 @@ namespace Garlavia.Melmedor.Infrastructure.Enums
     public enum ApplicationLoggingLevelType
     {
         LogErrorsOnly,
-        LogErrorsAndDiagnostics
+        LogErrorsAndDiagnostics,
+
+        // The About view's names for the same two choices.
+        FullLogging = LogErrorsOnly,
+        OutageLogOnly = LogErrorsAndDiagnostics
     }
 
 }

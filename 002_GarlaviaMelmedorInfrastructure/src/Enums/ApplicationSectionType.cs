@@ -14,6 +14,10 @@ namespace Garlavia.Melmedor.Infrastructure.Enums
         Data,
         Reports,
         LogViewer,
-        ProgramEditor
+        ProgramEditor,
+
+        // The shell's names for the Instrument and Data sections.
+        InstrumentTools = Instrument,
+        DataReview = Data
     }
 }

@@ -16,6 +16,14 @@ namespace Garlavia.Melmedor.Infrastructure.Events
         public const Int32 SourceTabularView = 1;
 
         /// <summary>
+        /// The sources under the names the data views use.
+        /// </summary>
+        public static class SourceType
+        {
+            public const Int32 DataSpreadSheet = SourceTabularView;
+        }
+
+        /// <summary>
         /// Either bound may be null, and their order is not checked.
         /// </summary>
         public readonly DateTime? StartTime;

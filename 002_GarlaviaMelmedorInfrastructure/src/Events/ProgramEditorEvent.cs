@@ -50,6 +50,16 @@ namespace Garlavia.Melmedor.Infrastructure.Events
             LoadFromFile,
             SaveToFile,
             NewFile,
+
+            // The names the program editor publishes and the drivers handle for the same events.
+            ResetView = RestoreDefaults,
+            Load = LoadFromFile,
+            LoadProgramFile = LoadFromFile,
+            Save = SaveToFile,
+            SaveProgramFile = SaveToFile,
+            New = NewFile,
+            NewProgramFile = NewFile,
+            NewProgramSettings = NewFile,
         }
 
         public readonly String DriverName;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.DataModel.Converters;
-using Garlavia.Melmedor.Infrastructure.Data.DataCalcTypes;
+using static Garlavia.Melmedor.Infrastructure.Data.DataCalcTypes;
 using Garlavia.Melmedor.Infrastructure.Units;
 using Garlavia.Melmedor.Infrastructure.Properties;
 

@@ -1,5 +1,4 @@
 using Garlavia.Melmedor.DataModel;
-using Garlavia.Melmedor.Infrastructure.Providers;
 using Properties = Garlavia.Melmedor.Infrastructure.Properties;
 
 namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Garlavia.Melmedor.DataModel;
-using Garlavia.Melmedor.Infrastructure.Interfaces;
 using Properties = Garlavia.Melmedor.Infrastructure.Properties;
 
 namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
@@ -64,7 +63,7 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                 // The lower-case "pH" member name must match the resource key suffix exactly. The
                 // resource accessor is generated from that key, so renaming either one breaks the
                 // build.
-                case MeasurementUnitType.pH:
+                case MeasurementUnitType.PH:
                     return Properties.Resources.Infrastructure_ExtensionMethods_MeasurementUnitTypeExtensions_pHFullName;
                 case MeasurementUnitType.PartsPerThousand:
                     return
@@ -277,7 +276,7 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                             Resources.Infrastructure_ExtensionMethods_MeasurementUnitTypeExtensions_FahrenheitShortName;
                 // The member name here is also lower case to match its generated resource
                 // accessor.
-                case MeasurementUnitType.pH:
+                case MeasurementUnitType.PH:
                     return
                         Properties.Resources.Infrastructure_ExtensionMethods_MeasurementUnitTypeExtensions_pHShortName;
                 case MeasurementUnitType.PartsPerThousand:

@@ -19,20 +19,20 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                 case ModemType.Unknown:
                     return Properties.Resources.Infrastructure_ExtensionMethods_ModemTypeExtensions_UnknownName;
                     
-                case ModemType.GPRS:
+                case ModemType.MultiTechGprs:
                     return Properties.Resources.Infrastructure_ExtensionMethods_ModemTypeExtensions_GPRSName;
-                case ModemType.Verizon:
+                case ModemType.MultiTechVerizon:
                     return Properties.Resources.Infrastructure_ExtensionMethods_ModemTypeExtensions_VerizonName;
-                case ModemType.Sprint:
+                case ModemType.MultiTechSprint:
                     return Properties.Resources.Infrastructure_ExtensionMethods_ModemTypeExtensions_SprintName;
-                case ModemType.Dialup:
+                case ModemType.MultiTechDialup:
                     return Properties.Resources.Infrastructure_ExtensionMethods_ModemTypeExtensions_DialupName;
-                case ModemType.ATT:
+                case ModemType.Lat3Att:
                     return Properties.Resources.Infrastructure_ExtensionMethods_ModemTypeExtensions_ATTName;
                 // VerizonLTE uses the same resource as Verizon, so the two types show identical
                 // names. Code that needs to tell them apart must compare the enum values, not the
                 // returned text.
-                case ModemType.VerizonLTE:
+                case ModemType.Lvw3Verizon:
                     return Properties.Resources.Infrastructure_ExtensionMethods_ModemTypeExtensions_VerizonName;
                     
                 // Values without a case return an empty string, not the Unknown label.

@@ -52,11 +52,11 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                 {
                     return Properties.Resources.Infrastructure_ExtensionMethods_SensorType_US9000Name;
                 }
-                case SensorType.pH:
+                case SensorType.PH:
                 {
                     return Properties.Resources.Infrastructure_ExtensionMethods_SensorType_pHName;
                 }
-                case SensorType.BL900:
+                case SensorType.Bl9000:
                 {
                     return Properties.Resources.Infrastructure_ExtensionMethods_SensorType_BL900Name;
                 }
@@ -113,15 +113,15 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                 {
                     return Properties.Resources.Infrastructure_ExtensionMethods_SensorType_US9000ShortName;
                 }
-                case SensorType.pH:
+                case SensorType.PH:
                 {
                     return Properties.Resources.Infrastructure_ExtensionMethods_SensorType_pHShortName;
                 }
-                case SensorType.BL900:
+                case SensorType.Bl9000:
                 {
                     return Properties.Resources.Infrastructure_ExtensionMethods_SensorType_BL9000ShortName;
                 }
-                case SensorType.IO9000:
+                case SensorType.Io9000:
                 {
                     return Properties.Resources.Infrastructure_ExtensionMethods_SensorType_IO9000ShortName;
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Garlavia.Melmedor.DataModel.UtilityExtensions;
 using Garlavia.Melmedor.DataModel;
 using Properties = Garlavia.Melmedor.Infrastructure.Properties;
 using System.Windows.Forms;
@@ -9,10 +8,6 @@ using System.Windows;
 using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using Garlavia.Melmedor.Infrastructure.Interfaces;
-using Garlavia.Melmedor.Infrastructure.PubSubEvents;
-using Garlavia.Melmedor.Infrastructure.Services.WirelessCommunications.Devices;
-using Garlavia.Melmedor.Infrastructure.Logging;
 using Garlavia.Melmedor.Infrastructure.Services.CurrentSelections;
 
 namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods

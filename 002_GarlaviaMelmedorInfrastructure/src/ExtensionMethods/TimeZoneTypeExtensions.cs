@@ -41,7 +41,7 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_AlaskaName;
                 case TimeZoneType.PacificTime:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_PacificTimeName;
-                case TimeZoneType.TijuanaBahaCA:
+                case TimeZoneType.TijuanaBahaCa:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_TijuanaBahaCAName;
                 case TimeZoneType.Arizona:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_ArizonaName;
@@ -76,9 +76,9 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                 // The enum member and the resource key differ in letter case here. C# identifiers
                 // are case-sensitive, so the resource key must be written exactly as it is
                 // generated.
-                case TimeZoneType.Newfoundland:
+                case TimeZoneType.NewFoundland:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_NewFoundlandName;
-                case TimeZoneType.Brasillia:
+                case TimeZoneType.Brasilia:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_BrasiliaName;
                 case TimeZoneType.CayenneFortaleza:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_CayenneFortalezaName;
@@ -117,9 +117,9 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                 // The resource key spelling differs from the enum member spelling here. Both
                 // identifiers must stay exactly as they are declared, or this case will not
                 // compile.
-                case TimeZoneType.HarartePretoria:
+                case TimeZoneType.HararePretoria:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_HararePretoriaName;
-                case TimeZoneType.HelsinkiKyivRigaSofiaTallinnVilnius:
+                case TimeZoneType.HelsinskiKyivRigaSofiaTallinnVilnius:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_HelsinskiKyivRigaSofiaTallinnVilniusName;
                 case TimeZoneType.Jeruslem:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_JeruslemName;
@@ -129,13 +129,13 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_WindhoekName;
                 case TimeZoneType.Baghdad:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_BaghdadName;
-                case TimeZoneType.KuwaitRiyadah:
+                case TimeZoneType.KuwaitRiyadh:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_KuwaitRiyadhName;
-                case TimeZoneType.MoscowStPetersburghVologrado:
+                case TimeZoneType.MoscowStPetersburghVolograd:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_MoscowStPetersburghVologradName;
                 case TimeZoneType.Nairobi:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_NairobiName;
-                case TimeZoneType.Tbilsi:
+                case TimeZoneType.Tbilisi:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_TbilisiName;
                 case TimeZoneType.Tehran:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_TehranName;
@@ -193,7 +193,7 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_BrisbaneName;
                 case TimeZoneType.CanberraMelbourneSydney:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_CanberraMelbourneSydneyName;
-                case TimeZoneType.GuamPortMoresbay:
+                case TimeZoneType.GuamPortMoresby:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_GuamPortMoresbyName;
                 case TimeZoneType.Hobart:
                     return Properties.Resources.Infrastructure_ExtensionMethods_TimeZoneTypeExtensions_HobartName;

@@ -1,5 +1,6 @@
 #region Using Directives
 
+using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.DataModel.Converters;
 using Garlavia.Melmedor.Infrastructure.Chart;
 using Garlavia.Melmedor.Infrastructure.Data;

@@ -396,7 +396,7 @@ namespace Garlavia.Melmedor.Infrastructure.MeasurementsManager
         {
             // Only site selection changes reload. The reload uses every site the repository
             // returns.
-            if (payload.Selection != Selection.Site)
+            if (payload.Selection != CurrentSelectionsEnum.Site)
             {
                 return;
             }

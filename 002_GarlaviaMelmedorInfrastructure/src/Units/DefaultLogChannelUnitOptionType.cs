@@ -9,6 +9,7 @@ namespace Garlavia.Melmedor.Infrastructure.Units
     public enum DefaultLogChannelUnitOptionType
     {
         ApplicationUnits,
-        SiteProgrammingUnits
+        SiteProgrammingUnits,
+        Rate
     }
 }

@@ -3,10 +3,7 @@ using System;
 using Microsoft.Practices.ServiceLocation;
 
 using Garlavia.Melmedor.DataModel;
-using Garlavia.Melmedor.DataModel.Factories;
 using Garlavia.Melmedor.Infrastructure.Data;
-using Garlavia.Melmedor.Infrastructure.Logging;
-using Garlavia.Melmedor.Infrastructure.Logic;
 using log4net;
 using Garlavia.Melmedor.Infrastructure.Commands;
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
@@ -53,7 +54,8 @@ namespace Garlavia.Melmedor.Infrastructure.Units
         private static void BuildAllUnits()
         {
             AllUnits = new List<Unit>();
-            foreach (MeasurementUnitType type in MeasurementUnitType.GetValues(typeof(MeasurementUnitType)))
+            // Other spellings of a unit share its value, so each value is taken once.
+            foreach (MeasurementUnitType type in MeasurementUnitType.GetValues(typeof(MeasurementUnitType)).Cast<MeasurementUnitType>().Distinct())
             {
                 AllUnits.Add(new Unit()
                 {

@@ -7,7 +7,6 @@ using System.Globalization;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.DataModel.Converters;
 using log4net;
-using Garlavia.Melmedor.Infrastructure.Logging;
 using Garlavia.Melmedor.Infrastructure.Data;
 using Garlavia.Melmedor.Infrastructure.Units;
 using Garlavia.Melmedor.Infrastructure.Commands;

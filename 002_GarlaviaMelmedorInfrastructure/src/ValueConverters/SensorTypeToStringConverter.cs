@@ -5,7 +5,6 @@ using System.Windows.Data;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using log4net;
-using Garlavia.Melmedor.Infrastructure.Logging;
 using Garlavia.Melmedor.Infrastructure.Commands;
 
 namespace Garlavia.Melmedor.Infrastructure.ValueConverters

@@ -13,7 +13,6 @@ using Garlavia.Melmedor.Infrastructure.Services;
 using Garlavia.Melmedor.Infrastructure.Services.CurrentSelections;
 using Garlavia.Melmedor.Infrastructure.Services.Repository;
 using Garlavia.Melmedor.Infrastructure.ViewModels;
-using Garlavia.Melmedor.Infrastructure.ViewModels.Events;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;

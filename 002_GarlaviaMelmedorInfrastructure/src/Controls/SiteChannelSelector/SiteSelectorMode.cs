@@ -7,6 +7,12 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
     {
         FullComponent,
         SingleSiteOnly,
-        MultiSiteOnly
+        MultiSiteOnly,
+        NoSelectionAllowed,
+        Hybrid,
+        MultiSiteGraph,
+        ReportSite,
+        NoSensorType,
+        Site
     }
 }

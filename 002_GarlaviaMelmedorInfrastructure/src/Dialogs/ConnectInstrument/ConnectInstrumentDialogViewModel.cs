@@ -305,7 +305,7 @@ namespace Garlavia.Melmedor.Infrastructure.Dialogs.ConnectInstrument
                         // The default view opens only if nothing is shown in MainContentRegion yet
                         // and the manager reports a connection, so an existing view is never
                         // replaced.
-                        if (RegionHelper.IsRegionEmpty("MainContentRegion") && InstrumentConnectionManager.ConnectState != InstrumentConnectState.NotConnected)
+                        if (RegionHelper.IsRegionEmpty("MainContentRegion") && InstrumentConnectionManager.ConnectState != ConnectState.NotConnected)
                         {
                             string driverView = InstrumentConnectionManager.SelectedDriver.DefaultView;
                             ICommand cmd = ServiceLocator.Current.GetInstance<ICommand>(driverView);

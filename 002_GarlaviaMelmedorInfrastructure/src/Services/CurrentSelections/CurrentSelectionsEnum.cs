@@ -8,7 +8,15 @@ namespace Garlavia.Melmedor.Infrastructure.Services.CurrentSelections
     public enum CurrentSelectionsContextsEnum
     {
         Measurement,
-        Log
+        Log,
+        LogView,
+        Data,
+        MainData,
+        Default,
+        RangeStats,
+        Site,
+        SiteLevel,
+        SelectionMade
     }
 
     /// <summary>
@@ -20,6 +28,14 @@ namespace Garlavia.Melmedor.Infrastructure.Services.CurrentSelections
         InstrumentTypeName,
         RangeEnum,
         RangeStart,
-        RangeEnd
+        RangeEnd,
+
+        // Other names the views use for the time range entries above.
+        TimeRangeEnum = RangeEnum,
+        TimeRange = RangeEnum,
+        TimeRangeStart = RangeStart,
+        TimeRangeEnd = RangeEnd,
+        MeasurementRangeStart = RangeStart,
+        MeasurementRangeEnd = RangeEnd
     }
 }

@@ -9,6 +9,23 @@ namespace Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection
         Connecting,
         Disconnecting,
         Idle,
-        Busy
+        Busy,
+        Connected,
+        Downloading,
+        BulkCommandMode,
+        ReadsSuspended,
+        ConnectedButRecordingLog,
+        Fault,
+
+        // The drivers start in NotConnected and Connect() starts only from Disconnected: they are
+        // one state, as are the other names the drivers and views compare with.
+        NotConnected = Disconnected,
+        Disconnect = Disconnected,
+        Offline = Disconnected,
+        NoInstrument = Disconnected,
+        Closed = Disconnected,
+        Down = Disconnected,
+        Online = Connected,
+        Ok = Connected
     }
 }
