@@ -13,6 +13,8 @@ namespace Garlavia.Melmedor.DataModel
         AS950 = 133, // DO NOT CHANGE the decimal value for instrument type - this variable is stored in the database
         FS950 = 134, // DO NOT CHANGE the decimal value for instrument type - this variable is stored in the database
         FAST = 135,
+        Wq700 = 136,
+        Sigma950 = 137,
 
         // Other names: Undefined is Unknown; FL1500 is the FS950 instrument the FS950 driver serves.
         Undefined = Unknown,

@@ -5,7 +5,6 @@
 namespace Modbus.Garlavia.NBL
 {
     using System;
-    using System.Collections.Generic;
     using System.Reflection;
 
     /// <summary>Sensor types: the detection states first, then the sensors (callers rely on this order, see AmbientTemp).</summary>

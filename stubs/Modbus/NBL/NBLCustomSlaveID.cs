@@ -4,7 +4,6 @@
 namespace Modbus.Garlavia.NBL
 {
     using System;
-    using System.Collections.Generic;
     using System.IO;
 
     /// <summary>The FL900 instrument descriptor, as the logger answers the Modbus "custom slave id" request.</summary>

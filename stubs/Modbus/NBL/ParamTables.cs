@@ -4,7 +4,6 @@
 namespace Modbus.Garlavia.NBL
 {
     using System.Collections.Generic;
-    using System.Linq;
 
     public static partial class TNBLDataParamTypes
     {

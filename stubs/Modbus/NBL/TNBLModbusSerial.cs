@@ -6,7 +6,6 @@ namespace Modbus.Garlavia.NBL
 {
     using System;
     using IODevice;
-    using MELMEDORModbus.Simulation;
 
     public class TNBLModbusSerial : IOSerial.TIOSerial
     {

@@ -6,11 +6,11 @@ namespace Modbus.Garlavia.AV9000.Diagnostics
 
     public enum eDataType
     {
-        DT_I16 = 0, I2 = 0, Short = 0,
-        DT_I32 = 1, I4 = 1, Int = 1,
-        DT_U16 = 2, UI2 = 2, UShort = 2,
-        DT_U32 = 3, UI4 = 3, UInt = 3,
-        DT_Float = 4, R4 = 4, Float = 4,
+        DT_I16 = 0, I2 = 0, Short = 0, tInt16 = 0,
+        DT_I32 = 1, I4 = 1, Int = 1, tInt32 = 1,
+        DT_U16 = 2, UI2 = 2, UShort = 2, tUInt16 = 2,
+        DT_U32 = 3, UI4 = 3, UInt = 3, tUInt32 = 3,
+        DT_Float = 4, R4 = 4, Float = 4, tFloat = 4,
     }
 
     public enum eWordWidth
