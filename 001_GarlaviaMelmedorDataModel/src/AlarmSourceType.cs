@@ -8,5 +8,6 @@ namespace Garlavia.Melmedor.DataModel
         Invalid = 0,
         ChannelAlarm = 1,
         SystemAlarm = 2,
+        Other = 3,
     }
 }

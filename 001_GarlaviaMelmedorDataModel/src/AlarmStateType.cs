@@ -9,5 +9,9 @@ namespace Garlavia.Melmedor.DataModel
         AlarmSet = 2,
         AlarmClear = 3,
         UnknownAlarmState = 4,
+
+        // Other names: Clear is AlarmClear, Alarm is AlarmSet.
+        Clear = AlarmClear,
+        Alarm = AlarmSet,
     }
 }

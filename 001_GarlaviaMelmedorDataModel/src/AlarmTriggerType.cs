@@ -12,5 +12,10 @@ namespace Garlavia.Melmedor.DataModel
         HighHigh = 3,
         Rate = 4,
         UnknownTrigger = 5,
+        None = 6,
+        Calibration = 7,
+
+        // Other name: Undefined (no trigger, not a channel alarm) is Invalid.
+        Undefined = Invalid,
     }
 }

@@ -2,7 +2,6 @@ namespace Garlavia.Melmedor.FS950
 {
     using System;
     using Modbus.Garlavia.FS950.Enumerations;
-    using Infrastructure.Helpers;
 
     /// <summary>
     /// Encapsulates the time zone id's for the FS950.

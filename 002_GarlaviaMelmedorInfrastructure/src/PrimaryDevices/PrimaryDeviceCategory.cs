@@ -17,6 +17,16 @@ namespace Garlavia.Melmedor.Infrastructure.PrimaryDevices
         PdCategoryWeir,             // Weir complete device
         PdCategoryTable,            // Interpolation Table complex device
         PdCategoryPowerEquation,    // Power Equation complex device
-        PdCategoryNone              // invalid
+        PdCategoryNone,             // invalid
+
+        // The names the FL1500 driver uses for the categories above.
+        AreaVelocity = PdCategoryAreaVelocity,
+        Flume = PdCategoryFlume,
+        Nozzle = PdCategoryNozzle,
+        ManningPipe = PdCategoryManning,
+        Weir = PdCategoryWeir,
+        StreamChannel = PdCategoryTable,
+        PowerEquation = PdCategoryPowerEquation,
+        LevelOnly = PdCategoryNone,
     }
 }

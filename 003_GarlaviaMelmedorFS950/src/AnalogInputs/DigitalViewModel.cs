@@ -8,6 +8,8 @@ using Modbus.Garlavia.FS950.Enumerations;
 
 namespace Garlavia.Melmedor.FS950.AnalogInputs
 {
+    using Properties = Garlavia.Melmedor.Infrastructure.Properties;
+
     /// <summary>
     /// View model for one panel of digital inputs, either the main unit (isInternal true) or the
     /// IO9000 expansion module. The main unit has inputs 1 and 2 here; the module has inputs 1 to

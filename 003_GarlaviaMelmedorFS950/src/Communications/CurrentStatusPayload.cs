@@ -132,7 +132,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                 {
                     // Log channels are matched to realtime slots by position. A null channel drops
                     // the value at this slot.
-                    LogChannel tCfg = this.ProgramTemplate.GetLogChannel(i);
+                    Modbus.Garlavia.FS950.ProgramSettings.LogChannel tCfg = this.ProgramTemplate.GetLogChannel(i);
                     if (tCfg != null)
                     {
                         // Default to the type that comes back from the realtime query.

@@ -1,6 +1,7 @@
 namespace Garlavia.Melmedor.FS950.Communications
 {
     using System;
+    using TimeZone = Garlavia.Melmedor.FS950.TimeZone;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -23,6 +24,7 @@ namespace Garlavia.Melmedor.FS950.Communications
     using Garlavia.Melmedor.FS950.Exceptions;
     using Garlavia.Melmedor.FS950.FirmwareUpdate;
     using Garlavia.Melmedor.FS950.Programming;
+    using Garlavia.Melmedor.FS950.SensorDiagnostics;
     using Garlavia.Melmedor.Infrastructure;
     using Garlavia.Melmedor.Infrastructure.Comparables;
     using Garlavia.Melmedor.Infrastructure.Communications;
@@ -31,7 +33,7 @@ namespace Garlavia.Melmedor.FS950.Communications
     using Garlavia.Melmedor.Infrastructure.Services;
     using Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
     using Infralution.Localization.Wpf;
-    using IODevice.IOSerial;
+    using static IODevice.IOSerial;
     using Microsoft.Practices.Prism.Logging;
     using Microsoft.Practices.ServiceLocation;
 
@@ -42,7 +44,7 @@ namespace Garlavia.Melmedor.FS950.Communications
     using Modbus.Garlavia.FS950.FileLog;
     using Modbus.Garlavia.FS950.ProgramSettings;
     using Modbus.Garlavia.FS950.SiteFile;
-    using Modbus.ModbusErrors;
+    using static Modbus.ModbusErrors;
 
     /// <summary>
     /// Shared MEF part exported both as the IInstrument named by this instrument type and as
@@ -543,7 +545,7 @@ namespace Garlavia.Melmedor.FS950.Communications
         /// Queues a full download into a site file, together with the instrument clock time.
         /// </summary>
         public void DownloadData(DownloadType downloadType, ICompletionStatus<DownloadDataPayload> completionStatus,
-                                 IProgress<FileTransferProgress> progressStatus)
+                                 Infrastructure.Communications.IProgress<FileTransferProgress> progressStatus)
         {
             Action command = () =>
             {
@@ -696,6 +698,30 @@ namespace Garlavia.Melmedor.FS950.Communications
             this.Queue.Enqueue(command);
 
             this.Logger.Log("FS950 read instrument descriptor operation added to the queue", Category.Debug, Priority.Low);
+        }
+
+        /// <summary>
+        /// Reads the instrument descriptor on the caller's thread.
+        /// </summary>
+        public FS950.Programming.InstrumentDescriptor ReadInstrumentDescriptor()
+        {
+            Stream instrumentDescriptorStream = this.DownloadInstrumentDescriptorFromInstrument();
+            instrumentDescriptorStream.Position = 0;
+            var instrumentDescriptor = new Modbus.Garlavia.FS950.InstrumentDescriptor.InstrumentDescriptor();
+            instrumentDescriptor.LoadFromStream(instrumentDescriptorStream);
+            return new FS950.Programming.InstrumentDescriptor(instrumentDescriptor);
+        }
+
+        /// <summary>
+        /// Reads the program template on the caller's thread.
+        /// </summary>
+        public Modbus.Garlavia.FS950.ProgramSettings.ProgramSettings ReadProgramTemplate()
+        {
+            Stream programSettingsStream = this.ReadProgramTemplateFromInstrument();
+            programSettingsStream.Position = 0;
+            var programSettings = new Modbus.Garlavia.FS950.ProgramSettings.ProgramSettings();
+            programSettings.LoadFromStream(programSettingsStream);
+            return programSettings;
         }
 
         /// <summary>
@@ -967,7 +993,7 @@ namespace Garlavia.Melmedor.FS950.Communications
         /// phase has its own ticker task that reports elapsed seconds once a second until that
         /// phase's token is cancelled.
         /// </summary>
-        public void RestoreFactoryDefaults(ICompletionStatus<FS950ConnectionPayloadBase> completionStatus, IProgress<RestoreFactoryDefaultsProgress> progressStatus)
+        public void RestoreFactoryDefaults(ICompletionStatus<FS950ConnectionPayloadBase> completionStatus, Infrastructure.Communications.IProgress<RestoreFactoryDefaultsProgress> progressStatus)
         {
             Action command = () =>
                                  {
@@ -1193,7 +1219,7 @@ namespace Garlavia.Melmedor.FS950.Communications
             FirmwareFile firmwareFile,
             bool areSettingsToBeRestored,
             ICompletionStatus<FS950ConnectionPayloadBase> completionStatus,
-            IProgress<UpdateFirmwareProgress> progressStatus)
+            Infrastructure.Communications.IProgress<UpdateFirmwareProgress> progressStatus)
         {
             Action command = () =>
                              {
@@ -2331,7 +2357,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     // Any other instrument id aborts the connect. The port stays open here, and
                     // the caller's failure path calls DisconnectNow.
-                    if (instrumentDescriptor.InstrumentId !=
+                    if ((int)instrumentDescriptor.InstrumentId !=
                         (int)InstrumentTypes.FL1500FaradayTrans1)
                     {
                         throw new FS950Exception(Resources.FS950_Communications_FS950Connection_Connect_Error_WrongInstrumentType,
@@ -2469,18 +2495,18 @@ namespace Garlavia.Melmedor.FS950.Communications
         /// each step.
         /// </summary>
         private ISiteFile DownloadDataFromInstrument(DownloadType downloadType,
-                                                     IProgress<FileTransferProgress> progressStatus)
+                                                     Infrastructure.Communications.IProgress<FileTransferProgress> progressStatus)
         {
             ushort result;
             // This call goes directly to the library rather than through RunProgramSequence. It is
             // not polled and runs with the current ReadTimeout. The parameter is 0 for
-            // AllLogsAndSettings and 1 for any other download type.
+            // DownloadAll and 1 for any other download type.
             ModbusErrorCodes startupResult =
                 this.ModbusSerial.FS950Modbus.RunProgramSequence
                     (
                     DeviceAddress,
                     0x8000,
-                    (ushort)(downloadType == DownloadType.AllLogsAndSettings ? 0 : 1),
+                    (ushort)(downloadType == DownloadType.DownloadAll ? 0 : 1),
                     5000,
                     out result);
 
@@ -3067,6 +3093,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                 this.IsRebootInProgress = true;
 
                 int startTime = Environment.TickCount;
+                Exception lastException = null;
 
                 do
                 {
@@ -3077,6 +3104,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                     }
                     catch (Exception exception)
                     {
+                        lastException = exception;
                         // A failed attempt is logged and retried. Only the last outcome, success
                         // or the timeout, reaches the caller.
                         this.Logger.Log(
@@ -3094,7 +3122,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                 throw new FS950Exception(
                     string.Format(
                         Resources.FS950_Communications_FS950Connection_Exception_ReconnectFailed,
-                        port), string.Format("Could not reconnect to the FS950 on COM{0}.", port));
+                        port, lastException.Message), string.Format("Could not reconnect to the FS950 on COM{0}.", port));
             }
             finally
             {

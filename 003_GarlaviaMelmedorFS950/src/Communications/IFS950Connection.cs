@@ -30,14 +30,14 @@ namespace Garlavia.Melmedor.FS950.Communications
          /// </summary>
          void DownloadData(DownloadType downloadType,
                            ICompletionStatus<DownloadDataPayload> completionStatus,
-                           IProgress<FileTransferProgress> progressStatus);
+                           Infrastructure.Communications.IProgress<FileTransferProgress> progressStatus);
          void ReadCurrentStatus(ICompletionStatus<CurrentStatusPayload> completionStatus);
          void ReadInstrumentDescriptor(ICompletionStatus<ReadInstrumentDescriptorPayload> completionStatus);
          void ReadProgramTemplate(ICompletionStatus<ReadProgramTemplatePayload> completionStatus);
          void ReadGeneralSettings(ICompletionStatus<ReadGeneralSettingsPayload> completionStatus);
          void ReadMfgSettings(ICompletionStatus<ReadMfgSettingsPayload> completionStatus);
          void RestoreFactoryDefaults(ICompletionStatus<FS950ConnectionPayloadBase> completionStatus,
-                                     IProgress<RestoreFactoryDefaultsProgress> progressStatus);
+                                     Infrastructure.Communications.IProgress<RestoreFactoryDefaultsProgress> progressStatus);
          /// <summary>
          /// When areSamplerSettingsToBeRestored is true, the sampler settings are put back after
          /// the new firmware is installed.
@@ -45,7 +45,7 @@ namespace Garlavia.Melmedor.FS950.Communications
          void UpdateFirmware(FirmwareFile firmwareFile,
                               bool areSamplerSettingsToBeRestored,
                              ICompletionStatus<FS950ConnectionPayloadBase> completionStatus,
-                             IProgress<UpdateFirmwareProgress> progressStatus);
+                             Infrastructure.Communications.IProgress<UpdateFirmwareProgress> progressStatus);
 
         /// <summary>
         /// The link settings below must match the instrument's current serial setup, or its replies

@@ -1,4 +1,4 @@
-using Modbus.Garlavia.FS950.GeneralSettings.NetworkSettings;
+using static Modbus.Garlavia.FS950.GeneralSettings.NetworkSettings;
 using System;
 using Garlavia.Melmedor.Infrastructure.Properties;
 

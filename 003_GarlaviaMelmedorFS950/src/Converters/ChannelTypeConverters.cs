@@ -434,7 +434,7 @@ namespace Garlavia.Melmedor.FS950.Converters
         /// Converts the specified channel parameter into the corresponding Garlavia.Melmedor.DataModel.ChannelType enum.
         /// </summary>
         /// <param name="channelInformation">Channel information.</param>
-        public static Garlavia.Melmedor.DataModel.ChannelType GetChannelType(IChannelInformation channelInformation)
+        public static Garlavia.Melmedor.DataModel.ChannelType GetChannelType(this IChannelInformation channelInformation)
         {
             // The null check comes first so that a missing argument is reported as
             // ArgumentNullException rather than a NullReferenceException from the property reads

@@ -257,4 +257,20 @@ namespace Garlavia.Melmedor.FS950.Converters
         }
         #endregion
     }
+
+    /// <summary>
+    /// The GetUnitType pair of MeasurementUnitConverter in the extension form its callers use.
+    /// </summary>
+    public static class MeasurementUnitConverterExtensions
+    {
+        public static MeasurementUnitType GetUnitType(this UnitType value)
+        {
+            return MeasurementUnitConverter.GetUnitType(value);
+        }
+
+        public static UnitType GetUnitType(this MeasurementUnitType value)
+        {
+            return MeasurementUnitConverter.GetUnitType(value);
+        }
+    }
 }

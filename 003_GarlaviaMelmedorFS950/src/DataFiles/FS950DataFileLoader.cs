@@ -13,7 +13,6 @@ namespace Garlavia.Melmedor.FS950.DataFiles
     using Garlavia.Melmedor.Infrastructure.Services.DriverInfo;
     using Garlavia.Melmedor.Infrastructure.Services.Repository;
     using Garlavia.Melmedor.Infrastructure.ViewModels;
-    using Garlavia.Melmedor.LoadFile;
     using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Logging;
     using Microsoft.Practices.ServiceLocation;
@@ -28,6 +27,7 @@ namespace Garlavia.Melmedor.FS950.DataFiles
     using Modbus.Garlavia.FS950.SampleLog;
     using Modbus.Garlavia.FS950.SiteFile;
     using System;
+    using TimeZone = Garlavia.Melmedor.FS950.TimeZone;
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
@@ -150,7 +150,7 @@ namespace Garlavia.Melmedor.FS950.DataFiles
             site.FirmwareVersion = idesc.ApplicationFirmwareVersion.ToString(CultureInfo.InvariantCulture);
             // site.TimeZoneId is what the sensor diagnostic import later uses for its times.
             site.TimeZoneId = (short)TimeZoneConverter.GetTimeZoneType(idesc.TimeZoneId);
-            site.ModemTypeId = (byte)ModemType.None;
+            site.ModemTypeId = (byte)Modbus.Garlavia.FS950.Enumerations.ModemType.None;
             site.PercentDataLogUsed = idesc.DataLogPercentFull;
 
             // Fill in the port specific items.
@@ -494,26 +494,26 @@ namespace Garlavia.Melmedor.FS950.DataFiles
             {
                 // FL1500 is the fallback. A record type that is not handled only logs a warning
                 // and is still stored under that fallback sensor type.
-                var sensorType = SensorType.FL1500;
+                var sensorType = Modbus.Garlavia.FS950.Enumerations.SensorType.FL1500;
                 switch (logRec.RecordType)
                 {
                     case FileLogRecordType.FlowSensor:
-                        sensorType = SensorType.ModularFlow;
+                        sensorType = Modbus.Garlavia.FS950.Enumerations.SensorType.ModularFlow;
                         break;
                     case FileLogRecordType.LevelSensor:
-                        sensorType = SensorType.Submerged;
+                        sensorType = Modbus.Garlavia.FS950.Enumerations.SensorType.Submerged;
                         break;
                     case FileLogRecordType.Encoder4To20mA:
-                        sensorType = SensorType.AreaVel;
+                        sensorType = Modbus.Garlavia.FS950.Enumerations.SensorType.AreaVel;
                         break;
                     case FileLogRecordType.RainGauge:
-                        sensorType = SensorType.Rain;
+                        sensorType = Modbus.Garlavia.FS950.Enumerations.SensorType.Rain;
                         break;
                     case FileLogRecordType.Flo:
-                        sensorType = SensorType.Flo;
+                        sensorType = Modbus.Garlavia.FS950.Enumerations.SensorType.Flo;
                         break;
                     case FileLogRecordType.Cyclops:
-                        sensorType = SensorType.Cyclops;
+                        sensorType = Modbus.Garlavia.FS950.Enumerations.SensorType.Cyclops;
                         break;
                     default:
                         Log(appLogger, string.Format(formatProvider, "Sensor diagnostics not supported for: {0}", logRec.RecordType), Category.Warn, Priority.Medium);

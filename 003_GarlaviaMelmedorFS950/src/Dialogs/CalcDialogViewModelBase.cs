@@ -8,7 +8,6 @@ using Garlavia.Melmedor.FS950.Communications;
 using Garlavia.Melmedor.FS950.Programming;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.ServiceLocation;
-using IDialogCloser = Garlavia.Melmedor.Infrastructure.ViewModels.IDialogCloser;
 
 namespace Garlavia.Melmedor.FS950.Dialogs
 {

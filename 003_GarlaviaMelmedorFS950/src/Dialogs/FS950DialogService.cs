@@ -248,7 +248,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs
         /// <param name="portNumber">The port number.</param>
         /// <param name="sensorType">Type of the sensor.</param>
         /// <returns><c>true</c> if the wizard completed all the way; otherwise false</returns>
-        public bool ShowSetupWizardDialog(object owner, IProgrammingData programmingData, byte portNumber, SensorType sensorType)
+        public bool ShowSetupWizardDialog(object owner, IProgrammingData programmingData, byte portNumber, Modbus.Garlavia.FS950.Enumerations.SensorType sensorType)
         {
             // The port and sensor type are logged because they pick both the wizard and the port
             // it configures.
@@ -264,19 +264,19 @@ namespace Garlavia.Melmedor.FS950.Dialogs
             // that type after the dialog closes.
             switch (sensorType)
             {
-                case SensorType.AV9000:
+                case Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000:
                     dlgView = new Dialogs.SetupWizardDialogs.AV9000SetupWizardDialog.SetupWizardDialogView();
                     viewModel = new Dialogs.SetupWizardDialogs.AV9000SetupWizardDialog.SetupWizardDialogViewModel(programmingData, portNumber);
                     break;
-                case SensorType.US900X:
+                case Modbus.Garlavia.FS950.Enumerations.SensorType.US900X:
                     dlgView = new Dialogs.SetupWizardDialogs.US900XSetupWizardDialog.SetupWizardDialogView();
                     viewModel = new Dialogs.SetupWizardDialogs.US900XSetupWizardDialog.SetupWizardDialogViewModel(programmingData, portNumber);
                     break;
-                case SensorType.FloTote:
+                case Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote:
                     dlgView = new Dialogs.SetupWizardDialogs.FloToteSetupWizardDialog.SetupWizardDialogView();
                     viewModel = new Dialogs.SetupWizardDialogs.FloToteSetupWizardDialog.SetupWizardDialogViewModel(programmingData, portNumber);
                     break;
-                case SensorType.FloDar:
+                case Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar:
                     dlgView = new Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.SetupWizardDialogView();
                     viewModel = new Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.SetupWizardDialogViewModel(programmingData, portNumber);
                     break;
@@ -336,15 +336,15 @@ namespace Garlavia.Melmedor.FS950.Dialogs
                 };
             dlgView.DataContext = viewModel;
             // Unlike the other dialogs, this one closes by setting DialogResult. On a modal window
-            // that both closes it and becomes the value ShowDialog returns, so the view model's
-            // event value decides between apply and cancel. The dispatcher check is the same as in
-            // the other methods.
+            // that both closes it and becomes the value ShowDialog returns; the view model asks to
+            // close only from OK, so the result is true, and closing the window otherwise cancels.
+            // The dispatcher check is the same as in the other methods.
             viewModel.CloseWindowEvent += (sender, eventArgs) =>
             {
                 if (dlgView.CheckAccess())
-                    dlgView.DialogResult = eventArgs.Value;
+                    dlgView.DialogResult = true;
                 else
-                    dlgView.Dispatcher.Invoke(new System.Action(() => dlgView.DialogResult = eventArgs.Value));
+                    dlgView.Dispatcher.Invoke(new System.Action(() => dlgView.DialogResult = true));
             };
 
             var ownerWindow = owner as Window;

@@ -27,7 +27,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs
         /// Returns true only when the user finishes the wizard and accepts its changes to
         /// programmingData.
         /// </summary>
-        bool ShowSetupWizardDialog(object owner, IProgrammingData programmingData, byte portNumber, SensorType sensorType);
+        bool ShowSetupWizardDialog(object owner, IProgrammingData programmingData, byte portNumber, Modbus.Garlavia.FS950.Enumerations.SensorType sensorType);
         /// <summary>
         /// The units are passed by ref: on true they hold the user's choices, otherwise they are
         /// left unchanged.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Globalization; 
 using System.Linq; 
 using System.Text; 
-using Modbus.Common; 
 using ConverterX = Garlavia.Melmedor.DataModel.Converters.DataConverter; 
 using Enumeration = Modbus.Garlavia.FS950.Enumerations; 
 using FS95XProgramSetting = Modbus.Garlavia.FS950.ProgramSettings;

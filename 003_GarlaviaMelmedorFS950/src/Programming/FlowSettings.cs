@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Garlavia.Melmedor.Infrastructure.ValidationRules;
-using Modbus.Garlavia.FS950.Common;
 using Modbus.Garlavia.FS950.Enumerations;
 using Garlavia.Melmedor.Infrastructure.Properties;
 using Garlavia.Melmedor.PrimaryDevice;
@@ -259,17 +258,17 @@ namespace Garlavia.Melmedor.FS950.Programming
         {
             get
             {
-                return _source.PrimaryDeviceId;
+                return (PrimaryDeviceType)_source.PrimaryDeviceId;
             }
             set
             {
                 // An equal value returns early, so it neither flags a modification nor raises
                 // PropertyChanged.
-                if (_source.PrimaryDeviceId == value)
+                if (_source.PrimaryDeviceId == (int)value)
                 {
                     return;
                 }
-                _source.PrimaryDeviceId = value;
+                _source.PrimaryDeviceId = (int)value;
                 ProgramSettingsModifiedFlags = ProgramSettingsModifiedFlags | SettingsModifiedType.NonDestructiveModified;
                 OnPropertyChanged("PrimaryDeviceId");
             }
@@ -499,7 +498,7 @@ namespace Garlavia.Melmedor.FS950.Programming
         /// </summary>
         internal void ValueTypeDataFromSource()
         {
-            PrimaryDeviceId = _source.PrimaryDeviceId;
+            PrimaryDeviceId = (PrimaryDeviceType)_source.PrimaryDeviceId;
             for (byte arg = 0; arg < ArgumentCount; arg++)
             {
                 var val = _source.GetPrimaryDeviceArgumentValue(arg);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Garlavia.Melmedor.FS950.Comparables;
 using Garlavia.Melmedor.FS950.DownloadData;
-using Garlavia.Melmedor.FS950.Programming.LoggedChannels;
 using Garlavia.Melmedor.FS950.ViewModels;
 using Garlavia.Melmedor.Infrastructure.ValidationRules;
 using Modbus.Garlavia.FS950.Enumerations;
@@ -40,7 +39,7 @@ namespace Garlavia.Melmedor.FS950.Programming
     /// A full logger configuration that callers can edit, validate, save as XML and write to the
     /// instrument.
     /// </summary>
-    public interface IProgrammingData : IValidateData, IValidateDataWithErrorMessages
+    public interface IProgrammingData : System.ComponentModel.INotifyPropertyChanged, IValidateData, IValidateDataWithErrorMessages
     {
         //This is used to indicate if the PrgrammingData was validated against the connected device's FwId and DeviceId
         //This is currently only used in the Installation PrgrammingData.

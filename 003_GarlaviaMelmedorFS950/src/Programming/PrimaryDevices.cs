@@ -22,7 +22,7 @@ namespace Garlavia.Melmedor.FS950.Programming
         /// <param name="sensorType">sensor type.</param>
         /// <param name="version">version.</param>
         /// <returns>supported primary devices.</returns>
-        public static List<PrimaryDeviceInfo> GetSupportedPrimaryDevices(SensorType sensorType, uint version)
+        public static List<PrimaryDeviceInfo> GetSupportedPrimaryDevices(SensorType sensorType, uint version = 0)
         {
             // Stays null for any sensor type not matched below, so callers must check for null
             // before iterating; no empty list is ever returned.

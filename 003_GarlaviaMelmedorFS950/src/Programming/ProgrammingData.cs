@@ -17,6 +17,7 @@ namespace Garlavia.Melmedor.FS950.Programming
     using Microsoft.Practices.Prism.Logging;
     using Microsoft.Practices.ServiceLocation;
     using System;
+    using TimeZone = Garlavia.Melmedor.FS950.TimeZone;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.ComponentModel;
@@ -2093,7 +2094,7 @@ namespace Garlavia.Melmedor.FS950.Programming
             cam.TriggerValue = alm.AlarmTriggerValue;
             cam.Deadband = alm.AlarmDeadbandValue;
             cam.AlarmActionType = alm.AlarmActionType;
-            cam.TimePeriodMinutes = alm.AlarmRateOfChangeMinutes;
+            cam.TimePeriodMinutes = (ushort)alm.AlarmRateOfChangeMinutes;
             if (alm.AlarmActionType.HasFlag(AlarmActionType.TriggerInternalDigitalOutput1))
             {
                 cam.ActivateInternalDigitalOutput1 = true;

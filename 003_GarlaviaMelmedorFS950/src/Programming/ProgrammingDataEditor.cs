@@ -72,7 +72,7 @@ namespace Garlavia.Melmedor.FS950.Programming
                     // AlarmSource cast to a byte is used as an index into LogChannels, which picks
                     // out alarms whose source is this channel; NONE is filtered first so it is
                     // never used as an index.
-                    foreach(var alm in _programTemplate.ChannelAlarms.Where(alarm => alarm.AlarmSource != SystemAlarmSourceType.NONE && _programTemplate.LogChannels[(byte)alarm.AlarmSource].LogChannelParameter == ChannelType.MONITORSYSTEMANALOGINPUT))
+                    foreach(var alm in _programTemplate.ChannelAlarms.Where(alarm => alarm.AlarmSource != LogChannelSourceType.NotInstalled && _programTemplate.LogChannels[(byte)alarm.AlarmSource].LogChannelParameter == ChannelType.MONITORSYSTEMANALOGINPUT))
                     {
                         foreach(var cam in existingAlarms.Where(cam => cam.TriggerType == alm.AlarmTriggerType))
                         {
@@ -107,7 +107,7 @@ namespace Garlavia.Melmedor.FS950.Programming
                     var origAlarms = AnalogInputAChannelManager.ChannelAlarms;
                     var existingAlarms = new ObservableCollection<ChannelAlarmManager>();
                     existingAlarms.AddRange(origAlarms);
-                    foreach(var alm in _programTemplate.ChannelAlarms.Where(alarm => alarm.AlarmSource != SystemAlarmSourceType.NONE && _programTemplate.LogChannels[(byte)alarm.AlarmSource].LogChannelParameter == ChannelType.MONITORIO9000AI1))
+                    foreach(var alm in _programTemplate.ChannelAlarms.Where(alarm => alarm.AlarmSource != LogChannelSourceType.NotInstalled && _programTemplate.LogChannels[(byte)alarm.AlarmSource].LogChannelParameter == ChannelType.MONITORIO9000AI1))
                     {
                         foreach(var cam in existingAlarms.Where(cam => cam.TriggerType == alm.AlarmTriggerType))
                         {
@@ -139,7 +139,7 @@ namespace Garlavia.Melmedor.FS950.Programming
                     var origAlarms = AnalogInputBChannelManager.ChannelAlarms;
                     var existingAlarms = new ObservableCollection<ChannelAlarmManager>();
                     existingAlarms.AddRange(origAlarms);
-                    foreach(var alm in _programTemplate.ChannelAlarms.Where(alarm => alarm.AlarmSource != SystemAlarmSourceType.NONE && _programTemplate.LogChannels[(byte)alarm.AlarmSource].LogChannelParameter == ChannelType.MONITORIO9000AI2))
+                    foreach(var alm in _programTemplate.ChannelAlarms.Where(alarm => alarm.AlarmSource != LogChannelSourceType.NotInstalled && _programTemplate.LogChannels[(byte)alarm.AlarmSource].LogChannelParameter == ChannelType.MONITORIO9000AI2))
                     {
                         foreach(var cam in existingAlarms.Where(cam => cam.TriggerType == alm.AlarmTriggerType))
                         {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Garlavia.Melmedor.FS950.Interfaces;
 using Modbus.Garlavia.FS950.GeneralSettings;
 using Garlavia.Melmedor.Infrastructure.ValidationRules;
 using MSettings = Modbus.Garlavia.FS950.GeneralSettings;

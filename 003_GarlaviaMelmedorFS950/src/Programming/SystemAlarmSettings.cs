@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Garlavia.Melmedor.FS950.Interfaces;
 using Modbus.Garlavia.FS950.ProgramSettings;
 using Modbus.Garlavia.FS950.Enumerations;
 using MSettings = Modbus.Garlavia.FS950.ProgramSettings;
@@ -9,7 +8,6 @@ using ETFlags = Modbus.Garlavia.FS950.ProgramSettings.ErrorTriggerFlags;
 using WModels = Garlavia.Melmedor.FS950.ViewModels;
 using Garlavia.Melmedor.FS950.ViewModels;
 using SystemAlarm = Garlavia.Melmedor.FS950.ViewModels.SystemAlarm;
-using ProgrammingLayout = Garlavia.Melmedor.FS950.Layouts.Programming;
 
 namespace Garlavia.Melmedor.FS950.Programming
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Garlavia.Melmedor.FS950.Interfaces;
 using Garlavia.Melmedor.Infrastructure.ValidationRules;
 
 namespace Garlavia.Melmedor.FS950.Programming

@@ -1,11 +1,9 @@
 using System;
 using System.ComponentModel;
-using Garlavia.Melmedor.FS950.Interfaces;
 using Modbus.Garlavia.FS950.Enumerations;
 using Modbus.Garlavia.FS950.ProgramSettings;
 using MSettings = Modbus.Garlavia.FS950.ProgramSettings;
 using Garlavia.Melmedor.Infrastructure.ValidationRules;
-using IS950Utilities=Garlavia.Melmedor.Infrastructure.IS950Utilities;
 using Resources=Garlavia.Melmedor.Infrastructure.Properties.Resources;
 
 namespace Garlavia.Melmedor.FS950.Programming

@@ -362,7 +362,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 bool isSA = false;
                 if (SelectedDiagnosticRecord != null)
                 {
-                    isSA = SelectedDiagnosticRecord.Sensor == FS950SensorTypes.GetCommonSensorType(Modbus.Garlavia.FS950.Enumerations.SensorType.Av9000);
+                    isSA = SelectedDiagnosticRecord.Sensor == (short)FS950SensorTypes.GetCommonSensorType(Modbus.Garlavia.FS950.Enumerations.SensorType.Av9000);
                 }
 
                 if (!isSA)

@@ -71,7 +71,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
         {
             get
             {
-                return FS950SensorTypes.GetName(SensorType.PortableAv9000);
+                return FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.PortableAv9000);
             }
         }
 

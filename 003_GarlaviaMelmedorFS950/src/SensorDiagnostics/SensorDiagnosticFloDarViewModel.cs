@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure;
-using Garlavia.Melmedor.Infrastructure.CustomEvents;
 using Garlavia.Melmedor.Infrastructure.Drivers;
 using Modbus.Garlavia.FS950.ExtensionMethods;
 using Modbus.Garlavia.FS950.Enumerations;
@@ -33,7 +32,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
 
         public string SensorTypeText
         {
-            get { return FS950SensorTypes.GetName(SensorType.FloDaarSampTCSSpot); }
+            get { return FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDaarSampTCSSpot); }
         }
 
         /// <summary>

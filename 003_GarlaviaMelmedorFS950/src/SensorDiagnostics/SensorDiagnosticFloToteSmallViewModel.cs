@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure;
-using Garlavia.Melmedor.Infrastructure.CustomEvents;
 using Garlavia.Melmedor.Infrastructure.Drivers;
 using Modbus.Garlavia.FS950.Enumerations;
 using Modbus.Garlavia.FS950.ExtensionMethods;
@@ -23,7 +22,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
         // ReSharper disable MemberHidesStaticFromOuterClass
         public string SensorTypeText
         {
-            get { return FS950SensorTypes.GetName(SensorType.FloToteChemicalDoser); }
+            get { return FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloToteChemicalDoser); }
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure;
-using Garlavia.Melmedor.Infrastructure.CustomEvents;
 using Garlavia.Melmedor.Infrastructure.Drivers;
 using Modbus.Garlavia.FS950.Enumerations;
 using Modbus.Garlavia.FS950.ExtensionMethods;
@@ -26,7 +25,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
         // ReSharper disable MemberHidesStaticFromOuterClass
         public string SensorTypeText
         {
-            get { return FS950SensorTypes.GetName(SensorType.FloToteChemicalDoser); }
+            get { return FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloToteChemicalDoser); }
         }
 
         /// <summary>

@@ -13,7 +13,6 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
 	using Garlavia.Melmedor.FS950.Annotations;
 	using Garlavia.Melmedor.FS950.Programming;
-	using Garlavia.Melmedor.FS950.ProgramSettings;
 	using Garlavia.Melmedor.Infrastructure;
 	using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 	using Garlavia.Melmedor.Infrastructure.ValueConverters;
@@ -23,7 +22,6 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 	using Modbus.Garlavia.FS950.Enumerations;
 	using Modbus.Garlavia.FS950.Units;
 
-	using Services;
 
 	using Unit = Modbus.Garlavia.FS950.Units.Unit;
 

@@ -1977,40 +1977,40 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                                     break;
 
                                 case ChannelSourceType.pHmV:
-                                    if (ch.LogChannelSensor == SensorType.P3n || ch.LogChannelSensor == SensorType.P4n ||
-                                        ch.LogChannelSensor == SensorType.P5n || ch.LogChannelSensor == SensorType.Pb3n ||
-                                        ch.LogChannelSensor == SensorType.Pb4n || ch.LogChannelSensor == SensorType.Pb5n ||
-                                        ch.LogChannelSensor == SensorType.pHa)
+                                    if (ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P3n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P4n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P5n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb3n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb4n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb5n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.pHa)
                                     {
                                         siteFile.InstrumentDescriptor.SetSensorType(1, ch.LogChannelSensor);
                                     }
                                     break;
 
                                 case ChannelSourceType.pHmVln1:
-                                    if (ch.LogChannelSensor == SensorType.P3n || ch.LogChannelSensor == SensorType.P4n ||
-                                        ch.LogChannelSensor == SensorType.P5n || ch.LogChannelSensor == SensorType.Pb3n ||
-                                        ch.LogChannelSensor == SensorType.Pb4n || ch.LogChannelSensor == SensorType.Pb5n ||
-                                        ch.LogChannelSensor == SensorType.pHa)
+                                    if (ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P3n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P4n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P5n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb3n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb4n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb5n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.pHa)
                                     {
                                         siteFile.InstrumentDescriptor.SetSensorType(2, ch.LogChannelSensor);
                                     }
                                     break;
 
                                 case ChannelSourceType.pHmVln2:
-                                    if (ch.LogChannelSensor == SensorType.P3n || ch.LogChannelSensor == SensorType.P4n ||
-                                        ch.LogChannelSensor == SensorType.P5n || ch.LogChannelSensor == SensorType.Pb3n ||
-                                        ch.LogChannelSensor == SensorType.Pb4n || ch.LogChannelSensor == SensorType.Pb5n ||
-                                        ch.LogChannelSensor == SensorType.pHa)
+                                    if (ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P3n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P4n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P5n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb3n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb4n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb5n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.pHa)
                                     {
                                         siteFile.InstrumentDescriptor.SetSensorType(3, ch.LogChannelSensor);
                                     }
                                     break;
 
                                 case ChannelSourceType.pHmVln3:
-                                    if (ch.LogChannelSensor == SensorType.P3n || ch.LogChannelSensor == SensorType.P4n ||
-                                        ch.LogChannelSensor == SensorType.P5n || ch.LogChannelSensor == SensorType.Pb3n ||
-                                        ch.LogChannelSensor == SensorType.Pb4n || ch.LogChannelSensor == SensorType.Pb5n ||
-                                        ch.LogChannelSensor == SensorType.pHa)
+                                    if (ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P3n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P4n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.P5n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb3n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb4n || ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.Pb5n ||
+                                        ch.LogChannelSensor == Modbus.Garlavia.FS950.Enumerations.SensorType.pHa)
                                     {
                                         siteFile.InstrumentDescriptor.SetSensorType(4, ch.LogChannelSensor);
                                     }

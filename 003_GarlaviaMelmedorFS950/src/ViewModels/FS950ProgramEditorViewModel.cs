@@ -339,7 +339,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 // For known file types, use corresponding data file loader.
                 if (dataFileLoader != null)
                 {
-                    dataFileLoader.LoadFile(initialDirectory, _repositoryManager, useCustomSettings: true, logger: _logger);
+                    dataFileLoader.LoadFile(initialDirectory, _repositoryManager, true, _logger);
                 }
                 else
                 {

@@ -15,14 +15,12 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.ServiceLocation;
-using Modbus.Garlavia.FS950.GeneralSettings.NetworkSettings;
+using static Modbus.Garlavia.FS950.GeneralSettings.NetworkSettings;
 using Garlavia.Melmedor.FS950.Comparables;
 using Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 using Garlavia.Melmedor.FS950.Dialogs;
 using Modbus.Garlavia.FS950.ProgramSettings;
-using Modbus.Garlavia.FS950.Device;
 using Modbus.Garlavia.FS950.Enumerations;
-using Garlavia.Melmedor.FS950.Programming.ProgramGroups;
 
 namespace Garlavia.Melmedor.FS950.ViewModels
 {
@@ -518,14 +516,14 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
         /// <summary>
         /// Clears and refills the access point, user, password, fourth parameter, email gateway and
-        /// service centre address from the selected carrier preset. Default leaves whatever the
+        /// service centre address from the selected carrier preset. Unknown leaves whatever the
         /// user typed.
         /// </summary>
         private void InitNetworkProvider()
         {
             // SelectedNetworkProvider returns null if _selectedNetworkProviderType matches no list
             // entry; the list is built from every enum value, so a match is always found.
-            if (SelectedNetworkProvider.NetworkProvider == NetworkProviderComparable.NetworkProviderType.Default)
+            if (SelectedNetworkProvider.NetworkProvider == NetworkProviderComparable.NetworkProviderType.Unknown)
             {
                 //do not overwrite manual entry settings
                 return;

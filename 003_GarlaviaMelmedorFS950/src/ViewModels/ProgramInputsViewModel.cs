@@ -811,17 +811,17 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     // Each channel whose parameter type is level takes the new level unit into its
                     // channel manager. Only those channels are then refreshed. The same pattern
                     // repeats for velocity, flow, temperature and rain.
-                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == ChannelType.Level)
+                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Level)
                     {
                         this.ProgrammingData.AnalogInputInternalChannelManager.UserUnit = this.ProgrammingData.LevelUnit;
                         analogInternalUpdated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == ChannelType.Level)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Level)
                     {
                         this.ProgrammingData.AnalogInputAChannelManager.UserUnit = this.ProgrammingData.LevelUnit;
                         analogIo90001Updated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == ChannelType.Level)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Level)
                     {
                         this.ProgrammingData.AnalogInputBChannelManager.UserUnit = this.ProgrammingData.LevelUnit;
                         analogIo90002Updated = true;
@@ -829,17 +829,17 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     UpdateProperties(analogInternalUpdated, analogIo90001Updated, analogIo90002Updated);
                     break;
                 case "VelocityUnit":
-                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == ChannelType.Velocity)
+                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity)
                     {
                         this.ProgrammingData.AnalogInputInternalChannelManager.UserUnit = this.ProgrammingData.VelocityUnit;
                         analogInternalUpdated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == ChannelType.Velocity)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity)
                     {
                         this.ProgrammingData.AnalogInputAChannelManager.UserUnit = this.ProgrammingData.VelocityUnit;
                         analogIo90001Updated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == ChannelType.Velocity)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity)
                     {
                         this.ProgrammingData.AnalogInputBChannelManager.UserUnit = this.ProgrammingData.VelocityUnit;
                         analogIo90002Updated = true;
@@ -847,17 +847,17 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     UpdateProperties(analogInternalUpdated, analogIo90001Updated, analogIo90002Updated);
                     break;
                 case "FlowUnit":
-                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == ChannelType.Flow)
+                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow)
                     {
                         this.ProgrammingData.AnalogInputInternalChannelManager.UserUnit = this.ProgrammingData.FlowUnit;
                         analogInternalUpdated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == ChannelType.Flow)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow)
                     {
                         this.ProgrammingData.AnalogInputAChannelManager.UserUnit = this.ProgrammingData.FlowUnit;
                         analogIo90001Updated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == ChannelType.Flow)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow)
                     {
                         this.ProgrammingData.AnalogInputBChannelManager.UserUnit = this.ProgrammingData.FlowUnit;
                         analogIo90002Updated = true;
@@ -865,17 +865,17 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     UpdateProperties(analogInternalUpdated, analogIo90001Updated, analogIo90002Updated);
                     break;
                 case "TemperatureUnit":
-                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == ChannelType.Temperature)
+                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Temperature)
                     {
                         this.ProgrammingData.AnalogInputInternalChannelManager.UserUnit = this.ProgrammingData.TemperatureUnit;
                         analogInternalUpdated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == ChannelType.Temperature)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Temperature)
                     {
                         this.ProgrammingData.AnalogInputAChannelManager.UserUnit = this.ProgrammingData.TemperatureUnit;
                         analogIo90001Updated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == ChannelType.Temperature)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Temperature)
                     {
                         this.ProgrammingData.AnalogInputBChannelManager.UserUnit = this.ProgrammingData.TemperatureUnit;
                         analogIo90002Updated = true;
@@ -883,17 +883,17 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     UpdateProperties(analogInternalUpdated, analogIo90001Updated, analogIo90002Updated);
                     break;
                 case "RainUnit":
-                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == ChannelType.Rainfall)
+                    if (this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Rainfall)
                     {
                         this.ProgrammingData.AnalogInputInternalChannelManager.UserUnit = this.ProgrammingData.RainUnit;
                         analogInternalUpdated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == ChannelType.Rainfall)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Rainfall)
                     {
                         this.ProgrammingData.AnalogInputAChannelManager.UserUnit = this.ProgrammingData.RainUnit;
                         analogIo90001Updated = true;
                     }
-                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == ChannelType.Rainfall)
+                    if (this.ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Rainfall)
                     {
                         this.ProgrammingData.AnalogInputBChannelManager.UserUnit = this.ProgrammingData.RainUnit;
                         analogIo90002Updated = true;

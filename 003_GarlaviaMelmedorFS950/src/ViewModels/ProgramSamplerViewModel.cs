@@ -260,11 +260,11 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         private void UpdateSamplerPacingFlowSourceList()
         {
             // Update Flow 1
-            if (ProgrammingData.Port1Sensor.SensorType != SensorType.None)
+            if (ProgrammingData.Port1Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.None)
             {
                 // A port qualifies only when it has a sensor and at least one logged velocity
                 // channel.
-                if (ProgrammingData.Port1Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == ChannelType.Velocity))
+                if (ProgrammingData.Port1Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity))
                 {
                     // If the source doesn't already exist, add it to the list
                     if (SamplerPacingFlowSourceList.All(x => x.FlowSource != 1))
@@ -294,9 +294,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
 
             // Update Flow 2
-            if (ProgrammingData.Port2Sensor.SensorType != SensorType.None)
+            if (ProgrammingData.Port2Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.None)
             {
-                if (ProgrammingData.Port2Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == ChannelType.Velocity))
+                if (ProgrammingData.Port2Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity))
                 {
                     // If the source doesn't already exist, add it to the list
                     if (SamplerPacingFlowSourceList.All(x => x.FlowSource != 2))
@@ -323,9 +323,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
 
             // Update Flow 3
-            if (ProgrammingData.Port3Sensor.SensorType != SensorType.None)
+            if (ProgrammingData.Port3Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.None)
             {
-                if (ProgrammingData.Port3Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == ChannelType.Velocity))
+                if (ProgrammingData.Port3Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity))
                 {
                     // If the source doesn't already exist, add it to the list
                     if (SamplerPacingFlowSourceList.All(x => x.FlowSource != 3))
@@ -352,9 +352,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
 
             // Update Flow 4
-            if (ProgrammingData.Port4Sensor.SensorType != SensorType.None)
+            if (ProgrammingData.Port4Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.None)
             {
-                if (ProgrammingData.Port4Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == ChannelType.Velocity))
+                if (ProgrammingData.Port4Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity))
                 {
                     // If the source doesn't already exist, add it to the list
                     if (SamplerPacingFlowSourceList.All(x => x.FlowSource != 4))
@@ -385,7 +385,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             {
                 // An analog input qualifies only when it is enabled, configured as velocity, and
                 // its channel manager logs it.
-                if (ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == ChannelType.Velocity
+                if (ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity
                     && ProgrammingData.AnalogInputInternalChannelManager.IsLogged)
                 {
                     // If the source doesn't already exist, add it to the list
@@ -417,7 +417,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             {
                 // Index 0 of Io9000AnalogInputSettings is paired with AnalogInputAChannelManager,
                 // and index 1 with AnalogInputBChannelManager.
-                if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == ChannelType.Velocity
+                if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity
                     && ProgrammingData.AnalogInputAChannelManager.IsLogged)
                 {
                     // If the source doesn't already exist, add it to the list
@@ -447,7 +447,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             // Update Analog B
             if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].IsEnabled)
             {
-                if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == ChannelType.Velocity
+                if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity
                     && ProgrammingData.AnalogInputBChannelManager.IsLogged)
                 {
                     // If the source doesn't already exist, add it to the list

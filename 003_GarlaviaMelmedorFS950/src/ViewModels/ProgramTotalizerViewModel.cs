@@ -651,9 +651,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             // A port counts as a source only when its sensor is not ultrasonic and at least one of
             // its channels is logged with the Flow type. An ultrasonic sensor always drops the
             // port's entry.
-            if (ProgrammingData.Port1Sensor.SensorType != SensorType.Ultrasonic)
+            if (ProgrammingData.Port1Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.Ultrasonic)
             {
-                if (ProgrammingData.Port1Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == ChannelType.Flow))
+                if (ProgrammingData.Port1Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow))
                 {
                     _isMechanicalTotalizerEnabled = true;
                     if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.Port1Overrange) == false)
@@ -668,9 +668,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             else if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.Port1Overrange))
                 MechanicalTotalizerFlowSourceTypeList.Remove(new MechanicalTotalizerFlowSourceTypeComparable(MechanicalTotalizerFlowSourceType.Port1Overrange));
 
-            if (ProgrammingData.Port2Sensor.SensorType != SensorType.Ultrasonic)
+            if (ProgrammingData.Port2Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.Ultrasonic)
             {
-                if (ProgrammingData.Port2Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == ChannelType.Flow))
+                if (ProgrammingData.Port2Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow))
                 {
                     _isMechanicalTotalizerEnabled = true;
                     if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.Port2Overrange) == false)
@@ -686,9 +686,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             else if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.Port2Overrange))
                 MechanicalTotalizerFlowSourceTypeList.Remove(new MechanicalTotalizerFlowSourceTypeComparable(MechanicalTotalizerFlowSourceType.Port2Overrange));
 
-            if (ProgrammingData.Port3Sensor.SensorType != SensorType.Ultrasonic)
+            if (ProgrammingData.Port3Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.Ultrasonic)
             {
-                if (ProgrammingData.Port3Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == ChannelType.Flow))
+                if (ProgrammingData.Port3Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow))
                 {
                     _isMechanicalTotalizerEnabled = true;
                     if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.Port3Overrange) == false)
@@ -703,9 +703,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             else if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.Port3Overrange))
                 MechanicalTotalizerFlowSourceTypeList.Remove(new MechanicalTotalizerFlowSourceTypeComparable(MechanicalTotalizerFlowSourceType.Port3Overrange));
 
-            if (ProgrammingData.Port4Sensor.SensorType != SensorType.Ultrasonic)
+            if (ProgrammingData.Port4Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.Ultrasonic)
             {
-                if (ProgrammingData.Port4Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == ChannelType.Flow))
+                if (ProgrammingData.Port4Sensor.Channels.Any(c => c.IsLogged && c.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow))
                 {
                     _isMechanicalTotalizerEnabled = true;
                     if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.Port4Overrange) == false)
@@ -725,7 +725,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             // channel manager is logging.
             if (ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.IsEnabled)
             {
-                if (ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == ChannelType.Flow && ProgrammingData.AnalogInputInternalChannelManager.IsLogged)
+                if (ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow && ProgrammingData.AnalogInputInternalChannelManager.IsLogged)
                 {
                     _isMechanicalTotalizerEnabled = true;
                     if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.InternalAnalogInputOverrange) == false)
@@ -746,7 +746,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             // Keep these pairings together.
             if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].IsEnabled)
             {
-                if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == ChannelType.Flow && ProgrammingData.AnalogInputAChannelManager.IsLogged)
+                if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[0].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow && ProgrammingData.AnalogInputAChannelManager.IsLogged)
                 {
                     _isMechanicalTotalizerEnabled = true;
                     if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.IO9000AIP1Overrange) == false)
@@ -764,7 +764,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
             if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].IsEnabled)
             {
-                if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == ChannelType.Flow && ProgrammingData.AnalogInputBChannelManager.IsLogged)
+                if (ProgrammingData.AnalogInputSettings.Io9000AnalogInputSettings[1].ParameterType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow && ProgrammingData.AnalogInputBChannelManager.IsLogged)
                 {
                     _isMechanicalTotalizerEnabled = true;
                     if (MechanicalTotalizerFlowSourceTypeList.Any(x => x.MechanicalTotalizerFlowSourceType == MechanicalTotalizerFlowSourceType.IO9000AIP2Overrange) == false)

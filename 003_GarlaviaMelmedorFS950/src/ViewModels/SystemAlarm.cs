@@ -517,7 +517,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 {
                     return _programSettingsModifiedFlags;
                 }
-                // Apart from a reset to NotModified, flags can only be added. A value whose bits
+                // Apart from a reset to NothingModified, flags can only be added. A value whose bits
                 // are all present already is ignored, so a subset such as NonDestructiveModified
                 // alone cannot drop DestructiveModified.
                 private set
@@ -525,7 +525,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     // A reset is honoured only while some modified bit is set, and it is the one
                     // case where a value smaller than the current flags is stored.
                     if (((_programSettingsModifiedFlags & (SettingsModifiedType.NonDestructiveModified | SettingsModifiedType.DestructiveModified)) != 0)
-                        && (value == SettingsModifiedType.NotModified))
+                        && (value == SettingsModifiedType.NothingModified))
                     {
                         _programSettingsModifiedFlags = value;
                         OnPropertyChanged("ProgramSettingsModifiedFlags");

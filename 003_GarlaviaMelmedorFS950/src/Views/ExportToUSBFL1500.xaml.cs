@@ -4,7 +4,6 @@ namespace Garlavia.Melmedor.FS950.Views
 
     using System.ComponentModel.Composition;
     using System.Windows.Controls;
-    using global::Infrastructure.Helpers;
     using Garlavia.Melmedor.FS950.ViewModels;
 
     #endregion

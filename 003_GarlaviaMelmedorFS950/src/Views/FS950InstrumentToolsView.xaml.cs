@@ -6,7 +6,6 @@ namespace Garlavia.Melmedor.FS950.Views
     using System.ComponentModel.Composition;
     using System.Windows.Controls;
     using global::Garlavia.Melmedor.Infrastructure.Drivers;
-    using global::Infrastructure.Helpers;
     using Garlavia.Melmedor.FS950.ViewModels;
     using Garlavia.Melmedor.Infrastructure.Properties;
 

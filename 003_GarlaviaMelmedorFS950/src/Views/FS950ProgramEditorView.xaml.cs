@@ -8,9 +8,7 @@ namespace Garlavia.Melmedor.FS950.Views
     using System.Windows.Controls.Primitives;
     using C1.WPF.FlexGrid;
     using global::Garlavia.Melmedor.FS950;
-    using global::Garlavia.Melmedor.Infrastructure.Helpers;
     using Garlavia.Melmedor.FS950.ViewModels;
-    using Garlavia.Melmedor.Infrastructure.Extensions;
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Logging;
     using Microsoft.Practices.ServiceLocation;

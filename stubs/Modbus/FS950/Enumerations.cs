@@ -479,10 +479,13 @@ namespace Modbus.Garlavia.FS950.Enumerations
         FL1500FaradayTrans1 = InstrumentIdType.FL1500FaradayTrans1,
     }
 
+    /// <summary>
+    /// A log channel slot number (0-31) or one of the two markers below, kept clear of the slot numbers.
+    /// </summary>
     public enum LogChannelSourceType
     {
-        NotInstalled = 0,
-        Disabled = 1,
+        NotInstalled = 0xFF,
+        Disabled = 0xFE,
     }
 
     public enum LoggingIntervalType
@@ -637,12 +640,16 @@ namespace Modbus.Garlavia.FS950.Enumerations
         SensorType = 0,
     }
 
+    /// <summary>
+    /// Values 0-3 are the states that are no sensor (the program editor lists every value above 3
+    /// and adds NotDetected itself).
+    /// </summary>
     public enum SensorType
     {
         None = 0,
-        Area_Velocity = 1,
-        AV9000 = 2,
-        Av9000 = 3,
+        Area_Velocity = 36,
+        AV9000 = 23,
+        Av9000 = 11,
         Av9000SmartSensor = 4,
         BL = 5,
         BL900 = 6,
@@ -650,7 +657,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         BL9000 = 8,
         bubbler = 9,
         CO = 10,
-        DetectInProgress = 11,
+        DetectInProgress = 3,
         FL900Controller = 12,
         flo_tote_3 = 13,
         FloDar = 14,
@@ -662,7 +669,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         FS950 = 20,
         FS950Transducer = 21,
         GammaFlowStick = 22,
-        InProcessOfDetecting = 23,
+        InProcessOfDetecting = 2,
         IO9000 = 24,
         IO_9000_AI = 25,
         IS = 26,
@@ -675,7 +682,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         MultitrodeSmall6Inch = 33,
         NONE = 34,
         NoSensorPresent = 35,
-        NotDetected = 36,
+        NotDetected = 1,
         NotReady = 37,
         OnLineTransducer = 38,
         Optimizer350 = 39,
@@ -979,6 +986,9 @@ namespace Modbus.Garlavia.FS950.Enumerations
         PipeFlow = 3,
         Q45 = 4,
         Q70 = 5,
+
+        // Other spelling of Downlooking.
+        DownLooking = Downlooking,
     }
 
     public enum VelocityInputSourceType

@@ -4,6 +4,7 @@
 namespace Modbus.Garlavia.FS950.FileLog
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.Xml.Serialization;
     using Modbus.Garlavia.AV9000.Diagnostics;
@@ -120,7 +121,7 @@ namespace Modbus.Garlavia.FS950.FileLog
         float Temperature { get; }
         float ZeroLevelDistance { get; }
         float DistanceFiltered { get; }
-        float[] DistanceSubMeasurements { get; }
+        List<float> DistanceSubMeasurements { get; }
         bool EchoLoss { get; }
     }
 
@@ -249,7 +250,7 @@ namespace Modbus.Garlavia.FS950.FileLog
         public Us9000SensorType SensorType { get; set; }
         public float ZeroLevelDistance { get; set; }
         public float DistanceFiltered { get; set; }
-        public float[] DistanceSubMeasurements { get; set; }
+        public List<float> DistanceSubMeasurements { get; set; }
         public bool EchoLoss { get; set; }
     }
 

@@ -274,7 +274,17 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
 
     public class ChannelAlarm : IChannelAlarm
     {
-        public LogChannelSourceType AlarmSource { get; set; }
+        [XmlIgnore]
+        public LogChannelSourceType AlarmSource { get; set; } = LogChannelSourceType.NotInstalled;
+
+        /// <summary>AlarmSource as its number in the XML: a slot number has no enum name.</summary>
+        [XmlElement("AlarmSource")]
+        public int AlarmSourceNumber
+        {
+            get { return (int)this.AlarmSource; }
+            set { this.AlarmSource = (LogChannelSourceType)value; }
+        }
+
         public AlarmActionType AlarmActionType { get; set; }
         public ChannelAlarmTriggerType AlarmTriggerType { get; set; }
         public float AlarmTriggerValue { get; set; }
@@ -340,7 +350,18 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
     public class AnalogOutput
     {
         public bool IsEnabled { get; set; }
-        public LogChannelSourceType LogChannelSource { get; set; }
+
+        [XmlIgnore]
+        public LogChannelSourceType LogChannelSource { get; set; } = LogChannelSourceType.Disabled;
+
+        /// <summary>LogChannelSource as its number in the XML: a slot number has no enum name.</summary>
+        [XmlElement("LogChannelSource")]
+        public int LogChannelSourceNumber
+        {
+            get { return (int)this.LogChannelSource; }
+            set { this.LogChannelSource = (LogChannelSourceType)value; }
+        }
+
         public LoopPowerType LoopPower { get; set; }
         public LoopScaleType LoopScale { get; set; }
         public float LowProcessValue { get; set; }

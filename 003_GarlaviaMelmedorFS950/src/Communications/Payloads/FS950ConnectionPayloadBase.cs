@@ -7,7 +7,7 @@ namespace Garlavia.Melmedor.FS950.Communications.Payloads
 {
     public class FS950ConnectionPayloadBase : ConnectionPayloadBase 
     {
-        public FS950ConnectionPayloadBase() : base(InstrumentType.fs950) {}
+        public FS950ConnectionPayloadBase() : base(InstrumentType.FS950) {}
 
         /// <summary>
         /// Chains to this() so a failure payload still carries the fs950 instrument type.

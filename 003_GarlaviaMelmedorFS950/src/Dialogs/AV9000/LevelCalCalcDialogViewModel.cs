@@ -8,8 +8,8 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.DataFiles;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Garlavia.Melmedor.Infrastructure.Communications;
-using Garlavia.Melmedor.Infrastructure.Communications.Modbus;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Services;
 using Microsoft.Practices.Prism.Commands;
@@ -19,10 +19,11 @@ using Modbus.Garlavia.FS950;
 using Modbus.Garlavia.FS950.Enumerations;
 using Modbus.Garlavia.FS950.FileLog;
 using Modbus.Garlavia.FS950.ProgramSettings;
-using Properties = Garlavia.Melmedor.Infrastructure.Properties;
 
 namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
 {
+    using Properties = Garlavia.Melmedor.Infrastructure.Properties;
+
     /// <summary>
     ///   view model class for level cal calc dialog view.
     /// </summary>
@@ -399,7 +400,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
         {
             try
             {
-                string sensorEnumName = FS950SensorTypes.GetName(SensorType.AV9000);
+                string sensorEnumName = FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000);
                 int portNumber = SensorPortMgr.PortNumber;
                 string debugMsg = string.Format("LevelCalCalcDialogViewModel: Start read from '{0}' on port {1}.", sensorEnumName, portNumber);
                 AppLogger.Log(debugMsg, Category.Info, Priority.None);
@@ -418,7 +419,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                 var payloadComplete = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete);
                 // The result arrives through OnReadSensorDiagnosticComplete, which resets the
                 // in-progress state, the status timer and the cursor.
-                FS950Connection.GetSensorData((byte)portNumber, true, SensorType.AV9000, false, payloadComplete);
+                FS950Connection.GetSensorData((byte)portNumber, true, Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000, false, payloadComplete);
             }
             catch (Exception ex)
             {
@@ -427,7 +428,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                 TakeSampleInProgress = false;
 
                 string status = string.Format(Properties.Resources.FS950_Dialogs_AV9000_LevelCalCalcDialogViewModel_ErrorMessage, 
-                    FS950SensorTypes.GetName(SensorType.AV9000),
+                    FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000),
                     SensorPortMgr.PortNumber);
                 StatusText = status;
                 StatusTimerIsEnabled = false;
@@ -435,7 +436,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
 
                 // Log it.
                 _logger.Log(ex.ToString(), Category.Exception, Priority.High);
-                string msg = string.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.", FS950SensorTypes.GetName(SensorType.AV9000), SensorPortMgr.PortNumber);
+                string msg = string.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000), SensorPortMgr.PortNumber);
                 _logger.Log(msg, Category.Exception, Priority.High);
 
                 // Display it.
@@ -461,7 +462,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                 {
                     _logger.Log(payload.Exception.ToString(), Category.Exception, Priority.High);
                     msg = string.Format(Properties.Resources.FS950_Dialogs_AV9000_LevelCalCalcDialogViewModel_ErrorMessage, 
-                        FS950SensorTypes.GetName(SensorType.AV9000),
+                        FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000),
                         SensorPortMgr.PortNumber);
                     // Passing null raises change notification for every property, which refreshes
                     // all bindings.
@@ -486,7 +487,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                 msg = ex.ToString();
                 _logger.Log(msg, Category.Exception, Priority.High);
                 throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.",
-                                                        FS950SensorTypes.GetName(SensorType.AV9000),
+                                                        FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000),
                                                         SensorPortMgr.PortNumber));
             }
             finally
@@ -496,7 +497,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                 if (msg != string.Empty)
                 {
                     string errorMsg = string.Format(Properties.Resources.FS950_Dialogs_AV9000_LevelCalCalcDialogViewModel_ErrorMessage, 
-                        FS950SensorTypes.GetName(SensorType.AV9000),
+                        FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000),
                         SensorPortMgr.PortNumber);
                     StatusText = errorMsg;
                 }

@@ -9,6 +9,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
     using Garlavia.Melmedor.FS950.Converters;
     using Garlavia.Melmedor.FS950.DataFiles;
     using Garlavia.Melmedor.FS950.Programming;
+    using Garlavia.Melmedor.FS950.SensorDiagnostics;
     using Garlavia.Melmedor.Infrastructure;
     using Garlavia.Melmedor.Infrastructure.Communications;
     using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
@@ -350,7 +351,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
             var diag = new SensorDiagnosticRecord
             {
                 RecordTime = fileBody.RecordTime,
-                InstrumentId = (short)InstrumentType.FL1500_AV9000, // 134
+                InstrumentId = (short)InstrumentType.FL1500, // 134
                 Sensor = 6,
                 Data = ((Av9000RecordBody)fileBody.RecordBody).ToXml(EnUsCulture),
 
@@ -431,7 +432,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                 // update view
                 string statusMsg =
                     string.Format("SiteMultCalcDialogViewModel: Start read from '{0}' on port {1}.",
-                    FS950SensorTypes.GetName(SensorType.AV9000), SensorPortMgr.PortNumber);
+                    FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000), SensorPortMgr.PortNumber);
                 AppLogger.Log(statusMsg, Category.Info, Priority.None);
 
                 // Setting this first disables Take Sample, OK, Cancel and the diagnostic view, so
@@ -449,7 +450,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
 
                 // The read completes asynchronously through OnReadSensorDiagnosticComplete, which
                 // is responsible for clearing the in-progress state, cursor and status timer.
-                FS950Connection.GetSensorData((byte)SensorPortMgr.PortNumber, true, SensorType.AV9000, false, completionStatus);
+                FS950Connection.GetSensorData((byte)SensorPortMgr.PortNumber, true, Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000, false, completionStatus);
             }
             catch (Exception e)
             {
@@ -457,7 +458,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                 // commands become usable again.
                 TakeSampleInProgress = false;
 
-                var sensorName = FS950SensorTypes.GetName(SensorType.AV9000);
+                var sensorName = FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000);
                 string errorMessage = string.Format(Resources.FS950_Dialogs_AV9000_SiteMultCalcDialogViewModel_ErrorMessage, sensorName, SensorPortMgr.PortNumber);
                 StatusText = errorMessage;
                 StatusTimerIsEnabled = false;
@@ -496,7 +497,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                     // update view
                     errorTxt =
                         string.Format(Resources.FS950_Dialogs_AV9000_SiteMultCalcDialogViewModel_ErrorMessage,
-                        FS950SensorTypes.GetName(SensorType.AV9000), SensorPortMgr.PortNumber);
+                        FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000), SensorPortMgr.PortNumber);
                     // Passing null raises change notification for every property so the view
                     // refreshes all bindings after the failed read.
                     OnPropertyChanged(null);
@@ -526,7 +527,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                 throw new InvalidOperationException(
                     string.Format(
                     "Could not read data for the '{0}' on port {1}.",
-                    FS950SensorTypes.GetName(SensorType.AV9000), SensorPortMgr.PortNumber));
+                    FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000), SensorPortMgr.PortNumber));
             }
             finally
             {
@@ -537,7 +538,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AV9000
                     // update view
                     string theMsg =
                         string.Format(Resources.FS950_Dialogs_AV9000_SiteMultCalcDialogViewModel_ErrorMessage,
-                        FS950SensorTypes.GetName(SensorType.AV9000), SensorPortMgr.PortNumber);
+                        FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000), SensorPortMgr.PortNumber);
 
                     StatusText = theMsg;
                 }

@@ -1,3 +1,4 @@
+using Garlavia.Melmedor.FS950.ExtensionMethods;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -8,7 +9,6 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Comparables;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.DataFiles;
-using Garlavia.Melmedor.FS950.Prism;
 using Garlavia.Melmedor.FS950.Programming;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.Properties;
@@ -277,7 +277,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
             {
                 RecordTime = fileBody.RecordTime,
                 InstrumentId = (short)InstrumentType.FL1500,
-                Sensor = (short)SensorType.BL9000,
+                Sensor = (short)Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000,
                 Data = ((BL9000RecordBody)fileBody.RecordBody).ToXml(EnUsCulture),
                 LevelIn = MeasurementUnitConverter.GetUnitType(programSettings.LevelUnit),
                 FlowIn = MeasurementUnitConverter.GetUnitType(programSettings.FlowUnit),
@@ -326,7 +326,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
         {
             try
             {
-                string readingStatus = String.Format("LevelCalCalcDialogViewModel: Start read from '{0}' on port {1}.", SensorType.BL9000.GetName(), SensorPortMgr.PortNumber);
+                string readingStatus = String.Format("LevelCalCalcDialogViewModel: Start read from '{0}' on port {1}.", Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000.GetName(), SensorPortMgr.PortNumber);
                 AppLogger.Log(readingStatus, Category.Info, Priority.None);
                 isFirstTime = false;
 
@@ -342,15 +342,15 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
 
                 var status = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete);
 
-                FS950Connection.GetBubblerUncallibratedLevelData((byte)SensorPortMgr.PortNumber, calibrated: true, sensor: SensorType.BL9000,
-                    requestNewDeviceInfo: false, status: status);
+                FS950Connection.GetBubblerUncallibratedLevelData((byte)SensorPortMgr.PortNumber, true, Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000,
+                    false, status);
             }
             catch (Exception exc)
             {
                 TakeSampleInProgress = false;
 
                 var statusText = string.Format(Resources.FS950_Dialogs_AV9000_LevelCalCalcDialogViewModel_ErrorMessage,
-                    SensorType.BL9000.GetName(), SensorPortMgr.PortNumber);
+                    Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000.GetName(), SensorPortMgr.PortNumber);
 
                 StatusText = statusText;
                 StatusTimerIsEnabled = false;
@@ -358,7 +358,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
 
                 _logger.Log(exc.ToString(), Category.Exception, Priority.High);
 
-                _logger.Log(string.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.", SensorType.BL9000.GetName(), SensorPortMgr.PortNumber),
+                _logger.Log(string.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.", Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000.GetName(), SensorPortMgr.PortNumber),
                     Category.Exception, Priority.High);
             }
         }
@@ -379,7 +379,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
                     _logger.Log(payload.Exception.ToString(), Category.Exception, Priority.High);
 
                     resultError = string.Format(Resources.FS950_Dialogs_AV9000_LevelCalCalcDialogViewModel_ErrorMessage,
-                       SensorType.BL9000.GetName(), SensorPortMgr.PortNumber);
+                       Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000.GetName(), SensorPortMgr.PortNumber);
 
                     // Passing null raises PropertyChanged for every property, so the bindings
                     // re-query their values and validation.
@@ -412,13 +412,13 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
                 _logger.Log(resultError, Category.Exception, Priority.High);
                 // The original exception is logged above, and only the port and sensor go into the
                 // rethrown message.
-                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", SensorType.BL9000.GetName(), SensorPortMgr.PortNumber));
+                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000.GetName(), SensorPortMgr.PortNumber));
             }
             finally
             {
                 if (resultError != string.Empty)
                 {
-                    var statusText = string.Format(Resources.FS950_Dialogs_AV9000_LevelCalCalcDialogViewModel_ErrorMessage, SensorType.BL9000.GetName(), SensorPortMgr.PortNumber);
+                    var statusText = string.Format(Resources.FS950_Dialogs_AV9000_LevelCalCalcDialogViewModel_ErrorMessage, Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000.GetName(), SensorPortMgr.PortNumber);
 
                     StatusText = statusText;
                 }

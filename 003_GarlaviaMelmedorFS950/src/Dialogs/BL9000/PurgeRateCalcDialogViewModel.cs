@@ -1,3 +1,5 @@
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
+using Garlavia.Melmedor.FS950.ExtensionMethods;
 using System;
 using System.Diagnostics;
 using System.Linq;
@@ -9,7 +11,7 @@ using Modbus.Garlavia.FS950.FileLog;
 using Modbus.Garlavia.FS950;
 using Modbus.Garlavia.FS950.Enumerations;
 using Garlavia.Melmedor.FS950.DataFiles;
-using Garlavia.Melmedor.FS950.Prism;
+using Garlavia.Melmedor.FS950.Programming;
 using System.ComponentModel;
 using System.Collections.Generic;
 using Garlavia.Melmedor.FS950.Comparables;
@@ -314,14 +316,14 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
                     AppLogger.Log(errorMessage, Category.Exception, Priority.High);
 
                     errorMessage = string.Format(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_Dialogs_US9000_LevelCalCalcDialogViewModel_ErrorMessage,
-                        Modbus.Garlavia.FS950.FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.US9000), SensorPortMgr.PortNumber);
+                        FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.US9000), SensorPortMgr.PortNumber);
 
                     StatusText = errorMessage;
                 }
             };
 
             string readingStatus = String.Format("LevelCalCalcDialogViewModel: Start read from '{0}' on port {1}.",
-                                                 SensorType.US9000.GetName(), SensorPortMgr.PortNumber);
+                                                 Modbus.Garlavia.FS950.Enumerations.SensorType.US9000.GetName(), SensorPortMgr.PortNumber);
             AppLogger.Log(readingStatus, Category.Info, Priority.None);
 
             TakeSampleInProgress = true;

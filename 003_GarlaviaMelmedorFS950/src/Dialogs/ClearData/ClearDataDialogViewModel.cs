@@ -19,7 +19,6 @@ using Garlavia.Melmedor.Infrastructure.Properties;
 using Garlavia.Melmedor.Infrastructure.Services;
 using Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 using Garlavia.Melmedor.Infrastructure.ViewModels;
-using Garlavia.Melmedor.Infrastructure.Utilities;
 
 namespace Garlavia.Melmedor.FS950.Dialogs.ClearData
 {

@@ -12,10 +12,8 @@ using Garlavia.Melmedor.FS950.Communications;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Communications.Progress;
 using Garlavia.Melmedor.FS950.Converters;
-using Garlavia.Melmedor.FS950.DeviceProperties;
 using Garlavia.Melmedor.FS950.DownloadData;
 using Garlavia.Melmedor.FS950.Exceptions;
-using Garlavia.Melmedor.FS950.InstrumentData.Interpretation;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.Properties;
@@ -596,7 +594,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.DownloadData
 
                 // Start the thread to download the FS950 data file.
                 var onCompleted = new CompletionStatus<DownloadDataPayload>(OnDownloadCompletion);
-                var onProgress = new Progress<FileTransferProgress>(OnDownloadProgress);
+                var onProgress = new Infrastructure.Communications.Progress<FileTransferProgress>(OnDownloadProgress);
                 // The stored integer is cast straight to DownloadType.
                 instrument.DownloadData(((DownloadType)SelectedDownloadType), onCompleted, onProgress);
             }

@@ -11,7 +11,6 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.FirmwareUpdate;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Communications;
-using Garlavia.Melmedor.Infrastructure.DataModel;
 using Garlavia.Melmedor.Infrastructure.Services;
 using Garlavia.Melmedor.Infrastructure.Services.ApplicationSettings;
 using Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
@@ -596,7 +595,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FirmwareUpdate
             ApplicationSettings.SaveSettings();
 
             var updateCompletionStatus = new CompletionStatus<FS950ConnectionPayloadBase>(OnFirmwareUpdateComplete);
-            var updateProgress = new Progress<Communications.Progress.UpdateFirmwareProgress>(OnFirmwareUpdateProgress);
+            var updateProgress = new Infrastructure.Communications.Progress<Communications.Progress.UpdateFirmwareProgress>(OnFirmwareUpdateProgress);
 
             // if the job is to erase the sampler and wipe out all user data - ask the user to confirm this action.
             if (SelectedFirmwareFile.DeviceType == SensorType.SAMPLER)

@@ -8,6 +8,7 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.DataFiles;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.Properties;
@@ -328,7 +329,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
         {
             try
             {
-                var logMsg = String.Format("LevelCalCalcDialogViewModel: Start read from '{0}' on port {1}.", FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                var logMsg = String.Format("LevelCalCalcDialogViewModel: Start read from '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                 AppLogger.Log(logMsg, Category.Info, Priority.None);
 
                 TakeSampleInProgress = true;
@@ -343,7 +344,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 var status = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete);
                 // The read is asynchronous; completion, including failure, arrives in
                 // OnReadSensorDiagnosticComplete, which resets the busy state.
-                FS950Connection.GetSensorData((Byte)SensorPortMgr.PortNumber, true, SensorType.FloDar, false, status);
+                FS950Connection.GetSensorData((Byte)SensorPortMgr.PortNumber, true, Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar, false, status);
             }
             catch (Exception ex)
             {
@@ -351,14 +352,14 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 // cursor must be undone here, because no completion callback will run.
                 TakeSampleInProgress = false;
 
-                var statusText = String.Format(Resources.FS950_Dialogs_FloDar_LevelCalCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                var statusText = String.Format(Resources.FS950_Dialogs_FloDar_LevelCalCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                 StatusText = statusText;
                 StatusTimerIsEnabled = false;
                 Mouse.OverrideCursor = null;
 
                 _logger.Log(ex.ToString(), Category.Exception, Priority.High);
 
-                var logMsg = String.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.", FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                var logMsg = String.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                 _logger.Log(logMsg, Category.Exception, Priority.High);
             }
         }
@@ -375,7 +376,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 if (payload.Exception != null)
                 {
                     _logger.Log(payload.Exception.ToString(), Category.Exception, Priority.High);
-                    errorMsg = String.Format(Resources.FS950_Dialogs_FloDar_LevelCalCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                    errorMsg = String.Format(Resources.FS950_Dialogs_FloDar_LevelCalCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                     return;
                 }
 
@@ -394,7 +395,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 
                 // The rethrow happens after the finally block has restored the UI, so the dialog
                 // is never left stuck in the busy state.
-                throw new InvalidOperationException(String.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber));
+                throw new InvalidOperationException(String.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber));
             }
             finally
             {
@@ -402,7 +403,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 // clearing it.
                 if (errorMsg != String.Empty)
                 {
-                    var statusText = String.Format(Resources.FS950_Dialogs_FloDar_LevelCalCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                    var statusText = String.Format(Resources.FS950_Dialogs_FloDar_LevelCalCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                     StatusText = statusText;
                 }
                 else

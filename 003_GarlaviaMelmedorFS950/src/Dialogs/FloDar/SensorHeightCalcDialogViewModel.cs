@@ -11,6 +11,7 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.DataFiles;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Services;
@@ -159,7 +160,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 
         private void TakeSample()
         {
-            AppLogger.Log("SensorHeightCalcDialogViewModel.TakeSample()");
+            AppLogger.Log("SensorHeightCalcDialogViewModel.TakeSample()", Category.Debug, Priority.None);
             DoTakeSample();
         }
 
@@ -184,7 +185,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
             SensorPortMgr.FloDarSettings.SensorHeight = SensorHeight;
 
             string message = string.Format(EnUsCulture, "SensorHeightCalcDialogViewModel.OkExecute(). Sensor Height: {0}", SensorHeight);
-            AppLogger.Log(message);
+            AppLogger.Log(message, Category.Debug, Priority.None);
             DoCloseWindow();
         }
 
@@ -204,7 +205,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 
         private void CancelExecute()
         {
-            AppLogger.Log("SensorHeightCalcDialogViewModel.CancelExecute()");
+            AppLogger.Log("SensorHeightCalcDialogViewModel.CancelExecute()", Category.Debug, Priority.None);
             DoCloseWindow();
         }
 
@@ -270,7 +271,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
             try
             {
                 string msg = string.Format("SensorHeightCalcDialogViewModel: Start read from '{0}' on port {1}.",
-                    FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId),
+                    FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar),
                     SensorPortMgr.PortNumber);
                 AppLogger.Log(msg, Category.Info, Priority.None);
 
@@ -287,13 +288,13 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 _sensorReading = null;
 
                 var completionStatus = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete);
-                FS950Connection.GetSensorData((byte)SensorPortMgr.PortNumber, true, FS950SensorIds.UltraSonicId,false, completionStatus);
+                FS950Connection.GetSensorData((byte)SensorPortMgr.PortNumber, true, Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar,false, completionStatus);
             }
             catch (Exception ex)
             {
                 TakeSampleInProgress = false;
                 StatusText = string.Format(Resources.FS950_Dialogs_FloDar_SensorHeightCalcDialogViewModel_ErrorMessage,
-                    FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId), SensorPortMgr.PortNumber);
+                    FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
 
                 StatusTimerIsEnabled = false;
                 Mouse.OverrideCursor = null;
@@ -301,7 +302,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 _logger.Log(ex.ToString(), Category.Exception, Priority.High);
 
                 string errorMessage = string.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.",
-                    FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId),
+                    FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar),
                     SensorPortMgr.PortNumber);
 
                 _logger.Log(errorMessage, Category.Exception, Priority.High);
@@ -319,7 +320,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 	            {
 		            _logger.Log(payload.Exception.ToString(), Category.Exception, Priority.High);
 		            message = string.Format(Resources.FS950_Dialogs_FloDar_SensorHeightCalcDialogViewModel_ErrorMessage,
-		                                    FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId), SensorPortMgr.PortNumber);
+		                                    FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
 		            return;
 	            }
 
@@ -339,7 +340,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 message = ex.ToString();
                 _logger.Log(message, Category.Exception, Priority.High);
 
-                var exception = new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId), SensorPortMgr.PortNumber));
+                var exception = new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber));
                 throw exception;
             }
             finally
@@ -349,7 +350,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 if (message != String.Empty)
                 {
                     StatusText = string.Format(Resources.FS950_Dialogs_FloDar_SensorHeightCalcDialogViewModel_ErrorMessage,
-                                                FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId), SensorPortMgr.PortNumber);
+                                                FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                     TakeSampleInProgress = false;
                     StatusTimerIsEnabled = false;
                     Mouse.OverrideCursor = null;
@@ -368,11 +369,11 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 {
                     _logger.Log(payload.Exception.ToString(), Category.Exception, Priority.High);
                     message = string.Format(Resources.FS950_Dialogs_FloDar_SensorHeightCalcDialogViewModel_ErrorMessage,
-                                            FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId), SensorPortMgr.PortNumber);
+                                            FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                     return;
                 }
 
-                IInstrumentProgramSettings programSettings = payload.InstProgramSettings;
+                IInstrumentProgramSettings programSettings = (IInstrumentProgramSettings)payload.InstProgramSettings;
                 // Port numbers are 1-based and the FloDarSettings array is 0-based. Port 1 maps to
                 // index 0.
                 IFloDarSettings floDarSettings = programSettings.FloDarSettings[SensorPortMgr.PortNumber - 1];
@@ -389,7 +390,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 message = exception.ToString();
                 _logger.Log(message, Category.Exception, Priority.High);
 
-                var newException = new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId), SensorPortMgr.PortNumber));
+                var newException = new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber));
                 throw newException;
             }
             finally
@@ -397,7 +398,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 if (message != String.Empty)
                 {
                     StatusText = string.Format(Resources.FS950_Dialogs_FloDar_SensorHeightCalcDialogViewModel_ErrorMessage,
-                                                FS950SensorTypes.GetName(FS950SensorIds.UltraSonicId), SensorPortMgr.PortNumber);
+                                                FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                 }
                 else
                 {

@@ -1,11 +1,11 @@
 namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 {
+    using Garlavia.Melmedor.FS950.SensorDiagnostics;
     using System;
     using System.Windows;
     using System.Windows.Input;
     using Garlavia.Melmedor.DataModel;
     using Garlavia.Melmedor.FS950.Communications.Payloads;
-    using Garlavia.Melmedor.FS950.Communications.Services;
     using Garlavia.Melmedor.FS950.Converters;
     using Garlavia.Melmedor.FS950.DataFiles;
     using Garlavia.Melmedor.FS950.Programming;
@@ -20,8 +20,6 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
     using Modbus.Garlavia.FS950.FileLog;
     using Modbus.Garlavia.FS950.ProgramSettings;
     using Modbus.Garlavia.FS950.Enumerations;
-    using Modbus.Garlavia.FS950.PowerSource;
-    using Modbus.Garlavia.FS950.RunTime;
 
     public class SiteMultCalcDialogViewModel : CalcDialogViewModelBase
     {
@@ -269,8 +267,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
             var tempRec = new SensorDiagnosticRecord
                               {
                                   RecordTime = fileBody.RecordTime,
-                                  InstrumentId = (short)InstrumentId.FL1500,
-                                  Sensor = (short)SensorPortType.SensorType,
+                                  InstrumentId = (short)InstrumentType.FL1500,
+                                  Sensor = 3,
                                   Data = ((FloDarRecordBody)fileBody.RecordBody).ToXml(EnUsCulture),
                                   LevelIn = MeasurementUnitConverter.GetUnitType(programSettings.LevelUnit),
                                   FlowIn = MeasurementUnitConverter.GetUnitType(programSettings.FlowUnit),
@@ -386,7 +384,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
         {
             try
             {
-                string wellLogMsg = string.Format("SiteMultCalcDialogViewModel: Start read from '{0}' on port {1}.", Modbus.Garlavia.FS950.FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                string wellLogMsg = string.Format("SiteMultCalcDialogViewModel: Start read from '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
 
                 AppLogger.Log(wellLogMsg, Category.Info, Priority.None);
 
@@ -409,7 +407,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 FS950Connection.GetSensorData(
                     (byte)SensorPortMgr.PortNumber,
                     true,
-                    SensorType.FloDar,
+                    Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar,
                     false,
                     status);
             }
@@ -418,7 +416,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 // The completion callback will not run if starting the read throws, so the busy
                 // state has to be undone here.
                 TakeSampleInProgress = false;
-                string msg = string.Format(Resources.FS950_Dialogs_FloDar_SiteMultCalcDialogViewModel_ErrorMessage, Modbus.Garlavia.FS950.FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                string msg = string.Format(Resources.FS950_Dialogs_FloDar_SiteMultCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
 
                 StatusText = msg;
                 StatusTimerIsEnabled = false;
@@ -426,7 +424,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 
                 _logger.Log(ex.ToString(), Category.Exception, Priority.High);
 
-                msg = string.Format(            "Unable to start sensor diagnostic request for the '{0}' on port {1}.", Modbus.Garlavia.FS950.FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                msg = string.Format(            "Unable to start sensor diagnostic request for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
 
                 _logger.Log(msg, Category.Exception, Priority.High);
             }
@@ -443,7 +441,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 if (payload.Exception != null)
                 {
                     _logger.Log(payload.Exception.ToString(), Category.Exception, Priority.High);
-                    errorMsg = string.Format(Resources.FS950_Dialogs_FloDar_SiteMultCalcDialogViewModel_ErrorMessage, Modbus.Garlavia.FS950.FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                    errorMsg = string.Format(Resources.FS950_Dialogs_FloDar_SiteMultCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                     // Returning here still runs the finally block, which shows the error text
                     // because errorMsg is no longer empty.
                     return;
@@ -466,7 +464,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 _logger.Log(errorMsg, Category.Exception, Priority.High);
                 // The original exception is logged and not attached; the finally block still
                 // resets the busy state before this exception propagates.
-                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", Modbus.Garlavia.FS950.FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber));
+                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber));
             }
             finally
             {
@@ -474,7 +472,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 // or bad-velocity message set by GetSensorVelocity.
                 if (errorMsg != string.Empty)
                 {
-                    StatusText = string.Format(Resources.FS950_Dialogs_FloDar_SiteMultCalcDialogViewModel_ErrorMessage, Modbus.Garlavia.FS950.FS950SensorTypes.GetName(SensorType.FloDar), SensorPortMgr.PortNumber);
+                    StatusText = string.Format(Resources.FS950_Dialogs_FloDar_SiteMultCalcDialogViewModel_ErrorMessage, FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SensorPortMgr.PortNumber);
                 }
                 else
                 {

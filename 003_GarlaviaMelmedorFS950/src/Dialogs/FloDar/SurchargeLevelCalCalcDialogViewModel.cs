@@ -2,25 +2,21 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using Garlavia.Melmedor.FS950.Converters;
-using Garlavia.Melmedor.FS950.NonGeneratedFileGroups;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Modbus.Garlavia.FS950;
 using Modbus.Garlavia.FS950.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.ServiceLocation;
-using Garlavia.Melmedor.DataModel.ExtensionMethods;
 using Garlavia.Melmedor.FS950.DataFiles;
-using Garlavia.Melmedor.FS950.DataFiles.Container;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Modbus.Garlavia.FS950.FileLog;
 using Modbus.Garlavia.FS950.ProgramSettings;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
-using Garlavia.Melmedor.Infrastructure.ModelObjects;
 using Garlavia.Melmedor.Infrastructure.Properties;
-using Garlavia.Melmedor.Infrastructure.ServerCommunications;
 using Garlavia.Melmedor.Infrastructure.ViewModels;
 using SensorType = Modbus.Garlavia.FS950.Enumerations.SensorType;
 
@@ -217,7 +213,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
         private void TakeSample()
         {
             // This log is used to determine how long this function takes.
-            AppLogger.Log("SurchargeLevelCalCalcDialogViewModel.TakeSample()");
+            AppLogger.Log("SurchargeLevelCalCalcDialogViewModel.TakeSample()", Category.Debug, Priority.None);
             DoTakeSample();
         }
 
@@ -242,7 +238,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 
             // Log information
             AppLogger.Log(string.Format(EnUsCulture, "SurchargeLevelCalCalcDialogViewModel.OkExecute(). Surcharge Level Calibration: {0}",
-                                        SurchargeLevelCalibration));
+                                        SurchargeLevelCalibration), Category.Debug, Priority.None);
 
             DoCloseWindow();
         }
@@ -263,7 +259,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 
         private void CancelExecute()
         {
-            AppLogger.Log("SurchargeLevelCalCalcDialogViewModel.CancelExecute()");
+            AppLogger.Log("SurchargeLevelCalCalcDialogViewModel.CancelExecute()", Category.Debug, Priority.None);
             DoCloseWindow();
         }
 
@@ -346,7 +342,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 // Log start of read.
                 var msg1 = string.Format("SurchargeLevelCalCalcDialogViewModel: Start read from '{0}' on port {1}.",
                                         FS950SensorTypes.GetName(SensorType.FloDarPro), SensorPortMgr.PortNumber);
-                AppLogger.Log(msg1, Category.Info);
+                AppLogger.Log(msg1, Category.Info, Priority.None);
 
                 // Take Sample button disabled during read.
                 TakeSampleInProgress = true;
@@ -395,7 +391,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
         /// <param name="payload">The result of the request.</param>
         private void OnReadSensorDiagnosticComplete(ReadSensorDiagnosticPayload payload)
         {
-            _logger.Log("DoTakeSample: OnReadSensorDiagnosticComplete", Category.Info);
+            _logger.Log("DoTakeSample: OnReadSensorDiagnosticComplete", Category.Info, Priority.None);
             var errorMsg = string.Empty;
 
             try

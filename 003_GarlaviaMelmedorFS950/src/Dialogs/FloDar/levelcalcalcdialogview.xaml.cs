@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Input;
 
-using C1.WPF.PdfViewer;
 
 
 

@@ -6,6 +6,7 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.DataFiles;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Properties;
@@ -342,7 +343,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
       {
         // Log the starting reading.
         var msg = string.Format("LevelCalCalcDialogViewModel: Start read from '{0}' on port {1}.",
-                                FS950SensorTypes.GetName(SensorType.FloTote3),
+                                FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                                 SensorPortMgr.PortNumber);
 
         AppLogger.Log(msg, Category.Info, Priority.None);
@@ -370,7 +371,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
         // request itself fails to start.
         FS950Connection.GetSensorData((byte) SensorPortMgr.PortNumber,
                                       true,
-                                      SensorType.FloTote3,
+                                      Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3,
                                       false,
                                       readSensorCmpStat);
 
@@ -382,7 +383,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
 
         // According to our style guide, so that our messages are more easily localized, messages should be applicable with more than one sentence.
         var errMsg = string.Format(Resources.FS950_Dialogs_FloTote_LevelCalCalcDialogViewModel_ErrorMessage,
-                                   FS950SensorTypes.GetName(SensorType.FloTote3),
+                                   FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                                    SensorPortMgr.PortNumber);
 
         // Display an error message.
@@ -398,7 +399,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
         _logger.Log(ex.ToString(), Category.Exception, Priority.High);
 
         var msg = string.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.",
-                                FS950SensorTypes.GetName(SensorType.FloTote3),
+                                FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                                 SensorPortMgr.PortNumber);
 
         _logger.Log(msg, Category.Exception, Priority.High);
@@ -422,7 +423,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
 
           // According to our style guide, so that our messages are more easily localized, messages should be applicable with more than one sentence.
           errMsg = string.Format(Resources.FS950_Dialogs_FloTote_LevelCalCalcDialogViewModel_ErrorMessage,
-                                 FS950SensorTypes.GetName(SensorType.FloTote3),
+                                 FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                                  SensorPortMgr.PortNumber);
 
           // Returning here still runs the finally block. The non-empty errMsg makes it display the
@@ -450,7 +451,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
 
         throw new InvalidOperationException(string.Format(
           "Could not read data for the '{0}' on port {1}.",
-          FS950SensorTypes.GetName(SensorType.FloTote3),
+          FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
           SensorPortMgr.PortNumber));
       }
       finally
@@ -460,7 +461,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
         {
           // According to our style guide, so that our messages are more easily localized, messages should be applicable with more than one sentence.
           var msg = string.Format(Resources.FS950_Dialogs_FloTote_LevelCalCalcDialogViewModel_ErrorMessage,
-                                  FS950SensorTypes.GetName(SensorType.FloTote3),
+                                  FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                                   SensorPortMgr.PortNumber);
           StatusText = msg;
         }

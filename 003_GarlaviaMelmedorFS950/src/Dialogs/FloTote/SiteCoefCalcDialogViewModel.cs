@@ -21,6 +21,7 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.DataFiles;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
@@ -476,7 +477,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
          try
          {
             string msg = string.Format("SiteCoefCalcDialogViewModel: Start read from '{0}' on port {1}.",
-                FS950SensorTypes.GetName(SensorType.FloTote3),
+                FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                 SensorPortMgr.PortNumber);
 
             AppLogger.Log(msg, Category.Info, Priority.None);
@@ -500,7 +501,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
 
             FS950Connection.GetSensorData((byte)SensorPortMgr.PortNumber,   // portNumber
                 true,                                // includeDiagnosticRecord
-                SensorType.FloTote3,                 // sensorType
+                Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3,                 // sensorType
                 false,                               // doLogFileRead
                 completionStatus);                   // completionStatus
          }
@@ -510,7 +511,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
 
             string msg =
                 string.Format(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_Dialogs_FloTote_SiteCoefCalcDialogViewModel_ErrorMessage,
-                FS950SensorTypes.GetName(SensorType.FloTote3),
+                FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                 SensorPortMgr.PortNumber);
             StatusText = msg;
             StatusTimerIsEnabled = false;
@@ -520,7 +521,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
             _logger.Log(ex.ToString(), Category.Exception, Priority.High);
 
             string errorMessage = string.Format("Unable to start sensor diagnostic request for the '{0}' on port {1}.",
-                FS950SensorTypes.GetName(SensorType.FloTote3),
+                FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                 SensorPortMgr.PortNumber);
             _logger.Log(errorMessage, Category.Exception, Priority.High);
          }
@@ -542,7 +543,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
                _logger.Log(payload.Exception.ToString(), Category.Exception, Priority.High);
                string msg =
                    string.Format(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_Dialogs_FloTote_SiteCoefCalcDialogViewModel_ErrorMessage,
-                   FS950SensorTypes.GetName(SensorType.FloTote3),
+                   FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                    SensorPortMgr.PortNumber);
                sTempMessage = msg;
 
@@ -571,7 +572,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
             // caller of the completion handler.
             throw new InvalidOperationException(
                    string.Format("Could not read data for the '{0}' on port {1}.",
-                   FS950SensorTypes.GetName(SensorType.FloTote3),
+                   FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                    SensorPortMgr.PortNumber));
          }
          finally
@@ -580,7 +581,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloTote
             {
                string msg =
                    string.Format(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_Dialogs_FloTote_SiteCoefCalcDialogViewModel_ErrorMessage,
-                   FS950SensorTypes.GetName(SensorType.FloTote3),
+                   FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloTote3),
                    SensorPortMgr.PortNumber);
                this.StatusText = msg;
             }

@@ -14,7 +14,6 @@ using Microsoft.Practices.Prism.Commands;
 using Modbus.Garlavia.FS950.Enumerations;
 
 using Garlavia.Melmedor.Infrastructure;
-using Garlavia.Melmedor.FS950.Validation;
 using System.Windows.Controls.Primitives;
 
 namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs

@@ -12,7 +12,6 @@ using Garlavia.Melmedor.FS950.Dialogs.BL9000;
 using Garlavia.Melmedor.FS950.Programming;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.PrimaryDevices;
-using Garlavia.Melmedor.Infrastructure.Services.DialogService;
 using Microsoft.Practices.Prism.Commands;
 using Modbus.Garlavia.FS950.Enumerations;
 using VelocityInputSourceType = Modbus.Garlavia.FS950.Enumerations.VelocityInputSourceType;
@@ -78,7 +77,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
         {
             // Offline editing is always enabled. When connected editing is in use, the UI is
             // disabled only while the state is NotConnected.
-            get { return ProgrammingData.ConnectionRequired ? InstrumentConnectionManager.ConnectState != Garlavia.Melmedor.DataModel.ConnectStateType.NotConnected : true; }
+            get { return ProgrammingData.ConnectionRequired ? InstrumentConnectionManager.ConnectState != Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection.ConnectState.NotConnected : true; }
         }
 
         public bool IsStartPurgeCalcButtonVisible
@@ -255,8 +254,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
         protected override void OnSetupWizardCommand()
         {
 
-            bool result = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs.IFS950DialogService>().ShowSetupWizardDialog(
-                System.Windows.Application.Current.MainWindow, ProgrammingData, PortNumber, SensorType.BL9000);
+            bool result = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Garlavia.Melmedor.FS950.Dialogs.IFS950DialogService>().ShowSetupWizardDialog(
+                System.Windows.Application.Current.MainWindow, ProgrammingData, PortNumber, Modbus.Garlavia.FS950.Enumerations.SensorType.BL9000);
             // Primary device data is reloaded only when the wizard reports success. Cancelling
             // leaves the current settings untouched.
             if (result) LoadPrimaryDeviceData();

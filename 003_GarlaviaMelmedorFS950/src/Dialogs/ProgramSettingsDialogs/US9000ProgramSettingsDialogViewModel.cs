@@ -137,7 +137,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
 
                 // Any state other than Disconnected counts as enabled, so transitional states keep
                 // the controls usable.
-                return InstrumentConnectionManager.ConnectState != InstrumentConnectState.Disconnected;
+                return InstrumentConnectionManager.ConnectState != ConnectState.Disconnected;
             }
         }
 

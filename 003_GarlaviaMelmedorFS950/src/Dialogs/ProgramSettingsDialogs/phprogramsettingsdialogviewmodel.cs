@@ -140,7 +140,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
 		protected override void OnSetupWizardCommand()
 		{
 			// display setup wizard dialog
-			if (ServiceLocator.Current.GetInstance< IFS950DialogService >().ShowSetupWizardDialog(Application.Current.MainWindow, ProgrammingData, PortNumber, SensorType.PhOrpAmmonia)) {
+			if (ServiceLocator.Current.GetInstance< IFS950DialogService >().ShowSetupWizardDialog(Application.Current.MainWindow, ProgrammingData, PortNumber, Modbus.Garlavia.FS950.Enumerations.SensorType.PhOrpAmmonia)) {
 				// load primary device data
 				LoadPrimaryDeviceData();
 			}

@@ -141,7 +141,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.RestoreFactoryDefaults
 			CompletionStatus<FS950ConnectionPayloadBase> completionStatus = new CompletionStatus<FS950ConnectionPayloadBase>(OnRestoreFactoryDefaultsComplete);
 			// Progress<T> captures the current synchronization context. Created on the UI thread,
 			// its callbacks update StatusMessage on that thread.
-			Progress<RestoreFactoryDefaultsProgress> progress = new Progress<RestoreFactoryDefaultsProgress>(OnRestoreFactoryDefaultsProgress);
+			Infrastructure.Communications.Progress<RestoreFactoryDefaultsProgress> progress = new Infrastructure.Communications.Progress<RestoreFactoryDefaultsProgress>(OnRestoreFactoryDefaultsProgress);
 
 			// Run the task
 			FS950Connection.RestoreFactoryDefaults(completionStatus, progress);

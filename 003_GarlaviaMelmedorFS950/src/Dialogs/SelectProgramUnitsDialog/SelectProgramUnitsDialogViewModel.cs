@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Input;
 using Garlavia.Melmedor.FS950.Comparables;
-using Garlavia.Melmedor.Infrastructure.Services.MessageBox;
 using Garlavia.Melmedor.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;

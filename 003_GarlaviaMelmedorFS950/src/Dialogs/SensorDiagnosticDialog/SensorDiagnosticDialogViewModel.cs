@@ -22,9 +22,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SensorDiagnosticDialog
         #region Ctor
         public SensorDiagnosticDialogViewModel(SensorDiagnosticRecord sensorDiagnosticRecord)
         {
-            // The sensor type number, formatted as text, is the key for the registered diagnostics
+            // The FL1500 instrument id, formatted as text, is the key for the registered diagnostics
             // view, so the lookup fails when nothing is registered under that name.
-            var serviceName = String.Format("{0}", (short)SensorTypeEnum.SENSOR_TYPE_USV);
+            var serviceName = String.Format("{0}", Instrument.InstrumentId134);
             _diagnosticView = ServiceLocator.Current.GetInstance<ISensorDiagnosticsView>(serviceName);
             _diagnosticView.SelectedDiagnosticRecord = sensorDiagnosticRecord;
         }

@@ -16,10 +16,11 @@ using Garlavia.Melmedor.Infrastructure.PrimaryDevices;
 using Garlavia.Melmedor.Infrastructure.Services;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.ServiceLocation;
-using Properties = Garlavia.Melmedor.Infrastructure.Properties;
 
 namespace Garlavia.Melmedor.FS950.ViewModels.PrimaryDevices
 {
+    using Properties = Garlavia.Melmedor.Infrastructure.Properties;
+
     /// <summary>
     /// Implementation for Av-Level-Area Primary Device Configuration View Model.
     /// </summary>
@@ -460,7 +461,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels.PrimaryDevices
                 if (!_commonDlg.ShowOpenFileDialog(Application.Current.MainWindow, 
                     Properties.Resources.FS950_ViewModels_PrimaryDevices_AvLevelArea_LoadTable, 
                     filter, 
-                    DialogFilter.FloLoggerTables, ref filePath))
+                    1, ref filePath))
                 {
                     // Dialog Cancelled.
                     return;

@@ -13,10 +13,10 @@ using Garlavia.Melmedor.FS950.Communications;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
-using Garlavia.Melmedor.Infrastructure.Interfaces;
 using Garlavia.Melmedor.Infrastructure.Properties;
 using Infralution.Localization.Wpf;
 using Microsoft.Practices.Prism.Commands;
@@ -196,7 +196,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
 
                 var sum = RawSensorReadings.Sum(r => r.RawLevel);
 
-                if (SetupWizardData.CalibrationType == SensorCalibrationType.ZeroLevelFlow)
+                if (SetupWizardData.CalibrationType == SensorCalibrationType.ZeroCalibrationAir)
                 {
                     return -((sum / RawSensorReadings.Count));
                 }

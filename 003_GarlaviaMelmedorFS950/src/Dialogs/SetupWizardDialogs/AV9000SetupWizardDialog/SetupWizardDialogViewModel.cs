@@ -82,7 +82,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
 
                 //walk through forward pages, however we can back up and jump to any one of them
                 PageList.RemoveRange(2, PageList.Count - 2);
-                if (_setupWizardData.CalibrationType == SensorCalibrationType.ZeroLevelFlow)
+                if (_setupWizardData.CalibrationType == SensorCalibrationType.ZeroCalibrationAir)
                 {
                     PageList.Add(_allPages[PageIndexLevelZero]);
                     PageList.Add(_allPages[PageIndexSensorData]);

@@ -56,14 +56,14 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
             }
 
             LevelUnitList = new List<MeasurementUnitComparable>();
-            var units = FS950DataParamTypes.GetUnitList(ChannelType.Level);
+            var units = FS950DataParamTypes.GetUnitList(Modbus.Garlavia.FS950.Enumerations.ChannelType.Level);
             foreach (var unitType in units)
             {
                 LevelUnitList.Add(new MeasurementUnitComparable(unitType));
             }
 
             VelocityUnitList = new List<MeasurementUnitComparable>();
-            units = FS950DataParamTypes.GetUnitList(ChannelType.Velocity);
+            units = FS950DataParamTypes.GetUnitList(Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity);
             foreach (var unitType in units)
             {
                 VelocityUnitList.Add(new MeasurementUnitComparable(unitType));
@@ -184,9 +184,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         {
             get
             {
-                // Custom, 9xVMax and None do not use a level, so the level input is hidden for
+                // KnownVelocity, 9xVMax and None do not use a level, so the level input is hidden for
                 // these methods.
-                return SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.Custom 
+                return SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.KnownVelocity 
                     && SetupWizardData.UserVelocityProfileMethod != ProfileMethodType._9xVMax
                     && SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.None;
             }
@@ -215,9 +215,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         {
             get
             {
-                // Only Custom and None take no point velocity; 9xVMax uses this field for its
+                // Only KnownVelocity and None take no point velocity; 9xVMax uses this field for its
                 // maximum reading.
-                return SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.Custom
+                return SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.KnownVelocity
                     && SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.None;
             }
         }
@@ -348,11 +348,11 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         }
 
         /// <summary>
-        /// False only for Custom, where the average is entered by hand instead of being computed.
+        /// False only for KnownVelocity, where the average is entered by hand instead of being computed.
         /// </summary>
         public bool AverageVelocityCalculated
         {
-            get { return SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.Custom; }
+            get { return SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.KnownVelocity; }
         }
 
         public float AverageVelocity
@@ -387,7 +387,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         #region CalulateAverageVelocity
         private void CalculateAverageVelocity()
         {
-            // In Custom mode the average is typed in directly, so recalculating here would
+            // In KnownVelocity mode the average is typed in directly, so recalculating here would
             // overwrite the user's entry.
             if (!AverageVelocityCalculated)
                 return;

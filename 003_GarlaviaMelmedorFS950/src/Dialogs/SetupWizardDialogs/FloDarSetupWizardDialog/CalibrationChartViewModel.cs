@@ -14,6 +14,7 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.Exceptions;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Garlavia.Melmedor.Infrastructure.Behaviors;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
@@ -22,7 +23,6 @@ using Garlavia.Melmedor.Infrastructure.Units;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.FS950;
-using Modbus.Garlavia.FS950.Converters;
 using Modbus.Garlavia.FS950.Enumerations;
 using Modbus.Garlavia.FS950.FileLog;
 using C1.WPF.C1Chart;
@@ -313,7 +313,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 }
 
                 _statusMessage = value;
-                OnPropertyChanged(() => StatusMessage);
+                OnPropertyChanged("StatusMessage");
             }
         }
         public bool TakeSampleInProgress
@@ -322,7 +322,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
             private set
             {
                 _takeSampleInProgress = value;
-                OnPropertyChanged(() => TakeSampleInProgress);
+                OnPropertyChanged("TakeSampleInProgress");
                 // Back and Next follow the in-progress flag so the user cannot leave the page
                 // while a sample request is still pending.
                 IsBackEnabled = !_takeSampleInProgress;
@@ -450,7 +450,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
             var callback = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete1);
             // Only this first request of a run passes true as the second argument. The follow-up
             // requests pass false.
-            FS950Connection.GetSensorData(SetupWizardData.PortNumber, true, SensorType.FloDar, false, callback);
+            FS950Connection.GetSensorData(SetupWizardData.PortNumber, true, Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar, false, callback);
         }
 
         #region OnReadSensorDiagnosticComplete
@@ -485,7 +485,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                     if (2 <= numberOfSamples)
                     {
                         var callback = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete2);
-                        FS950Connection.GetSensorData(SetupWizardData.PortNumber, false, SensorType.FloDar, false, callback);
+                        FS950Connection.GetSensorData(SetupWizardData.PortNumber, false, Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar, false, callback);
                         //exit the function
                         return;
                     }
@@ -503,7 +503,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 // handler.
                 exceptionMessage = e.ToString();
                 AppLogger.Log(exceptionMessage, Microsoft.Practices.Prism.Logging.Category.Exception, Microsoft.Practices.Prism.Logging.Priority.High);
-                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(SensorType.FloDar), SetupWizardData.PortNumber));
+                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SetupWizardData.PortNumber));
             }
             finally
             {
@@ -548,7 +548,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                     if (3 <= numberOfSamples)
                     {
                         var callback = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete3);
-                        FS950Connection.GetSensorData(SetupWizardData.PortNumber, false, SensorType.FloDar, false, callback);
+                        FS950Connection.GetSensorData(SetupWizardData.PortNumber, false, Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar, false, callback);
                         //exit the function
                         return;
                     }
@@ -563,7 +563,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
             {
                 exceptionMessage = e.ToString();
                 AppLogger.Log(exceptionMessage, Microsoft.Practices.Prism.Logging.Category.Exception, Microsoft.Practices.Prism.Logging.Priority.High);
-                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(SensorType.FloDar), SetupWizardData.PortNumber));
+                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SetupWizardData.PortNumber));
             }
             finally
             {
@@ -608,7 +608,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
             {
                 exceptionMessage = e.ToString();
                 AppLogger.Log(exceptionMessage, Microsoft.Practices.Prism.Logging.Category.Exception, Microsoft.Practices.Prism.Logging.Priority.High);
-                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(SensorType.FloDar), SetupWizardData.PortNumber));
+                throw new InvalidOperationException(string.Format("Could not read data for the '{0}' on port {1}.", FS950SensorTypes.GetName(Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar), SetupWizardData.PortNumber));
             }
             finally
             {
@@ -723,7 +723,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 }
                 // Only the from-bottom method compares against the sensor height, because only
                 // that method derives the level from it.
-                if (SetupWizardData.MeasurementMethod == MeasurementMethod.FromBottom && (distance > PortInfo.FloDarSettings.SensorHeight))
+                if (SetupWizardData.MeasurementMethod == SensorHeightMeasurementMethodType.DirectMeasurement && (distance > PortInfo.FloDarSettings.SensorHeight))
                 {
                     var userMsg = Resources.FS950_Dialogs_SetupWizardDialogs_FloDarSetupWizardDialog_CalibrationChartViewModel_DistanceAvg_usrMsg;
                     var internalMsg = Resources.SetupWizardDialogs_AverageVelocityViewMode_distanceisgreaterthansensorheight;
@@ -756,7 +756,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
             }
 
             //User measured level
-            if (SetupWizardData.MeasurementMethod == MeasurementMethod.FromBottom)
+            if (SetupWizardData.MeasurementMethod == SensorHeightMeasurementMethodType.DirectMeasurement)
             {
                 // The level is the sensor height minus the averaged distance, e.g. a height of 30
                 // and a distance of 12 give 18.

@@ -9,7 +9,6 @@ using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.Exceptions;
 using Garlavia.Melmedor.FS950.Programming;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
-using Garlavia.Melmedor.Infrastructure.Messaging;
 using Garlavia.Melmedor.Infrastructure.Sensor.FloTote3;
 using Microsoft.Practices.Prism.Logging;
 using Modbus.Garlavia.FS950;
@@ -19,6 +18,7 @@ using Garlavia.Melmedor.PrimaryDevice;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Exceptions;
 using Resources = Garlavia.Melmedor.Infrastructure.Properties.Resources;
+using PrimaryDeviceStatusType = Garlavia.Melmedor.PrimaryDevice.PrimaryDeviceStatusType;
 
 namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardDialog
 {
@@ -56,13 +56,13 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
             }
 
             LevelUnitList = new List<MeasurementUnitComparable>();
-            foreach (UnitType unit in FS950DataParamTypes.GetUnitList(ChannelType.Level))
+            foreach (UnitType unit in FS950DataParamTypes.GetUnitList(Modbus.Garlavia.FS950.Enumerations.ChannelType.Level))
             {
                 LevelUnitList.Add(new MeasurementUnitComparable(unit));
             }
 
             VelocityUnitList = new List<MeasurementUnitComparable>();
-            foreach (UnitType unit in FS950DataParamTypes.GetUnitList(ChannelType.Velocity))
+            foreach (UnitType unit in FS950DataParamTypes.GetUnitList(Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity))
             {
                 VelocityUnitList.Add(new MeasurementUnitComparable(unit));
             }
@@ -185,7 +185,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
             try
             {
                 IPrimaryDevice primaryDevice =
-                    PrimaryDeviceCreator.CreatePrimaryDevice(PortInfo.FlowSettings.PrimaryDeviceId);
+                    PrimaryDeviceCreator.CreatePrimaryDevice((int)PortInfo.FlowSettings.PrimaryDeviceId);
                 double flowInCfs;
 
                 if (PortInfo.FlowSettings.IsTableRequired)

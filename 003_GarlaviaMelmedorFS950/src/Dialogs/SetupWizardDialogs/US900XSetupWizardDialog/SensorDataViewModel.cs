@@ -15,6 +15,7 @@ using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Comparables;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Properties;
@@ -226,7 +227,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
         /// </value>
         public string YAxisTitle
         {
-            get { return string.Format("{0} ({1})", ChannelType.Level.GetShortName(),LevelUserUnit.GetShortName()); }
+            get { return string.Format("{0} ({1})", Garlavia.Melmedor.DataModel.ChannelType.Level.GetShortName(),LevelUserUnit.GetShortName()); }
         }
 
         /// <summary>
@@ -1014,7 +1015,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
             // after it has stored the previous one, and only the first request is flagged as the
             // first reading.
             var readSensor1 = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete1);
-            FS950Connection.GetSensorData(SetupWizardData.PortNumber, firstReading:true, sensorType:Fs950SensorType.LevelRadarAcoustic, velocityReading:false, completion:readSensor1);            
+            FS950Connection.GetSensorData(SetupWizardData.PortNumber, true, Fs950SensorType.LevelRadarAcoustic, false, readSensor1);            
         }
 
         /// <summary>
@@ -1045,7 +1046,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
                 }
                 // Setup Sample 2;
                 var readSensor2 = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete2);
-                FS950Connection.GetSensorData(SetupWizardData.PortNumber, firstReading:false, sensorType:Fs950SensorType.LevelRadarAcoustic, velocityReading:false, completion:readSensor2);
+                FS950Connection.GetSensorData(SetupWizardData.PortNumber, false, Fs950SensorType.LevelRadarAcoustic, false, readSensor2);
                 
                 return;
             }
@@ -1122,7 +1123,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
 
                 // Setup the third sensor sample only if the user has requested it.
                 var readSensor3 = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete3);
-                FS950Connection.GetSensorData(SetupWizardData.PortNumber, firstReading:false, sensorType:Fs950SensorType.LevelRadarAcoustic, velocityReading:false, completion:readSensor3);
+                FS950Connection.GetSensorData(SetupWizardData.PortNumber, false, Fs950SensorType.LevelRadarAcoustic, false, readSensor3);
                 
                 return;
             }

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Garlavia.Melmedor.Infrastructure.Views.PrimaryDevices
+{
+    /// <summary>
+    /// Settings of the av rect primary device; DataContext is the driver's view model of it.
+    /// </summary>
+    public partial class AvRectView : UserControl
+    {
+        public AvRectView()
+        {
+            InitializeComponent();
+        }
+    }
+}
