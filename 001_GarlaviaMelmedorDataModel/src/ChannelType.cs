@@ -693,5 +693,6 @@ namespace Garlavia.Melmedor.DataModel
         FLOWWFlowOnZero = 668,
         Off = 669,
         PressureFeetOfWater = 670,
+        DepthLevel = 671,
     }
 }

@@ -19,5 +19,6 @@ namespace Garlavia.Melmedor.DataModel
         // Other names: Undefined is Unknown; FL1500 is the FS950 instrument the FS950 driver serves.
         Undefined = Unknown,
         FL1500 = FS950,
+        Fl900 = FL900,
     }
 }

@@ -219,5 +219,21 @@ namespace Garlavia.Melmedor.DataModel
         SS = 202,
         TRQ = 203,
         US = 204,
+
+        // Names the FL900 driver uses: its spellings of the units above, then the logger's units with no member above.
+        UnitUnknown = Unknown, InternalFeet = Feet, FEET = Feet, FEETINCH = Feet, FloDarLevel = Inches, InH2O = InH2O68F,
+        FEET_PER_SECOND = FeetPerSecond, VelocityFeetPerSecond = FeetPerSecond, VelocityFps = FeetPerSecond,
+        CELSIUS = Celsius, DegreesCelsius = Celsius, CUBICFEET = CubicFeet, LiquidVolume = Gallons,
+        kNBL_UnitIDNone = None, kNBL_UnitIDError = Invalid, kNBL_UnitIDgal = Gallons, kNBL_UnitIDl = Liters,
+        kNBL_UnitIDml = Milliliters, kNBL_UnitIDm3 = CubicMeters, kNBL_UnitIDmgL = MilligramsPerLiter,
+        kNBL_UnitIDppb = PartsPerBillion, kNBL_UnitIDppm = PartsPerMillion, kNBL_UnitIDT_Hg_mm = MMHG,
+        kNBL_UnitIDAPHA = 205, kNBL_UnitIDCumgL = 206, kNBL_UnitIDEBCU = 207, kNBL_UnitIDEarn = 208, kNBL_UnitIDFAM = 209, kNBL_UnitIDFH = 210,
+        kNBL_UnitIDFtin = 211, kNBL_UnitIDHexane = 212, kNBL_UnitIDIOU_ml = 213, kNBL_UnitIDKFTU_H = 214, kNBL_UnitIDKfTU = 215, kNBL_UnitIDLOXpWv = 216,
+        kNBL_UnitIDNTU = 217, kNBL_UnitIDNTUEPA = 218, kNBL_UnitIDNTUFNU = 219, kNBL_UnitIDNTUIS = 220, kNBL_UnitIDNTUSM = 221, kNBL_UnitIDOz = 222,
+        kNBL_UnitIDOzfl = 223, kNBL_UnitIDRU = 224, kNBL_UnitIDRU_H = 225, kNBL_UnitIDRc = 226, kNBL_UnitIDSDI = 227, kNBL_UnitIDST = 228,
+        kNBL_UnitIDbaeu = 229, kNBL_UnitIDdAU = 230, kNBL_UnitIDdEU = 231, kNBL_UnitIDdHol = 232, kNBL_UnitIDeq = 233, kNBL_UnitIDfAU = 234,
+        kNBL_UnitIDfEU = 235, kNBL_UnitIDmgC_L = 236, kNBL_UnitIDmgN_L = 237, kNBL_UnitIDmga = 238, kNBL_UnitIDmgb = 239, kNBL_UnitIDmgc = 240,
+        kNBL_UnitIDmgd = 241, kNBL_UnitIDmiU_ml = 242, kNBL_UnitIDoxIU_ml = 243, kNBL_UnitIDpCi_mL = 244, kNBL_UnitIDuC_mL = 245, kNBL_UnitIDug_L = 246,
+        kNBL_UnitIDug_l = 247, kNBL_UnitIDug_mL = 248, kNBL_UnitIDugl = 249,
     }
 }

@@ -59,5 +59,11 @@ namespace Garlavia.Melmedor.DataModel
         Ph = PH,
         Svs = SVS,
         Us9000 = US9000,
+        FL = FloDar, FLT = Tote3, FloTote3 = Tote3, AV = AV9000, IM = IM9001, US = US9000,
+
+        // The FL900 logger's sensor kinds.
+        kNBL_SensorTypeRelative = 26, kNBL_SensorTypeSwitch = 27, kNBL_SensorTypeAnalog = 28,
+        kNBL_SensorTypeContinuous = 29, kNBL_SensorTypeCounter = 30, kNBL_SensorTypeAnalogAlarm = 31,
+        kNBL_SensorTypeTrendFile = 32, kNBL_SensorTypeAnalogOut = 33, kNBL_SensorTypeDigitalOut = 34,
     }
 }

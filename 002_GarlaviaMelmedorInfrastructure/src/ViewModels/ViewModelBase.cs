@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Windows;
 
 namespace Garlavia.Melmedor.Infrastructure.ViewModels
@@ -33,6 +34,14 @@ namespace Garlavia.Melmedor.Infrastructure.ViewModels
             {
                 handler(this, new PropertyChangedEventArgs(propertyName));
             }
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged for the property the expression names, e.g. () => Level.
+        /// </summary>
+        protected void OnPropertyChanged<T>(Expression<Func<T>> property)
+        {
+            OnPropertyChanged(((MemberExpression)property.Body).Member.Name);
         }
 
         protected void DoCloseWindow()

@@ -10,7 +10,7 @@ using System.Windows.Threading;
 
 using Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 
-using IODevice.IOSerial;
+using static IODevice.IOSerial;
 
 using Microsoft.Practices.Prism.Logging;
 

@@ -1,6 +1,6 @@
 using System;
 using Garlavia.Melmedor.FL900.ExtensionMethods;
-using Modbus.Garlavia;
+using NBL = Modbus.Garlavia.NBL;
 
 namespace Garlavia.Melmedor.FL900.Comparables {
 /* ========================================================================== */

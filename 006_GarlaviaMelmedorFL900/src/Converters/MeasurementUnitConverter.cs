@@ -390,4 +390,20 @@ namespace Garlavia.Melmedor.FL900.Converters
         }
 
     }
+
+    /// <summary>
+    /// The GetUnitType pair of MeasurementUnitConverter in the extension form its callers use.
+    /// </summary>
+    public static class MeasurementUnitConverterExtensions
+    {
+        public static MeasurementUnitType GetUnitType(this TNBLUnits.eNBLUnitID value)
+        {
+            return MeasurementUnitConverter.GetUnitType(value);
+        }
+
+        public static TNBLUnits.eNBLUnitID GetUnitType(this MeasurementUnitType value)
+        {
+            return MeasurementUnitConverter.GetUnitType(value);
+        }
+    }
 }

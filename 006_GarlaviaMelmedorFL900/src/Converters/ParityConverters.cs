@@ -1,6 +1,6 @@
 using IODevice;
 using Modbus.Garlavia.NBL;
-using Modbus.ModbusMaster;
+using static Modbus.ModbusMaster;
 
 namespace Garlavia.Melmedor.FL900.Converters
 {
@@ -9,7 +9,7 @@ namespace Garlavia.Melmedor.FL900.Converters
         /// <summary>
         /// Only odd and even are matched. Every other device parity code is read as no parity.
         /// </summary>
-        public static IOSerial.eParity GetParityType(eCommParity parity)
+        public static IOSerial.eParity GetParityType(this eCommParity parity)
         {
             switch (parity)
             {

@@ -1,5 +1,5 @@
 using Modbus.Garlavia.NBL;
-using Modbus.ModbusMaster;
+using static Modbus.ModbusMaster;
 
 namespace Garlavia.Melmedor.FL900.Converters
 {
@@ -9,7 +9,7 @@ namespace Garlavia.Melmedor.FL900.Converters
         /// Only the Garlavia RTU code is recognised. Every other protocol code, known or not, is
         /// treated as Modbus ASCII.
         /// </summary>
-        public static ModbusMode GetProtocolType(eCommProtocol protocol)
+        public static ModbusMode GetProtocolType(this eCommProtocol protocol)
         {
             switch (protocol)
             {

@@ -9,10 +9,10 @@ namespace Garlavia.Melmedor.FL900.DataFiles
     public static class XmlExtensions
     {
         /// <summary>
-        /// Not an extension method, because T must be named. XmlSerializer reports malformed XML as
-        /// InvalidOperationException.
+        /// T must be named at the call (xml.FromXml&lt;T&gt;()). XmlSerializer reports malformed
+        /// XML as InvalidOperationException.
         /// </summary>
-        public static T FromXml<T>(string xml) where T : class, IFileBody
+        public static T FromXml<T>(this string xml) where T : class, IFileBody
         {
             XmlSerializer ser = new XmlSerializer(typeof(T));
             using (XmlReader reader = XmlReader.Create(new StringReader(xml)))

@@ -203,11 +203,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs
                 // DialogResult may only be set on the window's dispatcher thread, hence the
                 // CheckAccess and Invoke split.
                 if (dlgView.Dispatcher.CheckAccess())
-                    dlgView.DialogResult = eventArgs.Value;
+                    dlgView.DialogResult = true;
                 else
                     dlgView.Dispatcher.Invoke(new Action(() =>
                     {
-                        dlgView.DialogResult = eventArgs.Value;
+                        dlgView.DialogResult = true;
                     }), null);
             };
 

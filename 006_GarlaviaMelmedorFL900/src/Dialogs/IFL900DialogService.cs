@@ -1,7 +1,7 @@
 using Garlavia.Melmedor.FL900.Communications;
 using Garlavia.Melmedor.FL900.Programming;
 using Garlavia.Melmedor.DataModel;
-using Modbus.Garlavia.NBL.TNBLSensorTypes;
+using static Modbus.Garlavia.NBL.TNBLSensorTypes;
 
 namespace Garlavia.Melmedor.FL900.Dialogs
 {

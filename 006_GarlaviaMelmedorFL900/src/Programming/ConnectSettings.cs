@@ -1,10 +1,6 @@
 using Garlavia.Melmedor.FL900.Comparables;
 using Garlavia.Melmedor.Infrastructure.Comparables;
 using Garlavia.Melmedor.PrimaryDevice;
-using Garlavia.Melmedor.PrimaryDevice.Modbus;
-using IODevice.SerialPort;
-using Modbus.Garlavia.NBL.Comm;
-using Modbus.TLib;
 
 namespace Garlavia.Melmedor.FL900.Programming {
     /// <summary>

@@ -275,15 +275,15 @@ namespace Garlavia.Melmedor.FL900.Programming
         {
             get
             {
-                return this._source.PrimaryDeviceID;
+                return (PrimaryDeviceType)this._source.PrimaryDeviceID;
             }
             set
             {
-                if (this._source.PrimaryDeviceID == value)
+                if ((PrimaryDeviceType)this._source.PrimaryDeviceID == value)
                 {
                     return;
                 }
-                this._source.PrimaryDeviceID = value;
+                this._source.PrimaryDeviceID = (byte)value;
                 this.ProgramSettingsModifiedFlags |= SettingsModifiedType.NonDestructiveModified;
                 this.OnPropertyChanged("PrimaryDeviceId");
             }
@@ -541,7 +541,7 @@ namespace Garlavia.Melmedor.FL900.Programming
         {
             // The setter finds the source's own value equal to itself and returns at its equality
             // check, so no flag or event comes from this line.
-            this.PrimaryDeviceId = this._source.PrimaryDeviceID;
+            this.PrimaryDeviceId = (PrimaryDeviceType)this._source.PrimaryDeviceID;
 
             // This reuses the lists built in the constructor. ArgumentCount and TableRowCount must
             // not have grown since then, or the indexing goes past the end of the lists.

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using Garlavia.Melmedor.Infrastructure.ValidationRules;
 using Modbus.Garlavia.NBL;
-using Modbus.Garlavia.NBL.NBLTimeZones;
+using static Modbus.Garlavia.NBL.NBLTimeZones;
 using Modbus.Garlavia.NBL.RPTemplate;
-using Modbus.Garlavia.NBL.TNBLUnits;
+using static Modbus.Garlavia.NBL.TNBLUnits;
 
 namespace Garlavia.Melmedor.FL900.Programming
 {
@@ -12,7 +13,7 @@ namespace Garlavia.Melmedor.FL900.Programming
     /// Program settings for one logger, validated through IValidateData and convertible to and from
     /// a program template, a file or XML.
     /// </summary>
-    public interface IProgrammingData : IValidateData
+    public interface IProgrammingData : IValidateData, INotifyPropertyChanged
     {
         bool ConnectionRequired { get; }
         InstrumentDescriptor InstrumentDescriptor { get; set; }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Modbus.Garlavia.NBL;
-using Modbus.Garlavia.NBL.TNBLSensorTypes;
+using static Modbus.Garlavia.NBL.TNBLSensorTypes;
 
 namespace Garlavia.Melmedor.FL900.Programming
 {

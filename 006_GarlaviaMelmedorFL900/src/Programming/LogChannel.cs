@@ -3,10 +3,10 @@ using System.ComponentModel;
 using Garlavia.Melmedor.Infrastructure.ValidationRules;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.RPTemplate;
-using Modbus.Garlavia.NBL.TNBLDataParamTypes;
-using Modbus.Garlavia.NBL.TNBLDataSource;
-using Modbus.Garlavia.NBL.TNBLSensorTypes;
-using Modbus.Garlavia.NBL.TNBLUnits;
+using static Modbus.Garlavia.NBL.TNBLDataParamTypes;
+using static Modbus.Garlavia.NBL.TNBLDataSource;
+using static Modbus.Garlavia.NBL.TNBLSensorTypes;
+using static Modbus.Garlavia.NBL.TNBLUnits;
 
 namespace Garlavia.Melmedor.FL900.Programming
 {

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Modbus.Garlavia.NBL.TNBLUnits;
+using static Modbus.Garlavia.NBL.TNBLUnits;
 
 namespace Garlavia.Melmedor.FL900.Programming
 {

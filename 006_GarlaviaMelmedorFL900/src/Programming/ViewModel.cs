@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 
-using Garlavia.Melmedor.DataModel.Programming;
 using Garlavia.Melmedor.Infrastructure.Properties;
 using Garlavia.Melmedor.Infrastructure.ValidationRules;
 

@@ -278,7 +278,7 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 // The counter lives outside the lambda, so indexes run 1, 2, 3 in list order;
                 // ToList runs it once here instead of on every enumeration.
                 var count = 1;
-                GraphData = SensorDiagnosticData.DistanceSubMeasurements.Select(rec => new SubMeasurementRecord(index:count++, rec, LevelUserUnit)).ToList();
+                GraphData = SensorDiagnosticData.DistanceSubMeasurements.Select(rec => new SubMeasurementRecord(count++, rec, LevelUserUnit)).ToList();
 
             }
             catch

@@ -323,7 +323,7 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 // The counter is shared across the lambda calls and ToList runs them once, so
                 // indexes run 1, 2, 3 in list order.
                 var count = 1;
-                GraphData = SensorDiagnosticData.DistanceSubMeasurements.Select(rec => new SubMeasurementRecord(index: count++, rec, LevelUserUnit)).ToList();
+                GraphData = SensorDiagnosticData.DistanceSubMeasurements.Select(rec => new SubMeasurementRecord(count++, rec, LevelUserUnit)).ToList();
 
             }
             catch

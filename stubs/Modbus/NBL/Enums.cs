@@ -564,11 +564,11 @@ namespace Modbus.Garlavia.NBL
 
     public enum SensorIndex
     {
-        FL900 = 0,
-        FloDar = 1,
-        FloTote3 = 2,
-        IM9001P = 3,
-        US9000 = 4,
+        FL900 = 38,
+        FloDar = 3,
+        FloTote3 = 4,
+        IM9001P = 6,
+        US9000 = 8,
     }
 
     public enum FloDarMeasurementMethod

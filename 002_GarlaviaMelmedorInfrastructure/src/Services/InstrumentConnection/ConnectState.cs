@@ -23,9 +23,12 @@ namespace Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection
         Disconnect = Disconnected,
         Offline = Disconnected,
         NoInstrument = Disconnected,
+        NoSerialPortAvailable = Disconnected,
         Closed = Disconnected,
         Down = Disconnected,
         Online = Connected,
-        Ok = Connected
+        Ok = Connected,
+        Configuration = Connected,
+        Failed = Fault
     }
 }

@@ -145,7 +145,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.AV9000
             var sensorRecord = new SensorDiagnosticRecord()
             {
                 RecordTime = fileBody.Timestamp,
-                InstrumentId = (short)Constants.InstrumentTypeID.FL900,
+                InstrumentId = (short)SensorIndex.FL900,
                 Sensor = 6,
                 Data = ((TAV9000Body)fileBody).ToXml(EnUsCulture)
             };

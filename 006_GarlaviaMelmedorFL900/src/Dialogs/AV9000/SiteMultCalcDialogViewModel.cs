@@ -8,6 +8,7 @@ using Garlavia.Melmedor.FL900.DataFiles;
 using Garlavia.Melmedor.FL900.Programming;
 using Garlavia.Melmedor.Infrastructure.Properties;
 using Garlavia.Melmedor.Infrastructure.Services;
+using InstrumentConnection = Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.ServiceLocation;

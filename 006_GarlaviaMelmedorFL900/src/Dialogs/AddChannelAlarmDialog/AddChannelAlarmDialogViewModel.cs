@@ -9,6 +9,7 @@ using Garlavia.Melmedor.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.ServiceLocation;
+using Modbus.Garlavia.NBL.RPTemplate;
 using DelegateCommand = Microsoft.Practices.Prism.Commands.DelegateCommand;
 
 namespace Garlavia.Melmedor.FL900.Dialogs.AddChannelAlarmDialog
@@ -37,8 +38,9 @@ namespace Garlavia.Melmedor.FL900.Dialogs.AddChannelAlarmDialog
             _logger = ServiceLocator.Current.GetInstance<ILoggerFacade>();
             _logger.Log("Creating AddChannelAlarmDialogViewModel.", Category.Debug, Priority.None);
             this.ProgrammingData = programmingData;
-            // Low is the default trigger type, so the dialog opens with a choice already made.
-            this.AlarmTriggerType = (int) AlarmTriggerTypes.Low;
+            // Low (the minimum threshold) is the default trigger type, so the dialog opens with a
+            // choice already made.
+            this.AlarmTriggerType = (int) TChannelAlarmSettings.eTriggerType.FixedThresholdMinimum;
             // This is the default view of SupportedChannels, so this filter and the current-item
             // handler apply to every other user of that default view as well.
             this._availableChannels = CollectionViewSource.GetDefaultView(this.ProgrammingData.SupportedChannels);

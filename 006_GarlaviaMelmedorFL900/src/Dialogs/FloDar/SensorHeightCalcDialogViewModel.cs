@@ -13,6 +13,7 @@ using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Services;
+using InstrumentConnection = Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 using Garlavia.Melmedor.FL900.Communications;
 using Garlavia.Melmedor.FL900.DataFiles;
 using Garlavia.Melmedor.FL900.Programming;
@@ -364,9 +365,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
                     {
                         var resultList = (List<object>) args.Result;
                         var programTemplate = ( TProgramTemplate ) resultList[ 0 ];
-                        // Settings are looked up by port number, so the template's FloDarSettings
-                        // must hold an entry for this port.
-                        var floDarSettings = programTemplate.FloDarSettings[SensorPortMgr.PortNumber];
+                        // The template holds one FloDarSettings per sensor port 1 to 4, from index 0.
+                        var floDarSettings = programTemplate.FloDarSettings[SensorPortMgr.PortNumber - 1];
                         var fileBody = ( IFloDarBody ) resultList[ 1 ];
 
                         // Make a record and hand it to the public read-only property

@@ -8,6 +8,7 @@ using Garlavia.Melmedor.FL900.Converters;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Services;
+using InstrumentConnection = Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 using Garlavia.Melmedor.FL900.Programming;
 using Infralution.Localization.Wpf;
 using Microsoft.Practices.Prism.Commands;
@@ -19,6 +20,8 @@ using Garlavia.Melmedor.FL900.DataFiles;
 
 namespace Garlavia.Melmedor.FL900.Dialogs.FloTote
 {
+    using Properties = Garlavia.Melmedor.Infrastructure.Properties;
+
     /// <summary>
     /// Flo-Tote 3 LevelCal Calculator dialog view model.
     /// </summary>

@@ -11,6 +11,7 @@ using Garlavia.Melmedor.FL900.Programming;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Properties;
 using Garlavia.Melmedor.Infrastructure.Services;
+using InstrumentConnection = Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 using Garlavia.Melmedor.PrimaryDevice;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;

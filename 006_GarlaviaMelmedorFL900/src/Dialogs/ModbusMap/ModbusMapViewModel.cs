@@ -185,7 +185,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModbusMap
                 var readWriteStr = Localizer.FL900_Dialogs_ModbusMap_ModbusMapViewModel_ReadWriteType_Read;
 
                 //  Source String
-                var sourceStr = logChannel.DataSource == 0xFF
+                var sourceStr = (int)logChannel.DataSource == 0xFF
                     ? Localizer.FL900_Dialogs_ModbusMap_ModbusMapViewModel_Source_NotUsed
                     : SensorTypeConverter.GetSensorType(logChannel.SensorType).GetName();
 
@@ -195,7 +195,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModbusMap
                 // A DataSource of 0xFF marks an unused channel. Source, name and unit then show
                 // the not-used text instead of being looked up from the sensor and parameter
                 // types.
-                if (logChannel.DataSource == 0xFF)
+                if ((int)logChannel.DataSource == 0xFF)
                 {
                     //  Name str
                     nameStr = Localizer.FL900_Dialogs_ModbusMap_ModbusMapViewModel_Source_NotUsed;
@@ -209,7 +209,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModbusMap
                 }
                 
                 //  Not Used
-                if (logChannel.DataSource == 0xFF)
+                if ((int)logChannel.DataSource == 0xFF)
                 {
                     //  Unit str
                     unitStr = Localizer.FL900_Dialogs_ModbusMap_ModbusMapViewModel_Unit_NotUsed;

@@ -17,7 +17,6 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
     using Infrastructure.Services;
     using Infrastructure.Services.InstrumentConnection;
     using Infrastructure.ViewModels;
-    using Microsoft.Practices.Prism.ViewModel;
     using Infrastructure.Properties;
     using Modbus.Garlavia.NBL.ModemDiagnostics;
     using Modbus.Garlavia.NBL;
@@ -1044,7 +1043,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
                     // operation, so every poll enables diagnostic mode first.
                     if (this._enableDiagnosticMode)
                     {
-                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.EnableMdmDignosticMode.Code, NBLProgramSequenceCodes.EnableMdmDignosticMode.Parameter, PgmSeqTimeout, ignoreTimeout: false);
+                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.EnableMdmDignosticMode.Code, NBLProgramSequenceCodes.EnableMdmDignosticMode.Parameter, PgmSeqTimeout, wakeController: false);
                     }
 
                     this._fl900.ReadFile((short)NBLFileID.ModemInfoFile, memoryStream);
@@ -1073,7 +1072,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
                     // that attempt is only logged, so it does not hide the original failure.
                     try
                     {
-                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, ignoreTimeout: false);
+                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, wakeController: false);
                     }
                     catch (Exception ex)
                     {
@@ -1100,7 +1099,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
                     this._logger.Log(ex.Message, Category.Exception, Priority.High);
                     try
                     {
-                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, ignoreTimeout: false);
+                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, wakeController: false);
                     }
                     catch (Exception disableException)
                     {
@@ -2084,7 +2083,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
                 // Setting this flag makes the next poll turn diagnostic mode back on, because
                 // diagnostic mode is disabled just below.
                 this._enableDiagnosticMode = true;
-                this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, ignoreTimeout: false);
+                this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, wakeController: false);
 
                 int heartBeatCounter = 0;
 
@@ -2101,7 +2100,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
                 this.UpdateDisplay(Resources.FL900_Dialogs_ModemInfo_ModemInfoViewModel_StartCallToServer);
                 // A Result_Failed reply ends the call attempt. The completed handler still resets
                 // the UI flags.
-                if (this._fl900.RunProgramSequence(NBLProgramSequenceCodes.TamperCallProgSeq.Code, NBLProgramSequenceCodes.TamperCallProgSeq.Parameter, PgmSeqTimeout, ignoreTimeout: false) ==
+                if (this._fl900.RunProgramSequence(NBLProgramSequenceCodes.TamperCallProgSeq.Code, NBLProgramSequenceCodes.TamperCallProgSeq.Parameter, PgmSeqTimeout, wakeController: false) ==
                     NBLProgramSequenceCodes.TamperCallProgSeq.Result_Failed)
                 {
                     this.UpdateDisplay(Resources.FL900_Dialogs_ModemInfo_ModemInfoViewModel_StartCallToServerFail);
@@ -2277,7 +2276,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
             // Success and failure both end the loop.
             while (programSeqResult == inProgress)
             {
-                programSeqResult = this._fl900.RunProgramSequence(NBLProgramSequenceCodes.EndMdmCallProgSeq.Code, NBLProgramSequenceCodes.EndMdmCallProgSeq.Parameter, PgmSeqTimeout, ignoreTimeout: false);
+                programSeqResult = this._fl900.RunProgramSequence(NBLProgramSequenceCodes.EndMdmCallProgSeq.Code, NBLProgramSequenceCodes.EndMdmCallProgSeq.Parameter, PgmSeqTimeout, wakeController: false);
                 if (programSeqResult == NBLProgramSequenceCodes.EndMdmCallProgSeq.Result_Successful)
                 {
                     this.UpdateDisplay(Resources.FL900_Dialogs_ModemInfo_ModemInfoViewModel_CallCancelled);
@@ -2354,7 +2353,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
                     {
                         // Diagnostic mode is turned off before the capture file is read. A failure
                         // here is only logged and the read still goes ahead.
-                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, ignoreTimeout: false);
+                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, wakeController: false);
                     }
                     catch (Exception e)
                     {
@@ -2508,7 +2507,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
                     }
 
                     this.StatusMessage = Resources.FL900_Dialogs_ModemInfo_ModemInfoViewModel_PreparingToExit;
-                    this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, ignoreTimeout: false);
+                    this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, wakeController: false);
                 }
                 catch (FL900Exception exception)
                 {
@@ -2585,7 +2584,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
                     this._enableDiagnosticMode = true;
                     try
                     {
-                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, ignoreTimeout: false);
+                        this._fl900.RunProgramSequence(NBLProgramSequenceCodes.DisableMdmDignosticMode.Code, NBLProgramSequenceCodes.DisableMdmDignosticMode.Parameter, PgmSeqTimeout, wakeController: false);
                     }
                     catch (Exception ex)
                     {

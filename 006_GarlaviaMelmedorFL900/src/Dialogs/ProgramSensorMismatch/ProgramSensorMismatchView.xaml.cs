@@ -5,15 +5,6 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSensorMismatch
     /// </summary>
     public partial class ProgramSensorMismatchView 
     {
-        #region Constructor(s)
-
-        public ProgramSensorMismatchView()
-        {
-            // InitializeComponent loads the XAML and creates named elements such as ViewTitleBar;
-            // code touching them must follow this call.
-            InitializeComponent();
-        }
-
-        #endregion
+        // The constructor is in ProgramSensorMismatchView.2.xaml.cs.
     }
 }

@@ -94,7 +94,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
             get
             {
                 if (!ProgrammingData.ConnectionRequired) return true;
-                return InstrumentConnectionManager.ConnectState != InstrumentConnectionState.ConnectingToSensor;
+                return InstrumentConnectionManager.ConnectState != ConnectState.Connecting;
             }
         }
 

@@ -68,7 +68,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
             {
                 if (!ProgrammingData.ConnectionRequired) return true;
                 // The controls are disabled only while a sensor is connecting.
-                return InstrumentConnectionManager.ConnectState != InstrumentConnectionState.ConnectingToSensor;
+                return InstrumentConnectionManager.ConnectState != ConnectState.Connecting;
             }
         }
 

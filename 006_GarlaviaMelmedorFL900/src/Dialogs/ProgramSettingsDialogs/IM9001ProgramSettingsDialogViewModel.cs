@@ -43,7 +43,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
             {
                 // Editing is blocked only while polling has lost the instrument. It is always
                 // enabled when no connection is required.
-                return (ProgrammingData.ConnectionRequired) ? InstrumentConnectionManager.ConnectState != Modbus.Garlavia.NBL.OperatingState.PollingLostInstrument : true;
+                return (ProgrammingData.ConnectionRequired) ? InstrumentConnectionManager.ConnectState != ConnectState.Fault : true;
             }
         }
         public List<int> BaudRateList { get; private set; }

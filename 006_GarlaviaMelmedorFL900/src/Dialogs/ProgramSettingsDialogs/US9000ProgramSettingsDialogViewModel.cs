@@ -8,7 +8,6 @@ using System.Windows.Input;
 using Garlavia.Melmedor.FL900.Comparables;
 using Garlavia.Melmedor.FL900.Converters;
 using Garlavia.Melmedor.FL900.Programming;
-using Garlavia.Melmedor.FL900.Resources;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 using Microsoft.Practices.Prism.Commands;
@@ -91,7 +90,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
         {
             get
             {
-                return (ProgrammingData.ConnectionRequired) ? InstrumentConnectionManager.ConnectState != OperatingState.PollingLostInstrument : true;
+                return (ProgrammingData.ConnectionRequired) ? InstrumentConnectionManager.ConnectState != ConnectState.Fault : true;
             }
         }
 

@@ -7,5 +7,6 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
     {
         ZeroCalibrationAir,
         LevelAdjustFlow,
+        InstrumentAccuracyCheck,
     }
 }

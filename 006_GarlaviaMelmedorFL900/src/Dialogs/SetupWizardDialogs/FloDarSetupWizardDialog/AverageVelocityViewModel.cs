@@ -253,7 +253,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         {
             get
             {
-                return this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.AverageVelocity &&
+                return this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.KnownVelocity &&
                     this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType._9xVMax &&
                     this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.None;
             }
@@ -290,7 +290,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         {
             get
             {
-                return this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.AverageVelocity &&
+                return this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.KnownVelocity &&
                     this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.None;
             }
         }
@@ -460,7 +460,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         {
             get
             {
-                return this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.AverageVelocity;
+                return this.SetupWizardData.UserVelocityProfileMethod != ProfileMethodType.KnownVelocity;
             }
         }
 

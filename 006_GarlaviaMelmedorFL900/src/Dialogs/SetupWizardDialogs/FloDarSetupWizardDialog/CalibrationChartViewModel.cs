@@ -693,7 +693,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
 				}
 				// In depth-of-flow mode the level is SensorHeight minus distance, so a distance
 				// above the sensor height would give a negative level.
-				if (SetupWizardData.MeasurementMethod == FloDarMeasurementMethod.DepthOfFlow && distanceAvg > PortInfo.FloDarSettings.SensorHeight)
+				if (SetupWizardData.MeasurementMethod == SensorHeightMeasurementMethodType.DirectMeasurement && distanceAvg > PortInfo.FloDarSettings.SensorHeight)
 				{
 					string errMsg = Resources.FL900_Dialogs_SetupWizardDialogs_FloDarSetupWizardDialog_CalibrationChartViewModel_DistanceAvg_usrMsg;
 					info = @"Could not calibrate level because distance is greater than sensor height.";
@@ -726,7 +726,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
 				return false;
 			}
 
-		    if (SetupWizardData.MeasurementMethod == FloDarMeasurementMethod.DepthOfFlow)
+		    if (SetupWizardData.MeasurementMethod == SensorHeightMeasurementMethodType.DirectMeasurement)
 		    {
 		        // Example: SensorHeight 5.0 and DistanceAvg 3.2 give a level of 1.8. In other
 		        // modes the level is stored as 0.

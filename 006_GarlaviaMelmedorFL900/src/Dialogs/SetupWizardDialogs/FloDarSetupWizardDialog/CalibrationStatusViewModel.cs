@@ -182,7 +182,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         public override void OnActivate()
         {
             // Calculate Surface Calibration
-            if (SetupWizardData.MeasurementMethod == FloMeasurementMethod.FlowDevice)
+            if (SetupWizardData.MeasurementMethod == SensorHeightMeasurementMethodType.DirectMeasurement)
             {
                 // Calculated from Level = SensorLevel + LevelCal
                 PortInfo.FloDarSettings.LevelCal = SetupWizardData.UserMeasuredLevel - SetupWizardData.SensorLevel;

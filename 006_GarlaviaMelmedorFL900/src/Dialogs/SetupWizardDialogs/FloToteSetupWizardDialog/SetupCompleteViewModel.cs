@@ -201,7 +201,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
             try
             {
                 // Create the PrimaryDeviceObject that will do the calculation.
-                var primaryDevice = Modbus.Garlavia.NBL.RPTemplate.PrimaryDeviceCreator.CreatePrimaryDevice(PortInfo.FlowSettings.PrimaryDeviceId);
+                var primaryDevice = PrimaryDevice.PrimaryDeviceCreator.CreatePrimaryDevice((int)PortInfo.FlowSettings.PrimaryDeviceId);
 
                 double calculatedFlow;
 

@@ -4,27 +4,6 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
     using Programming;
 
     /// <summary>
-    /// Interface of the data used across all pages of the Level-Flo setup wizard.
-    /// </summary>
-    public interface IWizardData
-    {
-        /// <summary>
-        /// 1-based port number.
-        /// </summary>
-        byte PortNumber { get; }
-
-        /// <summary>
-        /// Source programming data.
-        /// </summary>
-        IProgrammingData SourceProgrammingData { get; }
-
-        /// <summary>
-        /// Programming data modified/used by this setup wizard.
-        /// </summary>
-        IProgrammingData WizardProgrammingData { get; }
-    }
-
-    /// <summary>
     /// Data used across all pages of the Level-Flo setup wizard.
     /// </summary>
     public class WizardData : IWizardData

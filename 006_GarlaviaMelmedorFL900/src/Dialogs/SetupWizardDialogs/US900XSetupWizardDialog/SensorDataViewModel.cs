@@ -24,7 +24,6 @@ using Modbus.Garlavia.NBL.FileLog;
 using Infralution.Localization.Wpf;
 using Microsoft.Practices.Prism.Logging;
 using Garlavia.Melmedor.Infrastructure.Services;
-using Garlavia.Melmedor.Infrastructure.Utility;
 
 namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.US900XSetupWizardDialog
 {

@@ -115,7 +115,9 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
         {
             // Always passes. Its job is to hand the chosen sensor type to later pages through the
             // shared wizard data.
-            SetupWizardData.MeasurementMethod = SelectedSensorType.SensorType;
+            SetupWizardData.MeasurementMethod = SelectedSensorType.SensorType == US9000SensorType.DownLooking
+                ? SensorHeightMeasurementMethodType.DirectMeasurement
+                : SensorHeightMeasurementMethodType.IndirectMeasurement;
             return true;
         }
     }

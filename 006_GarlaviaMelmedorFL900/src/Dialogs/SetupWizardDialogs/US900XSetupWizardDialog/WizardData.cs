@@ -1,5 +1,4 @@
 using System;
-using Garlavia.Melmedor.FL900.Configuration;
 using Garlavia.Melmedor.FL900.Programming;
 using Garlavia.Melmedor.Infrastructure;
 using Modbus.Garlavia.NBL;

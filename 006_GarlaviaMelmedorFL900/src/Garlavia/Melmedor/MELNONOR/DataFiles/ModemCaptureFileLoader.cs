@@ -6,7 +6,7 @@ using Garlavia.Melmedor.Infrastructure.Services;
 
 namespace Garlavia.Melmedor.MELNONOR.DataFiles
 {
-    [Export("MELNONOR", typeof(IModemCaptureFileLoader))]
+    [Export("FL900", typeof(IModemCaptureFileLoader))]
     [PartCreationPolicy(CreationPolicy.Shared)]
     public class ModemCaptureFileLoader : IModemCaptureFileLoader
     {

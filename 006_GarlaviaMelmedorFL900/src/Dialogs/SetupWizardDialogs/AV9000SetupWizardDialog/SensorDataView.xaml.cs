@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.AV9000SetupWizardDialog
+{
+    /// <summary>
+    /// Interaction logic for SensorDataView.xaml
+    /// </summary>
+    public partial class SensorDataView : UserControl
+    {
+        public SensorDataView()
+        {
+            InitializeComponent();
+        }
+    }
+}

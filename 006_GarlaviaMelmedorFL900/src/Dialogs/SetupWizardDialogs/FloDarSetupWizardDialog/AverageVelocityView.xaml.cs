@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog
+{
+    /// <summary>
+    /// Interaction logic for AverageVelocityView.xaml
+    /// </summary>
+    public partial class AverageVelocityView : UserControl
+    {
+        public AverageVelocityView()
+        {
+            InitializeComponent();
+        }
+    }
+}

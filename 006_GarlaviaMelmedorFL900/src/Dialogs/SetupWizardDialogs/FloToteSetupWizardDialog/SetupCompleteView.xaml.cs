@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardDialog
+{
+    /// <summary>
+    /// Interaction logic for SetupCompleteView.xaml
+    /// </summary>
+    public partial class SetupCompleteView : UserControl
+    {
+        public SetupCompleteView()
+        {
+            InitializeComponent();
+        }
+    }
+}
