@@ -83,6 +83,16 @@ namespace Microsoft.Practices.Prism.Commands
             if (executeMethod == null)
                 throw new ArgumentNullException("executeMethod");
         }
+
+        public bool CanExecute()
+        {
+            return CanExecute(null);
+        }
+
+        public void Execute()
+        {
+            Execute(null);
+        }
     }
 
     public class DelegateCommand<T> : DelegateCommandBase

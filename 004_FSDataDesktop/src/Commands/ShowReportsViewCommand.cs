@@ -5,6 +5,7 @@ using System.ComponentModel.Composition;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.ServiceLocation;
+using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Commands;
 using Garlavia.Melmedor.Infrastructure.Regions;
 using FSDataDesktop.Views;
@@ -61,7 +62,7 @@ namespace FSDataDesktop.Commands
 
         public override void Execute(object parameter)
         {
-            RegionHelper.LoadView(RegionNames.MainContentRegion, typeof(ReportsView).FullName, OnNavigationCompleted);
+            RegionHelper.LoadView(ShellWindowRegionNames.MainContentRegion, typeof(ReportsView).FullName, OnNavigationCompleted);
         }
     }
 }

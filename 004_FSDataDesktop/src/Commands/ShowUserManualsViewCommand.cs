@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Logging;
+using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Commands;
 using Garlavia.Melmedor.Infrastructure.Regions;
 using FSDataDesktop.Views;
@@ -60,7 +61,7 @@ namespace FSDataDesktop.Commands
 
         public override void Execute(object parameter)
         {
-            RegionHelper.LoadView(RegionNames.MainContentRegion, typeof(UserManualsView).FullName, OnNavigationCompleted);
+            RegionHelper.LoadView(ShellWindowRegionNames.MainContentRegion, typeof(UserManualsView).FullName, OnNavigationCompleted);
         }
     }
 }

@@ -1,6 +1,6 @@
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure.Chart;
-using Garlavia.Melmedor.Infrastructure.Chart.GraphSettings;
+using static Garlavia.Melmedor.Infrastructure.Chart.GraphSettings;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 
 namespace FSDataDesktop.Graphs

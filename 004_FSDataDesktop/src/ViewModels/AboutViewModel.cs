@@ -261,14 +261,14 @@ namespace FSDataDesktop.ViewModels
         private void DoExport()
         {
             string title = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_ViewModels_AboutViewModel_SaveDlgTitle;
-            // This value is replaced by the dialog's out parameter before use.
+            // The dialog starts with this name and replaces it with the one chosen.
             string outputFile = "SystemFileData.tsv";
             string filter = String.Format(CultureInfo.CurrentUICulture, "{0}|*.tsv",
                 Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_ViewModels_AboutViewModel_TsvFileDescription);
 
             // The 1 selects the first filter entry; cancelling the dialog aborts the export with
             // nothing written.
-            if (!this._commonDialog.ShowSaveFileDialog(Application.Current.MainWindow, title, filter, 1, ".tsv", out outputFile))
+            if (!this._commonDialog.ShowSaveFileDialog(Application.Current.MainWindow, title, filter, 1, ".tsv", ref outputFile))
             {
                 return;
             }

@@ -157,7 +157,7 @@ namespace FSDataDesktop.ViewModels
         /// </summary>
         private void OpenFile()
         {
-            // Set by the out parameter of the dialog call; the initial value is not used.
+            // The dialog starts with an empty name and returns the chosen one.
             var filename = string.Empty;
             // Show the open file dialog box
             if (!_commonDialogService.ShowOpenFileDialog(
@@ -165,7 +165,7 @@ namespace FSDataDesktop.ViewModels
                 "Open Modem Capture File",
                 "FL900 Modem Capture File|*.bin;",
                 0,
-                out filename))
+                ref filename))
             {
                 return;
             }

@@ -387,6 +387,7 @@ namespace FSDataDesktop.ViewModels
                         return Resources.FSDataDesktop_ViewModels_ShellViewModel_Disconnecting;
                     case ConnectState.Connected:
                     case ConnectState.Downloading:
+                    case ConnectState.BulkCommandMode:
                         return Resources.FSDataDesktop_ViewModels_ShellViewModel_Connected;
                     default:
                         throw new ArgumentOutOfRangeException();
@@ -412,6 +413,7 @@ namespace FSDataDesktop.ViewModels
                         return _goldenrodBrush;
                     case ConnectState.Connected:
                     case ConnectState.Downloading:
+                    case ConnectState.BulkCommandMode:
                         return _limeGreenBrush;
                     default:
                         throw new ArgumentOutOfRangeException();
@@ -435,6 +437,7 @@ namespace FSDataDesktop.ViewModels
                     case ConnectState.Disconnecting:
                     case ConnectState.Connected:
                     case ConnectState.Downloading:
+                    case ConnectState.BulkCommandMode:
                         return Resources.FSDataDesktop_ViewModels_ShellViewModel_Disconnect;
                     default:
                         throw new ArgumentOutOfRangeException();

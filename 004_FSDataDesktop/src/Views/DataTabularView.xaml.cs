@@ -751,7 +751,7 @@ namespace FSDataDesktop.Views
 
                 // Only for this instrument type is the time zone ID of the first site's first data
                 // record appended to the time headers, in both grids.
-                if (ViewModel.MeasurementsManager.Sites.FirstOrDefault().InstrumentTypeId == (int)InstrumentTypeEnum.Wq700)
+                if (ViewModel.MeasurementsManager.Sites.FirstOrDefault().InstrumentTypeId == (int)InstrumentType.Wq700)
                 {
                     if (ViewModel.MeasurementsManager.Sites.FirstOrDefault().MeasurementData.Count > 0)
                     {

@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using C1.WPF.Pdf;
-using FSDataDesktop.Reports.Services;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Comparables;
@@ -580,7 +579,7 @@ namespace FSDataDesktop.Reports.DataReports
             var xpos = x; var ypos = y;
 
 			// Show the site TimeZone information only if the selected site is Sigma_950 as we're not capturing the TimeZone info for other InstrumentModels.
-			if(string.IsNullOrEmpty(timeZone) && SiteSelViewModel != null && SiteSelViewModel.CurrentSelectionsManager != null && SiteSelViewModel.CurrentSelectionsManager.Site.InstrumentTypeId == (int)InstrumentModel.Sigma950)
+			if(string.IsNullOrEmpty(timeZone) && SiteSelViewModel != null && SiteSelViewModel.CurrentSelectionsManager != null && SiteSelViewModel.CurrentSelectionsManager.Site.InstrumentTypeId == (int)InstrumentType.Sigma950)
 			{
 				timeZone = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault().TimeZoneID;
 				timeZone = " (" + timeZone+ ")";

@@ -11,7 +11,6 @@ namespace FSDataDesktop.Reports.DataReports
     using System.Windows.Media;
     using C1.WPF.Pdf;
 
-    using Garlavia.Melmedor.Dal.MemoryDal.Processing;
     using Garlavia.Melmedor.DataModel;
     using Garlavia.Melmedor.Infrastructure;
     using Garlavia.Melmedor.Infrastructure.Comparables;
@@ -564,10 +563,10 @@ namespace FSDataDesktop.Reports.DataReports
                         // The culture's NumberFormat can be read-only, and Clone returns a
                         // writable copy whose decimal digits can be set.
                         NumberFormatInfo nfi = (NumberFormatInfo)_culture.NumberFormat.Clone();
-                        nfi.NumberDecimalDigits = unitType.GetNumberDecimalDigits();
+                        nfi.NumberDecimalDigits = MeasurementUnitManager.GetNumberDecimalDigits(unitType);
 
                         NumberFormatInfo nfi1 = (NumberFormatInfo)_culture.NumberFormat.Clone();
-                        nfi1.NumberDecimalDigits = totalunitType.GetNumberDecimalDigits();
+                        nfi1.NumberDecimalDigits = MeasurementUnitManager.GetNumberDecimalDigits(totalunitType);
 
                         rectChan = RenderParagraph(chType.ShortName, _rptDataFont, rectChan, rectPage, sfLeft);
                         rectMaxTime = RenderParagraph(chan.OverallMaximum.TimeStamp.ToString(_dateTimeFormat, _culture), _rptDataFont, rectMaxTime, rectPage, sfCenter);
@@ -713,7 +712,7 @@ namespace FSDataDesktop.Reports.DataReports
             TimeSpan timeSpan = (RangeEnd) - (RangeStart);
             // Spans longer than 48 hours use daily summaries. A span of exactly 48 hours still
             // uses hourly ones.
-            DataSummaryRptHelper.Summary.eSummaryType summaryType = (timeSpan.TotalHours > 48) ? DataSummaryRptHelper.Summary.eSummaryType.eDaily : DataSummaryRptHelper.Summary.eSummaryType.eHourly;
+            DataSummaryRptHelper.Summary.eSummaryType summaryType = (timeSpan.TotalHours > 48) ? DataSummaryRptHelper.Summary.eSummaryType.Daily : DataSummaryRptHelper.Summary.eSummaryType.Hourly;
 
             return DataSummaryRptHelper.GetReportData(RangeStart, RangeEnd, MeasurementsManager.Measurements, summaryType, chanList, true, _selectedDisplayUnit);
         }

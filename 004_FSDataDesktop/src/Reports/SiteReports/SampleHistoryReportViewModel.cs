@@ -10,7 +10,6 @@ using C1.WPF.Pdf;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Properties;
-using Garlavia.Melmedor.Infrastructure.ServiceInterfaces;
 using Garlavia.Melmedor.Infrastructure.Services.CurrentSelections;
 using Garlavia.Melmedor.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;

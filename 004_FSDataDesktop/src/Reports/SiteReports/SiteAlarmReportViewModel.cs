@@ -10,7 +10,6 @@ using C1.WPF.Pdf;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure;
 using Garlavia.Melmedor.Infrastructure.Properties;
-using Garlavia.Melmedor.Infrastructure.ServiceInterfaces;
 using Garlavia.Melmedor.Infrastructure.Services.CurrentSelections;
 using Garlavia.Melmedor.Infrastructure.ValueConverters;
 using Garlavia.Melmedor.Infrastructure.ViewModels;
@@ -226,7 +225,7 @@ namespace FSDataDesktop.Reports.SiteReports
             {
                 recDate = RenderParagraph(data.RecordTime.ToString(_dateTimeFormat, _cultureInfo), _rptDataFont, recDate, rectPage);
                 recAlarmType = RenderParagraph(AlarmTriggerTypeToStringConverter.Convert(data), _rptDataFont, recAlarmType, rectPage);
-                recAlarmState = RenderParagraph(AlarmStateTypeToStringConverter.Convert(data.AlarmState), _rptDataFont, recAlarmState, rectPage);
+                recAlarmState = RenderParagraph(AlarmStateTypeToStringConverter.Convert((int)data.AlarmState), _rptDataFont, recAlarmState, rectPage);
                 // The measurement is passed to the multi-value converter as value, base unit and
                 // user unit, in that order.
                 recAlarmData = RenderParagraph(new MeasurementAndUnitToStringConverter().Convert(new object[] { data.MeasurementValue, data.BaseUnitId, data.UserUnitId },

@@ -5,17 +5,14 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 
-using FSDataDesktop.BusyIndicatorManager;
 using FSDataDesktop.Graphs;
 
 using Garlavia.Melmedor.DataModel;
-using Garlavia.Melmedor.Infrastructure.ChannelList;
 using Garlavia.Melmedor.Infrastructure.Chart;
 using Garlavia.Melmedor.Infrastructure.ViewModels;
 using Garlavia.Melmedor.Infrastructure.Data;
 using Garlavia.Melmedor.Infrastructure.MeasurementsManager;
 using Garlavia.Melmedor.Infrastructure.Properties;
-using Garlavia.Melmedor.Infrastructure.Utility;
 
 using Microsoft.Practices.Prism.Commands;
 

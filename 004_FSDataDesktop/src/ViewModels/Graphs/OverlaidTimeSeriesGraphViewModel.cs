@@ -8,11 +8,9 @@ namespace FSDataDesktop.ViewModels.Graphs
     using System.Globalization;
     using System.Linq;
     using System.Windows;
-    using FSDataDesktop.Enumerations;
     using FSDataDesktop.Graphs;
     using Garlavia.Melmedor.DataModel;
     using Garlavia.Melmedor.Infrastructure.Chart;
-    using Garlavia.Melmedor.Infrastructure.ConvertUnits;
     using Garlavia.Melmedor.Infrastructure.Data;
     using Garlavia.Melmedor.Infrastructure.Events;
     using Garlavia.Melmedor.Infrastructure.ExtensionMethods;

@@ -22,7 +22,7 @@ using Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector;
 using Garlavia.Melmedor.Infrastructure.Data;
 using Garlavia.Melmedor.Infrastructure.Events;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
-using Garlavia.Melmedor.Infrastructure.Logging;
+using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.Infrastructure.MeasurementsManager;
 using Garlavia.Melmedor.Infrastructure.Services;
 using Garlavia.Melmedor.Infrastructure.Services.CurrentSelections;
