@@ -60,9 +60,8 @@ namespace FSDataDesktop
             // DAL Project
             AggregateCatalog.Catalogs.Add(new AssemblyCatalog(typeof(GenericRepository<>).Assembly));
 
-            // The existence check uses a path built from the entry assembly's folder, but the
-            // DirectoryCatalog below is given the relative "Modules" path, which resolves against
-            // the current working directory.
+            // The modules are looked for in the Modules folder beside the exe, whatever the
+            // current working directory.
             var pathToThisFile = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
             pathToThisFile += @"\Modules";
             Logger.Log("Module Path: " + pathToThisFile, Category.Debug, Priority.None);
@@ -71,7 +70,7 @@ namespace FSDataDesktop
             // constructor throw; with it, the shell runs with only the built-in assemblies.
             if (Directory.Exists(pathToThisFile))
             {
-                var moduleCatalog = new DirectoryCatalog(ModulePath);
+                var moduleCatalog = new DirectoryCatalog(pathToThisFile);
                 AggregateCatalog.Catalogs.Add(moduleCatalog);
             }
         }

@@ -28,6 +28,12 @@ namespace Garlavia.Melmedor.DataModel.Converters
                 return data;
             }
 
+            // Million litres per day has no factors of its own and converts through litres per day.
+            if (curUnit == MeasurementUnitType.MillionLitersPerDay)
+                return Convert(data * 1e6, MeasurementUnitType.LitersPerDay, newUnit);
+            if (newUnit == MeasurementUnitType.MillionLitersPerDay)
+                return Convert(data, curUnit, MeasurementUnitType.LitersPerDay) / 1e6;
+
             //convert the data and return the value
             switch (curUnit)
             {

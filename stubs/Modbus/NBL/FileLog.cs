@@ -98,8 +98,8 @@ namespace Modbus.Garlavia.NBL.FileLog
         {
             Flow_Doppler = 1, dtFloDarLog = 1,
             Flow_UFP = 2, dtFloToteLog = 2,
-            AV9000 = 3,
-            IM9001 = 4, dtIM9000Log = 4,
+            AV9000 = 3, dtIM9000Log = 3,
+            IM9001 = 4,
             US9000 = 5, dtUS9000Body = 5,
         }
 

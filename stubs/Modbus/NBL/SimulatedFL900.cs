@@ -58,9 +58,9 @@ namespace Modbus.Garlavia.NBL
 
         public override void SetClock(DateTime utc)
         {
+            // The data log runs on the logger's clock: set forward, it holds the readings up to the new time.
             var old = this.Now;
             base.SetClock(utc);
-            this.loggingStart += this.Now - old;
             this.AddEvent(2, "Clock set", old.ToString("o"));
         }
 
