@@ -322,8 +322,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                     // Closing after a failed connect releases the port and publishes NotConnected
                     // through OnConnectionChanged.
                     this.DisconnectNow();
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
                 catch (Exception exception)
                 {
@@ -332,8 +331,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                             Resources.FS950_Communications_FS950Connection_Connect_Error_GeneralConnectFailure,
                             "An exception caused the connect to fail and is given in the inner exception.",
                             exception);
-                    _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(fs950Exception.Message);
 
                     this.Logger.Log(fs950Exception.ToString(), Category.Exception, Priority.High);
                     this.Logger.Log("FS950 downloading data failed", Category.Debug, Priority.Medium);
@@ -364,8 +362,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                 catch (Exception exception)
                 {
                     this.Logger.Log(exception.ToString(), Category.Exception, Priority.High);
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
             };
 
@@ -507,8 +504,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     this.Logger.Log(string.Format("FS950 clear data failed: {0}", clearDataType), Category.Debug,
                                     Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
                 catch (Exception exception)
                 {
@@ -530,8 +526,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     this.Logger.Log(string.Format("FS950 clear data failed: ({0})", clearDataType), Category.Debug,
                                     Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
             };
 
@@ -588,8 +583,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                     completionStatus.Report(downloadDataPayload);
 
                     this.Logger.Log("FS950 downloading data failed", Category.Debug, Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
                 catch (Exception exception)
                 {
@@ -609,8 +603,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                     completionStatus.Report(downloadDataPayload);
 
                     this.Logger.Log("FS950 downloading data failed", Category.Debug, Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(fs950Exception.Message);
                 }
             };
 
@@ -690,8 +683,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                      completionStatus.Report(readInstrumentDescriptorPayload);
 
                                      this.Logger.Log("FS950 reading instrument descriptor failed", Category.Debug, Priority.Medium);
-                                     _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                                MessageBoxImage.Hand);
+                                     this.ShowError(fs950Exception.Message);
                                  }
                              };
 
@@ -775,8 +767,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                      completionStatus.Report(readProgramSettingsPayload);
 
                                      this.Logger.Log("FS950 reading program template failed", Category.Debug, Priority.Medium);
-                                     _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                                MessageBoxImage.Hand);
+                                     this.ShowError(exception.Message);
                                  }
                                  catch (Exception exception)
                                  {
@@ -797,8 +788,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                      completionStatus.Report(readProgramSettingsPayload);
 
                                      this.Logger.Log("FS950 reading program template failed", Category.Debug, Priority.Medium);
-                                     _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                                MessageBoxImage.Hand);
+                                     this.ShowError(fs950Exception.Message);
                                  }
                              };
 
@@ -875,8 +865,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                     completionStatus.Report(readGeneralSettingsPayload);
 
                     this.Logger.Log("FS950 reading general settings failed", Category.Debug, Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
                 catch (Exception)
                 {
@@ -897,8 +886,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                     completionStatus.Report(readGeneralSettingsPayload);
 
                     this.Logger.Log("FS950 reading general settings failed", Category.Debug, Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                               MessageBoxImage.Hand);
+                    this.ShowError(fs950Exception.Message);
                 }
             };
 
@@ -1177,8 +1165,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                              };
 
                                          completionStatus.Report(fs950ConnectionPayloadBase);
-                                         _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                         this.ShowError(exception.Message);
                                          this.Logger.Log("FS950 restore factory defaults failed", Category.Debug, Priority.Medium);
                                      }
                                      catch (Exception exception)
@@ -1198,8 +1185,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                                          completionStatus.Report(fs950ConnectionPayloadBase);
                                          this.Logger.Log("FS950 restore factory defaults failed", Category.Debug, Priority.Medium);
-                                         _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                         this.ShowError(fs950Exception.Message);
                                      }
                                  };
 
@@ -1482,8 +1468,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                      completionStatus.Report(fs950ConnectionPayloadBase);
 
                                      this.Logger.Log("FS950 firmware update failed", Category.Debug, Priority.Medium);
-                                     _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                     this.ShowError(exception.Message);
                                  }
                                  catch (Exception exception)
                                  {
@@ -1499,8 +1484,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                          new FS950ConnectionPayloadBase { Exception = fs950Exception };
                                      completionStatus.Report(fs950ConnectionPayloadBase);
                                      this.Logger.Log("FS950 firmware update failed", Category.Debug, Priority.Medium);
-                                     _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                     this.ShowError(fs950Exception.Message);
                                  }
                              };
 
@@ -1601,8 +1585,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                          completionStatus.Report(clearDataPayload);
 
                                          this.Logger.Log("FS950 - Read Current Status: " + functionResult + " failed.", Category.Debug, Priority.Medium);
-                                         _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                         this.ShowError(exception.Message);
                                      }
                                      catch (Exception exception)
                                      {
@@ -1620,8 +1603,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                          completionStatus.Report(clearDataPayload);
 
                                          this.Logger.Log("Exception - Read Current Status: " + functionResult + " failed.", Category.Debug, Priority.Medium);
-                                         _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                         this.ShowError(fs950Exception.Message);
                                      }
                                  };
 
@@ -1802,8 +1784,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                              readDiagnosticPayload);
                                          this.Logger.Log(
                                              "FS950 reading sensor diag record failed", Category.Debug, Priority.Medium);
-                                         _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                         this.ShowError(exception.Message);
                                      }
                                      catch (Exception)
                                      {
@@ -1822,8 +1803,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                              readDiagnosticPayload);
                                          this.Logger.Log(
                                              "FS950 reading manufacturing settings failed", Category.Debug, Priority.Medium);
-                                         _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                         this.ShowError(fs950Exception.Message);
                                      }
                                  };
 
@@ -1873,8 +1853,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     this.Logger.Log(string.Format("FS950 Start Sensor diagnostics failed: duration '{0}' mins.", durationMinutes), Category.Debug,
                                     Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
                 catch (Exception exception)
                 {
@@ -1894,8 +1873,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     this.Logger.Log(string.Format("FS950 Start Sensor diagnostics failed: duration '{0}' mins.", durationMinutes), Category.Debug,
                                     Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(fs950Exception.Message);
                 }
             };
 
@@ -1960,8 +1938,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     this.Logger.Log("FS950 writing time to instrument failed", Category.Debug,
                                     Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
                 catch (Exception exception)
                 {
@@ -1981,8 +1958,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     this.Logger.Log("FS950 writing time to instrument failed", Category.Debug,
                                     Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(fs950Exception.Message);
                 }
             };
 
@@ -2131,8 +2107,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     this.Logger.Log("FS950 write settings to instrument failed", Category.Debug,
                                     Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(exception.Message);
                 }
                 catch (Exception)
                 {
@@ -2152,8 +2127,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     this.Logger.Log("FS950 write settings to instrument failed", Category.Debug,
                                     Priority.Medium);
-                    _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                    this.ShowError(fs950Exception.Message);
                 }
             };
 
@@ -3132,6 +3106,11 @@ namespace Garlavia.Melmedor.FS950.Communications
 
         }
 
+        private void ShowError(string message)
+        {
+            _commonDialog.ShowMessageBoxFromModelClass(message, Resources.FSDataDesktop_App_AppName, MessageBoxImage.Hand);
+        }
+
         #region Not Implemented
         /// <summary>
         /// Protocol, BaudRate and Parity only store what they are given.
@@ -3512,8 +3491,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                              readDiagnosticPayload);
                                          this.Logger.Log(
                                              "FS950 reading sensor diag record failed", Category.Debug, Priority.Medium);
-                                         _commonDialog.ShowMessageBoxFromModelClass(exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                         this.ShowError(exception.Message);
                                      }
                                      catch (Exception)
                                      {
@@ -3532,8 +3510,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                                              readDiagnosticPayload);
                                          this.Logger.Log(
                                              "FS950 reading manufacturing settings failed", Category.Debug, Priority.Medium);
-                                         _commonDialog.ShowMessageBoxFromModelClass(fs950Exception.Message, Resources.FSDataDesktop_App_AppName,
-                                               MessageBoxImage.Hand);
+                                         this.ShowError(fs950Exception.Message);
                                      }
                                  };
 

@@ -54,6 +54,8 @@ namespace Modbus.Garlavia.FS950
         private ushort runningSequence;
         private ushort runningParameter;
         private DateTime sequenceDoneUtc;
+        private DateTime lastDownloadUtc = DateTime.MinValue;
+        private DateTime downloadFromUtc = DateTime.MinValue;
 
         public SimulatedFL1500()
             : base("SIM1500", "FL1500 (simulated)")
@@ -176,7 +178,9 @@ namespace Modbus.Garlavia.FS950
             switch (code)
             {
                 case 0x8000:
-                    // File transfer mode.
+                    // File transfer mode: all data (0), or the data logged since the last download (1).
+                    this.downloadFromUtc = parameter == 1 ? this.lastDownloadUtc : DateTime.MinValue;
+                    this.lastDownloadUtc = this.Now;
                     return ErrorCodes.NOERROR;
                 case 0x8009:
                     if (parameter != RebootParameter)
@@ -320,6 +324,7 @@ namespace Modbus.Garlavia.FS950
                     ChannelSource = channel.Item2.LogChannelSource,
                     ChannelParameter = parameter,
                     DataRecords = this.LogTimes(channel.Item2, now)
+                        .Where(t => t > this.downloadFromUtc)
                         .Select(t => new DataRecord { RecordTime = t, DataValue = Math.Round(Signal(parameter, t, this.dataClearedUtc), 4) })
                         .ToList(),
                 });

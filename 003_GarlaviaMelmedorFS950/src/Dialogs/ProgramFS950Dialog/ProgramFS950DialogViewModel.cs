@@ -633,10 +633,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramFS950Dialog
                     return;
                 }
 
-                // This branch checks the Required flag, not EraseFS950Data. An erase the user
-                // opted into, while it was optional, is confirmed at the start of the write, but
-                // it does not start a clear here.
-                if (IsEraseFS950DataRequired)
+                // The erase confirmed at the start of the write: opted into, or forced by
+                // destructive edits.
+                if (EraseFS950Data)
                 {
                     var completionStatus = new CompletionStatus<ClearDataPayload>(OnClearDataComplete);
                     FS950Connection.ClearData(ClearDataType.MeasurementData, completionStatus);

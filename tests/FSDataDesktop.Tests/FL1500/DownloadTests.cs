@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using Garlavia.Melmedor.FS950.ClearData;
+using Garlavia.Melmedor.FS950.Communications.Payloads;
+using Garlavia.Melmedor.FS950.Communications.Progress;
+using Garlavia.Melmedor.FS950.DownloadData;
+using Modbus.Garlavia.FS950.Enumerations;
+using Xunit;
+
+namespace FSDataDesktop.Tests.FL1500
+{
+    /// <summary>
+    /// Jobs 5 and 6: clear the data log, then download all data and since the last download, as the dialogs start
+    /// them on the connection's queue. The logger logs its programmed channels every 15 minutes on its clock.
+    /// </summary>
+    public class DownloadTests
+    {
+        [Fact]
+        public void DownloadsWhatWasLoggedSinceTheClearThenOnlyWhatCameSince()
+        {
+            var connection = FL1500Fixture.Connect();
+            var logger = FL1500Fixture.Logger;
+            logger.SetClock(new DateTime(2030, 3, 1, 9, 0, 0, DateTimeKind.Utc));
+            var cleared = FL1500Fixture.Run<ClearDataPayload>(done => connection.ClearData(ClearDataType.MeasurementData, done));
+            Assert.Null(cleared.Exception);
+
+            logger.SetClock(new DateTime(2030, 3, 1, 10, 5, 0, DateTimeKind.Utc));
+            Assert.Equal(new[] { 9.25, 9.5, 9.75, 10 }, LevelHours(connection, DownloadType.DownloadAll));
+            logger.SetClock(new DateTime(2030, 3, 1, 10, 35, 0, DateTimeKind.Utc));
+            Assert.Equal(new[] { 10.25, 10.5 }, LevelHours(connection, DownloadType.DownloadSinceLast));
+        }
+
+        private static double[] LevelHours(Garlavia.Melmedor.FS950.Communications.IFS950Connection connection, DownloadType type)
+        {
+            Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> progress = null;
+            FL1500Fixture.Ui(() => progress = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => { }));
+            var download = FL1500Fixture.Run<DownloadDataPayload>(done => connection.DownloadData(type, done, progress));
+            Assert.Null(download.Exception);
+            return download.SiteFileContents.DataLog.Channels.Single(c => c.ChannelParameter == ChannelType.Level)
+                .DataRecords.Select(r => r.RecordTime.TimeOfDay.TotalHours).ToArray();
+        }
+    }
+}

@@ -1,0 +1,162 @@
+using System;
+using System.ComponentModel.Composition.Hosting;
+using System.Linq;
+using System.Threading;
+using System.Windows.Threading;
+using Garlavia.Melmedor.FS950.Communications;
+using Garlavia.Melmedor.FS950.Dialogs.ConnectDialog;
+using Garlavia.Melmedor.Infrastructure.Communications;
+using Garlavia.Melmedor.Infrastructure.Drivers;
+using Garlavia.Melmedor.Infrastructure.Services;
+using Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
+using MELMEDORModbus.Simulation;
+using Microsoft.Practices.ServiceLocation;
+using Modbus.Garlavia.FS950;
+
+namespace FSDataDesktop.Tests.FL1500
+{
+    /// <summary>
+    /// Module 003 joined into the program's container as the Bootstrapper's DirectoryCatalog("Modules") joins it,
+    /// on a UI thread that pumps its dispatcher (FS950Connection posts its state there and must be made there);
+    /// the instrument resolved by the driver's contract as InstrumentConnectionManager.SelectedDriver resolves it
+    /// (IDriverInformation names a PresentationFramework Image, and Mono's PropertyChangedEventManager.AddListener,
+    /// which the manager calls, is not implemented), and the connect dialog's port set to the simulated logger's.
+    /// </summary>
+    internal static class FL1500Fixture
+    {
+        private static Dispatcher _ui;
+        private static IServiceLocator _locator;
+
+        public static SimulatedFL1500 Logger
+        {
+            get { return (SimulatedFL1500)SimulatedPorts.Find("SIM1500"); }
+        }
+
+        /// <summary>The instrument as InstrumentConnectionManager.SelectedDriver resolves it by the driver's contract.</summary>
+        public static IFS950Connection Connection
+        {
+            get
+            {
+                IInstrument instrument = null;
+                Ui(() => instrument = ServiceLocator.Current.GetInstance<IInstrument>(FS950Connection.InstrumentType));
+                return (IFS950Connection)instrument;
+            }
+        }
+
+        /// <summary>Runs the action on the UI thread (posted: Mono's Dispatcher.Invoke from another thread never returns).</summary>
+        public static void Ui(Action action)
+        {
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            Dispatcher().BeginInvoke(DispatcherPriority.Normal, new Action(() =>
+                {
+                    try { action(); }
+                    catch (Exception ex) { error = ex; }
+                    done.Set();
+                }));
+            if (!done.Wait(TimeSpan.FromMinutes(3))) throw new TimeoutException();
+            if (error != null) throw new AggregateException(error);
+        }
+
+        /// <summary>Starts a queued job on the UI thread, as the view models do, and waits for its completion.</summary>
+        public static T Run<T>(Action<CompletionStatus<T>> job)
+        {
+            T result = default(T);
+            var done = new ManualResetEventSlim();
+            Ui(() => job(new CompletionStatus<T>(r => { result = r; done.Set(); })));
+            if (!done.Wait(TimeSpan.FromMinutes(3))) throw new TimeoutException();
+            Ui(() => { });
+            return result;
+        }
+
+        /// <summary>
+        /// Sets the port as the connect dialog does and connects as InstrumentConnectionManager.Connect does (off the
+        /// UI thread, waiting while Connecting), when not connected.
+        /// </summary>
+        public static IFS950Connection Connect()
+        {
+            var connection = Connection;
+            if (connection.ConnectState == ConnectState.Disconnected)
+            {
+                Until(() => connection.AvailablePorts.Any(p => p.PortName == Logger.PortName));
+                Ui(() =>
+                    {
+                        var settings = new ConnectFS950DialogViewModel();
+                        settings.SelectedPort = settings.AvailablePorts.Single(p => p.PortName == Logger.PortName);
+                    });
+                connection.Connect();
+                Until(() => connection.ConnectState != ConnectState.Connecting);
+            }
+
+            return connection;
+        }
+
+        /// <summary>Waits for a condition the UI thread sees, as the shell waits for the connection's posts.</summary>
+        public static void Until(Func<bool> condition)
+        {
+            var end = DateTime.UtcNow.AddMinutes(3);
+            bool met = false;
+            while (!met && DateTime.UtcNow < end)
+            {
+                Ui(() => met = condition());
+                if (!met) Thread.Sleep(50);
+            }
+
+            if (!met) throw new TimeoutException();
+        }
+
+        private static Dispatcher Dispatcher()
+        {
+            if (_ui == null)
+            {
+                var container = Program.Container;
+                ((AggregateCatalog)container.Catalog).Catalogs.Add(Program.Catalog(typeof(FS950Connection).Assembly));
+                var mef = ServiceLocator.Current;
+                _locator = new Locator(mef);
+                var ready = new ManualResetEventSlim();
+                var thread = new Thread(() =>
+                    {
+                        _ui = System.Windows.Threading.Dispatcher.CurrentDispatcher;
+                        SynchronizationContext.SetSynchronizationContext(new UiContext());
+                        ready.Set();
+                        System.Windows.Threading.Dispatcher.Run();
+                    });
+                thread.IsBackground = true;
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                ready.Wait();
+            }
+
+            ServiceLocator.SetLocatorProvider(() => _locator);
+            return _ui;
+        }
+
+        /// <summary>The UI thread's context, posting to its dispatcher (Mono's DispatcherSynchronizationContext is not implemented).</summary>
+        private class UiContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { _ui.BeginInvoke(DispatcherPriority.Normal, d, state); }
+        }
+
+        /// <summary>
+        /// The MEF service locator, less the dialog service: no class implementing ICommonDialogService (nor a proxy
+        /// of it) loads under Mono, its signatures name PresentationFramework types. No test takes a path that shows a message.
+        /// </summary>
+        private class Locator : IServiceLocator
+        {
+            private readonly IServiceLocator _mef;
+
+            public Locator(IServiceLocator mef) { _mef = mef; }
+
+            public object GetInstance(Type serviceType) { return GetInstance(serviceType, null); }
+
+            public object GetInstance(Type serviceType, string key)
+            {
+                return serviceType == typeof(ICommonDialogService) ? null : _mef.GetInstance(serviceType, key);
+            }
+
+            public TService GetInstance<TService>() { return (TService)GetInstance(typeof(TService), null); }
+
+            public TService GetInstance<TService>(string key) { return (TService)GetInstance(typeof(TService), key); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using Garlavia.Melmedor.FS950.Converters;
+using Modbus.Garlavia.FS950.Enumerations;
+using Xunit;
+
+namespace FSDataDesktop.Tests.FL1500
+{
+    /// <summary>
+    /// Jobs 2, 3 and 5 convert the logger's zone: by its Windows id to show its clock and readings, and by number into
+    /// the data model's zone of the site a download opens. A new program's zone is Mountain time.
+    /// </summary>
+    public class TimeZoneTests
+    {
+        [Fact]
+        public void EveryLoggerZoneHasAWindowsIdAndTheSameZoneInTheDataModel()
+        {
+            foreach (TimeZoneType zone in Enum.GetValues(typeof(TimeZoneType)))
+            {
+                Assert.NotEqual(string.Empty, Garlavia.Melmedor.FS950.TimeZone.GetTimeZoneStandardTime((int)zone));
+            }
+
+            Assert.Equal(Garlavia.Melmedor.DataModel.TimeZoneType.MountainTime, TimeZoneConverter.GetTimeZoneType(TimeZoneType.Mountain));
+            Assert.Equal(Garlavia.Melmedor.DataModel.TimeZoneType.DublinEdinburghLisbonLondon, TimeZoneConverter.GetTimeZoneType(TimeZoneType.GMT));
+            Assert.Equal(Garlavia.Melmedor.DataModel.TimeZoneType.FijiKamchatkaMarshallIsland, TimeZoneConverter.GetTimeZoneType(TimeZoneType.Fiji));
+        }
+    }
+}
