@@ -38,24 +38,33 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
         #region Constructors
 
         public PrimaryDeviceViewModel(SetupWizardViewModelBase owner, IWizardData setupWizardData)
+            : this(owner, setupWizardData.WizardProgrammingData, setupWizardData.PortNumber)
+        {
+        }
+
+        /// <summary>
+        /// The AV9000 wizard uses this page too, with its own wizard data.
+        /// </summary>
+        protected PrimaryDeviceViewModel(SetupWizardViewModelBase owner, IProgrammingData wizardProgrammingData, byte portNumber)
             : base(owner)
         {
-            SetupWizardData = setupWizardData;
+            WizardProgrammingData = wizardProgrammingData;
+            PortNumber = portNumber;
             _previousSelectedIndex = -1;
 
-            switch (SetupWizardData.PortNumber)
+            switch (PortNumber)
             {
                 case 1:
-                    PortInfo = SetupWizardData.WizardProgrammingData.Port1Sensor;
+                    PortInfo = WizardProgrammingData.Port1Sensor;
                     break;
                 case 2:
-                    PortInfo = SetupWizardData.WizardProgrammingData.Port2Sensor;
+                    PortInfo = WizardProgrammingData.Port2Sensor;
                     break;
                 case 3:
-                    PortInfo = SetupWizardData.WizardProgrammingData.Port3Sensor;
+                    PortInfo = WizardProgrammingData.Port3Sensor;
                     break;
                 case 4:
-                    PortInfo = SetupWizardData.WizardProgrammingData.Port4Sensor;
+                    PortInfo = WizardProgrammingData.Port4Sensor;
                     break;
                 default:
                     throw new InvalidDataException("Invalid Port Number");
@@ -84,7 +93,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
 
         #region Helper Properties
 
-        private IWizardData SetupWizardData { get; set; }
+        private IProgrammingData WizardProgrammingData { get; set; }
+
+        private byte PortNumber { get; set; }
 
         private SensorPortManager PortInfo
         {
@@ -120,7 +131,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
                 if (value == _previousSelectedIndex)
                     return;
 
-                string info = string.Format("'{0}' selected for the {1} on port {2}", PrimaryDeviceList[value].Name, PortInfo.SensorType, SetupWizardData.PortNumber);
+                string info = string.Format("'{0}' selected for the {1} on port {2}", PrimaryDeviceList[value].Name, PortInfo.SensorType, PortNumber);
                 AppLogger.Log(info, Microsoft.Practices.Prism.Logging.Category.Info, Microsoft.Practices.Prism.Logging.Priority.Low);
 
                 // A view exists only after an earlier selection. The first selection, made from
@@ -156,7 +167,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
                     PortInfo.FlowSettings.PrimaryDeviceArgumentValue5 = parameters.Arg5;
                 }
 
-                PrimaryDeviceView = Garlavia.Melmedor.FS950.Programming.PrimaryDevices.CreateView(_primaryDeviceList[value].Type, SetupWizardData.WizardProgrammingData, SetupWizardData.PortNumber);
+                PrimaryDeviceView = Garlavia.Melmedor.FS950.Programming.PrimaryDevices.CreateView(_primaryDeviceList[value].Type, WizardProgrammingData, PortNumber);
                 _previousSelectedIndex = value;
                 OnPropertyChanged("ChannelImageSource");
 
@@ -221,6 +232,11 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
                 OnPropertyChanged("ErrorMessage");
             }
         }
+
+        protected virtual string SettingsErrorMessage
+        {
+            get { return Resources.FS950_Dialogs_SetupWizardDialogs_FloToteSetupWizardDialog_PrimaryDeviceViewModel_ErrorMsg; }
+        }
         #endregion
 
         #region Methods
@@ -233,7 +249,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
         {
             if (!PortInfo.FlowSettings.Validate())
             {
-                ErrorMessage = Resources.FS950_Dialogs_SetupWizardDialogs_FloToteSetupWizardDialog_PrimaryDeviceViewModel_ErrorMsg;
+                ErrorMessage = SettingsErrorMessage;
                 return false;
             }
             ErrorMessage = string.Empty;

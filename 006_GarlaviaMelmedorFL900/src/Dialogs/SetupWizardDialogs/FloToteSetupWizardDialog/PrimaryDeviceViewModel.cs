@@ -220,6 +220,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
                 OnPropertyChanged("ErrorMessage");
             }
         }
+
+        protected virtual string SettingsErrorMessage
+        {
+            get { return Resources.FL900_Dialogs_SetupWizardDialogs_FloToteSetupWizardDialog_PrimaryDeviceViewModel_ErrorMsg; }
+        }
         #endregion
 
         #region Methods
@@ -232,7 +237,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
         {
             if (!PortInfo.FlowSettings.Validate())
             {
-                ErrorMessage = Resources.FL900_Dialogs_SetupWizardDialogs_FloToteSetupWizardDialog_PrimaryDeviceViewModel_ErrorMsg;
+                ErrorMessage = SettingsErrorMessage;
                 return false;
             }
             ErrorMessage = string.Empty;
