@@ -7,6 +7,9 @@ using Garlavia.Melmedor.FL900.Communications;
 using Garlavia.Melmedor.FL900.Exceptions;
 using Garlavia.Melmedor.Infrastructure.Properties;
 using Modbus.Garlavia.NBL;
+using Modbus.Garlavia.NBL.AlarmLog;
+using Modbus.Garlavia.NBL.EventLog;
+using Modbus.Garlavia.NBL.SampleLog;
 
 namespace Garlavia.Melmedor.FL900.DownloadData
 {
@@ -60,8 +63,8 @@ namespace Garlavia.Melmedor.FL900.DownloadData
         public event EventHandler<DownloadTaskCompletedEventArgs> DownloadTaskCompleted;
 
         /// <summary>
-        /// Every log is read whole, so a download since the last one reads the same files; the
-        /// client keeps the last CRCs of the logs it saved.
+        /// A download since the last one keeps, of the event, alarm and sample logs, the records after
+        /// the last-download CRC of the instrument; the data log has no CRC and is read whole.
         /// </summary>
         public void Start(IFL900Connection fl900Connection, ILastDownloadCrcs lastDownloadCrcs, DownloadType downloadType)
         {
@@ -85,7 +88,7 @@ namespace Garlavia.Melmedor.FL900.DownloadData
             // Start must be called from the UI thread; notifications are marshalled back to it.
             _uiScheduler = TaskScheduler.FromCurrentSynchronizationContext();
 
-            var downloadTask = Task.Factory.StartNew(() => RunDownload(), TaskCreationOptions.LongRunning);
+            var downloadTask = Task.Factory.StartNew(() => RunDownload(lastDownloadCrcs, downloadType), TaskCreationOptions.LongRunning);
 
             downloadTask.ContinueWith(task => DoDownloadFailed(task.Exception.InnerException), CancellationToken.None,
                 TaskContinuationOptions.OnlyOnFaulted, _uiScheduler);
@@ -102,13 +105,14 @@ namespace Garlavia.Melmedor.FL900.DownloadData
             }
         }
 
-        private Tuple<DateTime, IDictionary<DownloadTaskType, byte[]>> RunDownload()
+        private Tuple<DateTime, IDictionary<DownloadTaskType, byte[]>> RunDownload(ILastDownloadCrcs lastDownloadCrcs, DownloadType downloadType)
         {
             var data = new Dictionary<DownloadTaskType, byte[]>();
             var instrumentTime = _fl900Connection.ReadClock();
+            NBLCustomSlaveID descriptor = null;
 
             data[DownloadTaskType.DownloadInstrumentDescriptor] = RunDownloadTask(DownloadTaskType.DownloadInstrumentDescriptor, stream =>
-                _fl900Connection.ReadInstrumentDescriptor().SaveToStream(stream));
+                (descriptor = _fl900Connection.ReadInstrumentDescriptor()).SaveToStream(stream));
             data[DownloadTaskType.DownloadProgramSettings] = RunDownloadTask(DownloadTaskType.DownloadProgramSettings, stream =>
                 _fl900Connection.ReadFile((short)NBLFileID.ProgramTemplate, stream));
             data[DownloadTaskType.DownloadDataLog] = RunDownloadTask(DownloadTaskType.DownloadDataLog, stream =>
@@ -122,7 +126,28 @@ namespace Garlavia.Melmedor.FL900.DownloadData
             data[DownloadTaskType.DownloadSampleLog] = RunDownloadTask(DownloadTaskType.DownloadSampleLog, stream =>
                 _fl900Connection.ReadFile((short)NBLFileID.SampleLog, stream));
 
+            if (downloadType == DownloadType.DownloadSinceLast)
+            {
+                var eventLog = TEventLog.FromBytes(data[DownloadTaskType.DownloadEventLog]);
+                KeepSinceLast(eventLog.Records, r => r.CRC, lastDownloadCrcs.GetCrc(descriptor.SerialNumber, LastCrcLogType.EventLog));
+                data[DownloadTaskType.DownloadEventLog] = eventLog.ToBytes();
+                var alarmLog = TAlarmLog.FromBytes(data[DownloadTaskType.DownloadAlarmLog]);
+                KeepSinceLast(alarmLog.AlarmRecords, r => r.CRC, lastDownloadCrcs.GetCrc(descriptor.SerialNumber, LastCrcLogType.AlarmLog));
+                data[DownloadTaskType.DownloadAlarmLog] = alarmLog.ToBytes();
+                var sampleLog = TSampleLog.FromBytes(data[DownloadTaskType.DownloadSampleLog]);
+                KeepSinceLast(sampleLog.Records, r => r.CRC, lastDownloadCrcs.GetCrc(descriptor.SerialNumber, LastCrcLogType.SampleLog));
+                data[DownloadTaskType.DownloadSampleLog] = sampleLog.ToBytes();
+            }
+
             return Tuple.Create(instrumentTime, (IDictionary<DownloadTaskType, byte[]>)data);
+        }
+
+        /// <summary>
+        /// Drops the records up to the one of the last-download CRC; keeps them all when none has it.
+        /// </summary>
+        private static void KeepSinceLast<T>(List<T> records, Func<T, ushort> crc, uint? lastCrc)
+        {
+            records.RemoveRange(0, records.FindIndex(r => crc(r) == lastCrc) + 1);
         }
 
         /// <summary>

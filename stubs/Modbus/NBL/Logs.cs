@@ -115,13 +115,13 @@ namespace Modbus.Garlavia.NBL.EventLog
             return this.Records.Count == 0 ? (uint?)null : this.Records[this.Records.Count - 1].CRC;
         }
 
-        internal static TEventLog FromBytes(byte[] bytes)
+        public static TEventLog FromBytes(byte[] bytes)
         {
             var element = NBLXml.Load(bytes);
             return element == null ? null : (TEventLog)NBLXml.FromXml(element, typeof(TEventLog));
         }
 
-        internal byte[] ToBytes()
+        public byte[] ToBytes()
         {
             return NBLXml.ToBytes("TEventLog", this);
         }
@@ -163,13 +163,13 @@ namespace Modbus.Garlavia.NBL.SampleLog
             return this.Records.Count == 0 ? (uint?)null : this.Records[this.Records.Count - 1].CRC;
         }
 
-        internal static TSampleLog FromBytes(byte[] bytes)
+        public static TSampleLog FromBytes(byte[] bytes)
         {
             var element = NBLXml.Load(bytes);
             return element == null ? null : (TSampleLog)NBLXml.FromXml(element, typeof(TSampleLog));
         }
 
-        internal byte[] ToBytes()
+        public byte[] ToBytes()
         {
             return NBLXml.ToBytes("TSampleLog", this);
         }
@@ -235,13 +235,13 @@ namespace Modbus.Garlavia.NBL.AlarmLog
             get { return this.AlarmRecords.Count == 0 ? (uint?)null : this.AlarmRecords[this.AlarmRecords.Count - 1].CRC; }
         }
 
-        internal static TAlarmLog FromBytes(byte[] bytes)
+        public static TAlarmLog FromBytes(byte[] bytes)
         {
             var element = NBLXml.Load(bytes);
             return element == null ? null : (TAlarmLog)NBLXml.FromXml(element, typeof(TAlarmLog));
         }
 
-        internal byte[] ToBytes()
+        public byte[] ToBytes()
         {
             return NBLXml.ToBytes("TAlarmLog", this);
         }
