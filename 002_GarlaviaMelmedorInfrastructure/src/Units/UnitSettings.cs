@@ -18,7 +18,7 @@ namespace Garlavia.Melmedor.Infrastructure.Units
         private readonly IApplicationSettings _applicationSettings;
         private Unit _length, _rain, _velocity, _flow, _volume, _temperature;
         private DefaultLogChannelUnitOptionType _defaultLogChannelUnitOptionType;
-        private object[] _saved;
+        private UnitSettings _saved;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -88,7 +88,7 @@ namespace Garlavia.Melmedor.Infrastructure.Units
         /// </summary>
         public void BeginEdit()
         {
-            _saved = new object[] { _length, _rain, _velocity, _flow, _volume, _temperature, _defaultLogChannelUnitOptionType };
+            _saved = (UnitSettings)MemberwiseClone();
         }
 
         public void CancelEdit()
@@ -98,13 +98,13 @@ namespace Garlavia.Melmedor.Infrastructure.Units
                 return;
             }
 
-            PreferredDisplayUnitsForLength = (Unit)_saved[0];
-            PreferredDisplayUnitsForRain = (Unit)_saved[1];
-            PreferredDisplayUnitsForVelocity = (Unit)_saved[2];
-            PreferredDisplayUnitsForFlow = (Unit)_saved[3];
-            PreferredDisplayUnitsForVolume = (Unit)_saved[4];
-            PreferredDisplayUnitsForTemperature = (Unit)_saved[5];
-            DefaultLogChannelUnitOptionType = (DefaultLogChannelUnitOptionType)_saved[6];
+            PreferredDisplayUnitsForLength = _saved._length;
+            PreferredDisplayUnitsForRain = _saved._rain;
+            PreferredDisplayUnitsForVelocity = _saved._velocity;
+            PreferredDisplayUnitsForFlow = _saved._flow;
+            PreferredDisplayUnitsForVolume = _saved._volume;
+            PreferredDisplayUnitsForTemperature = _saved._temperature;
+            DefaultLogChannelUnitOptionType = _saved._defaultLogChannelUnitOptionType;
             _saved = null;
         }
 
