@@ -9,14 +9,17 @@ namespace Garlavia.Melmedor.Infrastructure.Services.CurrentSelections
     {
         Measurement,
         Log,
-        LogView,
-        Data,
-        MainData,
         Default,
         RangeStats,
         Site,
         SiteLevel,
-        SelectionMade
+
+        // Other names the views use for the two ranges above: the log viewer's is the log range, the data
+        // view's (its selector, table, graph and scatter plot) the measurement range.
+        LogView = Log,
+        Data = Measurement,
+        MainData = Measurement,
+        SelectionMade = Measurement
     }
 
     /// <summary>

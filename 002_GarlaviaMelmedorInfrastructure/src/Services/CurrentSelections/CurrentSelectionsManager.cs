@@ -94,7 +94,7 @@ namespace Garlavia.Melmedor.Infrastructure.Services.CurrentSelections
 
 			// One time range per context value, all created before Initialize, so the dictionary
 			// is complete before any site is set.
-			foreach (var value in Enum.GetValues(typeof(CurrentSelectionsContextsEnum)).Cast<CurrentSelectionsContextsEnum>())
+			foreach (var value in Enum.GetValues(typeof(CurrentSelectionsContextsEnum)).Cast<CurrentSelectionsContextsEnum>().Distinct())
 			{
 				TimeRanges.Add(value, new CurrentSelectionsTimeRange(value, this, EventAggregator));
 			}
