@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FSDataDesktop.Reports.DataReports;
+using Garlavia.Melmedor.DataModel;
+using Garlavia.Melmedor.Infrastructure.Data;
+using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
+using Garlavia.Melmedor.Infrastructure.MeasurementsManager;
+using Garlavia.Melmedor.Infrastructure.Units;
+using Xunit;
+using Summary = FSDataDesktop.Reports.DataReports.DataSummaryRptHelper.Summary;
+
+namespace FSDataDesktop.Tests.Data
+{
+    /// <summary>
+    /// Job: tabular data and statistics over a time range in each channel's display units. MeasurementsManager,
+    /// which builds the table's records, does not load under Mono (its CollectionViewSource field), nor do the
+    /// table's and the units dialog's view models without it; the test takes the steps below them: the units
+    /// dialog sets the channel's display units, DataTabularViewModel.GetStatistics hands the channel's key and
+    /// display units with the table's range to DataSummaryRptHelper.
+    /// </summary>
+    public class StatisticsTests
+    {
+        [Fact]
+        public void StatisticsCoverOnlyTheRangeInTheChosenDisplayUnitsAndAnEmptyRangeHasNone()
+        {
+            Program.Get<UnitSettings>();
+            var level = new NativeDataChannel(new Site(), NativeDataChannelType.AllNativeDataChannelTypes[ChannelType.Level1]);
+            // As LogChannelUnitsViewModel.SaveSettings, from the units it offers.
+            level.DisplayUnits = level.ChannelType.GetAvailableUnits().Single(u => u.MeasurementUnitType == MeasurementUnitType.Millimeter).MeasurementUnitType;
+            var key = level.Id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            var start = new DateTime(2021, 6, 1, 10, 0, 0);
+            // A reading each quarter hour from 10:00 to 13:00, in the level's base unit, inches: 1.0, 1.1 ... 1.3 at 11:00, peaking 1.7 at 11:45.
+            var values = new[] { 1.0, 1.1, 1.2, 1.2, 1.3, 1.5, 1.4, 1.7, 1.6, 0.2, 0.1, 0.3, 0.4 };
+            var records = values.Select((v, i) => new MeasurementsRecord(start.AddMinutes(15 * i), new[] { key }, new Dictionary<string, double?> { { key, v } })).ToList();
+            var channel = new DataSummaryRptHelper.ChannelInfo { FieldName = key, ChannelType = level.ChannelType, DataUnits = level.DisplayUnits };
+
+            var summary = DataSummaryRptHelper.GetReportData(start.AddHours(1), start.AddHours(2), records, Summary.eSummaryType.None, new[] { channel }, false, MeasurementUnitType.Both).Channels.Single();
+
+            Assert.Equal(1.3 * 25.4, summary.OverallMinimum.Data, 6);
+            Assert.Equal(start.AddHours(1), summary.OverallMinimum.TimeStamp);
+            Assert.Equal(1.7 * 25.4, summary.OverallMaximum.Data, 6);
+            Assert.Equal(start.AddMinutes(105), summary.OverallMaximum.TimeStamp);
+            Assert.Null(DataSummaryRptHelper.GetReportData(start.AddDays(1), start.AddDays(2), records, Summary.eSummaryType.None, new[] { channel }).Channels.Single().OverallMinimum);
+        }
+    }
+}
