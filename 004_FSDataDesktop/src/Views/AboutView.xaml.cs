@@ -10,6 +10,9 @@ namespace FSDataDesktop.Views
         public AboutView()
         {
             InitializeComponent();
+            // Bound once the view is shown: AboutViewModel's export check reads the assembly list, which the
+            // region's activation fills after the view (and its DataContext) is made.
+            Loaded += (sender, args) => ExportButton.SetBinding(Button.CommandProperty, "ExportCommand");
         }
 
         [Import]

@@ -13,11 +13,12 @@ namespace FSDataDesktop.ViewModels.Graphs
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Logging;
+    using Microsoft.Practices.ServiceLocation;
 
     #endregion
 
     /// <summary>
-    /// Base of the graph view models: the graph mode and its commands, the graph settings, the
+    /// Base of the graph view models: the graph mode and its commands, the graph settings and their dialog, the
     /// selected site and the titles. The chart view does the copy and export work when the
     /// matching "in progress" flag turns true.
     /// </summary>
@@ -53,6 +54,7 @@ namespace FSDataDesktop.ViewModels.Graphs
             SetZoomRubberBandModeCommand = new DelegateCommand(() => GraphMode = GraphMode.ZoomRubberBand, SetZoomRubberBandModeCanExecute);
             SetZoomInModeCommand = new DelegateCommand(() => GraphMode = GraphMode.ZoomIn, SetZoomInModeCanExecute);
             SetZoomOutModeCommand = new DelegateCommand(() => GraphMode = GraphMode.ZoomOut, SetZoomOutModeCanExecute);
+            ShowGraphSettingsCommand = new DelegateCommand(() => ServiceLocator.Current.GetInstance<IGraphService>().ShowGraphSettings());
         }
 
         protected ILoggerFacade Logger { get; private set; }
@@ -76,6 +78,9 @@ namespace FSDataDesktop.ViewModels.Graphs
         public DelegateCommand SetZoomInModeCommand { get; private set; }
 
         public DelegateCommand SetZoomOutModeCommand { get; private set; }
+
+        /// <summary>Opens the graph settings dialog (IGraphService), the toolbar's Settings button.</summary>
+        public DelegateCommand ShowGraphSettingsCommand { get; private set; }
 
         public GraphMode GraphMode
         {
