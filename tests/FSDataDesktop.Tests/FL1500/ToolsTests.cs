@@ -7,7 +7,10 @@ using Xunit;
 
 namespace FSDataDesktop.Tests.FL1500
 {
-    /// <summary>Jobs 6 and 7 on the connection's queue: factory defaults with the reboot and reconnect; a sensor diagnostic read.</summary>
+    /// <summary>
+    /// Jobs 6 and 7 on the connection's queue: factory defaults with the reboot and reconnect; a sensor diagnostic read;
+    /// a diagnostic logging request, which the FL1500 takes from the program at the next write.
+    /// </summary>
     public class ToolsTests
     {
         [Fact]
@@ -29,6 +32,14 @@ namespace FSDataDesktop.Tests.FL1500
             var read = FL1500Fixture.Run<ReadSensorDiagnosticPayload>(done => connection.GetSensorData(1, true, SensorType.FloDar, true, done));
             Assert.Null(read.Exception);
             Assert.Equal(ChannelSourceType.Port1, read.DiagRecord.DataSource);
+        }
+
+        [Fact]
+        public void AcceptsADiagnosticLoggingRequest()
+        {
+            var connection = FL1500Fixture.Connect();
+            var started = FL1500Fixture.Run<FS950ConnectionPayloadBase>(done => connection.StartSensorDiagnostics(30, done));
+            Assert.Null(started.Exception);
         }
     }
 }
