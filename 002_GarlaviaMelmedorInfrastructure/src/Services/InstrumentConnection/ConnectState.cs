@@ -10,7 +10,6 @@ namespace Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection
         Disconnecting,
         Idle,
         Busy,
-        Connected,
         Downloading,
         BulkCommandMode,
         ReadsSuspended,
@@ -18,7 +17,9 @@ namespace Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection
         Fault,
 
         // The drivers start in NotConnected and Connect() starts only from Disconnected: they are
-        // one state, as are the other names the drivers and views compare with.
+        // one state, as are the other names the drivers and views compare with. The drivers report a
+        // connected instrument that is free as Connected, which the dialogs wait for as Idle.
+        Connected = Idle,
         NotConnected = Disconnected,
         Disconnect = Disconnected,
         Offline = Disconnected,

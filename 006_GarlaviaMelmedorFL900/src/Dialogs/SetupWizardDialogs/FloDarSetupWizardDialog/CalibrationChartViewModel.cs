@@ -828,7 +828,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
 			if (sampleNum == 1)
 			{
 				//Wait for any active communications to complete.
-				while (instrument.ConnectState != ConnectState.Connected
+				while (instrument.ConnectState != ConnectState.Idle
 					&& instrument.ConnectState != ConnectState.Fault)
 				{
 					Thread.Sleep(20);
@@ -839,7 +839,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
 					throw new InvalidOperationException(string.Format("Expected a '{0}' on port {1}. Actually detected: '{2}'.", TNBLSensorTypes.GetName(TNBLSensorTypes.eSensorTypeID.FLO_DAR), portNum, TNBLSensorTypes.GetName(sensorType)));
 				}
 
-				while (instrument.ConnectState != ConnectState.Connected
+				while (instrument.ConnectState != ConnectState.Idle
 					&& instrument.ConnectState != ConnectState.Fault)
 				{
 					Thread.Sleep(20);
@@ -848,7 +848,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
 			}
 
 			//get the data from the FLO-DAR;
-			while (instrument.ConnectState != ConnectState.Connected
+			while (instrument.ConnectState != ConnectState.Idle
 				&& instrument.ConnectState != ConnectState.Fault)
 			{
 				Thread.Sleep(20);
