@@ -14,6 +14,9 @@ namespace FSDataDesktop.Views
         public ImportExportView()
         {
             InitializeComponent();
+            // The region host's own Loaded makes its region first (a parent's Loaded comes before its
+            // children's), so the view is loaded once the region exists.
+            ImportExportContent.Loaded += OnLoaded;
         }
 
         /// <summary>
