@@ -23,7 +23,7 @@ namespace Infralution.Localization.Wpf
                 if (value == null)
                     throw new ArgumentNullException("value");
 
-                if (Equals(value, _uiCulture))
+                if (ReferenceEquals(value, _uiCulture))
                     return;
 
                 _uiCulture = value;

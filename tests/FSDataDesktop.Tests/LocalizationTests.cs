@@ -33,6 +33,10 @@ namespace FSDataDesktop.Tests
                 Assert.Equal(";", CultureManager.UICulture.TextInfo.ListSeparator);
                 Assert.Equal("2020/03/01 17:30", new DateTime(2020, 3, 1, 17, 30, 0).ToString("g", CultureManager.UICulture));
                 Assert.False(localization.HaveSettingsChanged());
+                // The settings dialog changes only the symbol: the same language's culture is applied again.
+                localization.SelectedDecimalSymbol = ".";
+                localization.SetCulture();
+                Assert.Equal("2.5", 2.5.ToString(CultureManager.UICulture));
 
                 settings["LocalizationDecimalSymbol"] = "x";
                 settings["LocalizationTimeFormat"] = "Sometime";
