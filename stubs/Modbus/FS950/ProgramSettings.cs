@@ -728,9 +728,13 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
         }
         public ChannelAlarm[] ChannelAlarms { get; set; }
 
+        /// <summary>
+        /// Each read gives a new array of the same alarms: the callers clear what they read (Array.Clear) and then
+        /// set the alarms' members through a later read.
+        /// </summary>
         public SystemAlarm[] SystemAlarms
         {
-            get { return this.systemAlarms; }
+            get { return (SystemAlarm[])this.systemAlarms.Clone(); }
             set
             {
                 this.systemAlarms = value;

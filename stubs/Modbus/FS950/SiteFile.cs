@@ -208,17 +208,14 @@ namespace Modbus.Garlavia.FS950.SiteFile
 
         /// <summary>
         /// Writes the readings as rows: the time (UTC, or the logger's local time when localTime is
-        /// set), then each channel's value in its user unit. A header row of channel names comes first
-        /// unless omitHeader is set. channels, when given, picks the channels by index.
+        /// set), then each channel's value in its user unit. The callers write the header row
+        /// themselves, naming only the channels that hold readings, so those are the columns here.
+        /// channels, when given, picks the channels by index.
         /// </summary>
         public void ExportData(StreamWriter writer, string delimiter, string newLine, IList<int> channels, DataUnitType dataUnitType,
                                CultureInfo culture, string dateTimePattern, bool localTime, bool omitHeader)
         {
-            var infos = this.GetLoggedChannelInformation().Where((c, i) => channels == null || channels.Contains(i)).ToList();
-            if (!omitHeader)
-            {
-                writer.Write("Time" + delimiter + string.Join(delimiter, infos.Select(c => c.ChannelParameter + " (" + c.UserUnit + ")")) + newLine);
-            }
+            var infos = this.GetLoggedChannelInformation().Where((c, i) => channels == null ? c.DataChannel.DataRecords.Count > 0 : channels.Contains(i)).ToList();
 
             var byTime = infos.Select(c => c.DataChannel.DataRecords.GroupBy(r => r.RecordTime).ToDictionary(g => g.Key, g => g.First())).ToList();
             var times = infos.SelectMany(c => c.DataChannel.DataRecords).Select(r => r.RecordTime).Distinct().OrderBy(t => t);

@@ -668,7 +668,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
             // Only a successful wizard reloads primary device data; a cancelled wizard leaves the
             // dialog's data as it was.
             var dialogResult = ServiceLocator.Current.GetInstance<IFS950DialogService>().ShowSetupWizardDialog(
-                Application.Current.MainWindow, ProgrammingData, PortNumber, SensorType.Area_Velocity);
+                Application.Current.MainWindow, ProgrammingData, PortNumber, SensorType.AV9000);
 
             // If the Setup Wizard completes successfully, then reload the primary device data. 
             if (dialogResult)

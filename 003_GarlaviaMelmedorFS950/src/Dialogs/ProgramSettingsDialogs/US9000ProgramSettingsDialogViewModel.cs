@@ -380,7 +380,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
         protected override void OnSetupWizardCommand()
         {
             // show the set up wizard
-            bool setupSuccess = ServiceLocator.Current.GetInstance<IFS950DialogService>().ShowSetupWizardDialog(Application.Current.MainWindow, ProgrammingData, PortNumber, SensorType.Us9000);
+            bool setupSuccess = ServiceLocator.Current.GetInstance<IFS950DialogService>().ShowSetupWizardDialog(Application.Current.MainWindow, ProgrammingData, PortNumber, SensorType.US900X);
             if (setupSuccess)
             {
                 // Reload only after a successful wizard run, so a cancelled wizard leaves the
