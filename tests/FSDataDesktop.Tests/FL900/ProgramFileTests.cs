@@ -3,6 +3,7 @@ using System.Linq;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.DataModel.Converters;
 using Garlavia.Melmedor.FL900.Programming;
+using Garlavia.Melmedor.Infrastructure.PrimaryDevices;
 using Garlavia.Melmedor.PrimaryDevice;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.RPTemplate;

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 
-namespace Garlavia.Melmedor.FS950.Programming
+namespace Garlavia.Melmedor.Infrastructure.PrimaryDevices
 {
     /// <summary>
     /// Class for FloLoggerOddShaper tables. These allow calculation of area and area to level multiplier from a level.
