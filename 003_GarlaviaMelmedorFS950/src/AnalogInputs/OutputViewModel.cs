@@ -11,6 +11,7 @@ using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.Properties;
 using Garlavia.Melmedor.Infrastructure.ViewModels;
 using Modbus.Garlavia.FS950.Enumerations;
+using ChannelType = Modbus.Garlavia.FS950.Enumerations.ChannelType;
 
 // ReSharper disable once CheckNamespace
 namespace Garlavia.Melmedor.FS950.AnalogInputs
@@ -242,28 +243,28 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
         {
             var channel = _savedSelection.ChannelType;
 
-            if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceSingle == channel ||
-                Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceDual == channel ||
-                Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982MinDistanceDual == channel ||
-                Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceFilter == channel)
+            if (ChannelType.ChannelTypeT982DistanceSingle == channel ||
+                ChannelType.ChannelTypeT982DistanceDual == channel ||
+                ChannelType.ChannelTypeT982MinDistanceDual == channel ||
+                ChannelType.ChannelTypeT982DistanceFilter == channel)
             {
                 _savedSelection.UserUnit = ProgrammingData.LevelUnit;
             }
-            else if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Velocity == channel ||
-                     Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982MinVelocity == channel ||
-                     Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982AvgVelocity == channel)
+            else if (ChannelType.ChannelTypeT982Velocity == channel ||
+                     ChannelType.ChannelTypeT982MinVelocity == channel ||
+                     ChannelType.ChannelTypeT982AvgVelocity == channel)
             {
                 _savedSelection.UserUnit = ProgrammingData.VelocityUnit;
             }
-            else if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Flow == channel)
+            else if (ChannelType.ChannelTypeT982Flow == channel)
             {
                 _savedSelection.UserUnit = ProgrammingData.FlowUnit;
             }
-            else if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Temperature == channel)
+            else if (ChannelType.ChannelTypeT982Temperature == channel)
             {
                 _savedSelection.UserUnit = ProgrammingData.TemperatureUnit;
             }
-            else if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Rain == channel)
+            else if (ChannelType.ChannelTypeT982Rain == channel)
             {
                 _savedSelection.UserUnit = ProgrammingData.RainUnit;
             }
@@ -655,10 +656,10 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
             {
                 // Just changed set the InputSelected.SelectedUnit to the new level unit type
                 case "LevelUnit":
-                    if (SelectedInputSource != null && (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceSingle == SelectedInputSource.ChannelType ||
-                                                        Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceDual == SelectedInputSource.ChannelType ||
-                                                        Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982MinDistanceDual == SelectedInputSource.ChannelType ||
-                                                        Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceFilter == SelectedInputSource.ChannelType))
+                    if (SelectedInputSource != null && (ChannelType.ChannelTypeT982DistanceSingle == SelectedInputSource.ChannelType ||
+                                                        ChannelType.ChannelTypeT982DistanceDual == SelectedInputSource.ChannelType ||
+                                                        ChannelType.ChannelTypeT982MinDistanceDual == SelectedInputSource.ChannelType ||
+                                                        ChannelType.ChannelTypeT982DistanceFilter == SelectedInputSource.ChannelType))
                     {
                         SelectedInputSource.UserUnit = ProgrammingData.LevelUnit;
                         OnPropertyChanged("DisplayUnitAnalogInternal");
@@ -670,9 +671,9 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
 
                 // Just changed set the InputSelected.SelectedUnit to the new velocity unit type
                 case "VelocityUnit":
-                    if (SelectedInputSource != null && (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Velocity == SelectedInputSource.ChannelType ||
-                                                        Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982MinVelocity == SelectedInputSource.ChannelType ||
-                                                        Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982AvgVelocity == SelectedInputSource.ChannelType))
+                    if (SelectedInputSource != null && (ChannelType.ChannelTypeT982Velocity == SelectedInputSource.ChannelType ||
+                                                        ChannelType.ChannelTypeT982MinVelocity == SelectedInputSource.ChannelType ||
+                                                        ChannelType.ChannelTypeT982AvgVelocity == SelectedInputSource.ChannelType))
                     {
                         SelectedInputSource.UserUnit = ProgrammingData.VelocityUnit;
                         OnPropertyChanged("DisplayUnitAnalogInternal");
@@ -684,7 +685,7 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
 
                 // Just changed set the InputSelected.SelectedUnit to the new flow unit type
                 case "FlowUnit":
-                    if (SelectedInputSource != null && Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Flow == SelectedInputSource.ChannelType)
+                    if (SelectedInputSource != null && ChannelType.ChannelTypeT982Flow == SelectedInputSource.ChannelType)
                     {
                         SelectedInputSource.UserUnit = ProgrammingData.FlowUnit;
                         OnPropertyChanged("DisplayUnitAnalogInternal");
@@ -696,7 +697,7 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
 
                 // Just changed set the InputSelected.SelectedUnit to the new temperature unit type
                 case "TemperatureUnit":
-                    if (SelectedInputSource != null && Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Temperature == SelectedInputSource.ChannelType)
+                    if (SelectedInputSource != null && ChannelType.ChannelTypeT982Temperature == SelectedInputSource.ChannelType)
                     {
                         SelectedInputSource.UserUnit = ProgrammingData.TemperatureUnit;
                         OnPropertyChanged("DisplayUnitAnalogInternal");
@@ -708,7 +709,7 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
 
                 // Just changed set the InputSelected.SelectedUnit to the new rain unit type
                 case "RainUnit":
-                    if (SelectedInputSource != null && Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Rain == SelectedInputSource.ChannelType)
+                    if (SelectedInputSource != null && ChannelType.ChannelTypeT982Rain == SelectedInputSource.ChannelType)
                     {
                         SelectedInputSource.UserUnit = ProgrammingData.RainUnit;
                         OnPropertyChanged("DisplayUnitAnalogInternal");
@@ -815,39 +816,39 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
         /// Returns an empty string when the channel kind is unknown or has no entry; related kinds
         /// share the key of their base type.
         /// </summary>
-        private string GetUnitNameBasedOnChannel(Modbus.Garlavia.FS950.Enumerations.ChannelType channelType)
+        private string GetUnitNameBasedOnChannel(ChannelType channelType)
         {
             var unit = string.Empty;
 
-            if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceSingle == channelType ||
-                Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceDual == channelType ||
-                Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982MinDistanceDual == channelType ||
-                Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceFilter == channelType)
+            if (ChannelType.ChannelTypeT982DistanceSingle == channelType ||
+                ChannelType.ChannelTypeT982DistanceDual == channelType ||
+                ChannelType.ChannelTypeT982MinDistanceDual == channelType ||
+                ChannelType.ChannelTypeT982DistanceFilter == channelType)
             {
                 // TryGetValue sets unit to null when the key is missing.
-                ProgrammingData.SelectedUnits.TryGetValue(Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982DistanceSingle, out unit);
+                ProgrammingData.SelectedUnits.TryGetValue(ChannelType.ChannelTypeT982DistanceSingle, out unit);
             }
 
-            if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Velocity == channelType ||
-                Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982MinVelocity == channelType ||
-                Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982AvgVelocity == channelType)
+            if (ChannelType.ChannelTypeT982Velocity == channelType ||
+                ChannelType.ChannelTypeT982MinVelocity == channelType ||
+                ChannelType.ChannelTypeT982AvgVelocity == channelType)
             {
-                ProgrammingData.SelectedUnits.TryGetValue(Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Velocity, out unit);
+                ProgrammingData.SelectedUnits.TryGetValue(ChannelType.ChannelTypeT982Velocity, out unit);
             }
 
-            if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Flow == channelType)
+            if (ChannelType.ChannelTypeT982Flow == channelType)
             {
-                ProgrammingData.SelectedUnits.TryGetValue(Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Flow, out unit);
+                ProgrammingData.SelectedUnits.TryGetValue(ChannelType.ChannelTypeT982Flow, out unit);
             }
 
-            if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Temperature == channelType)
+            if (ChannelType.ChannelTypeT982Temperature == channelType)
             {
-                ProgrammingData.SelectedUnits.TryGetValue(Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Temperature, out unit);
+                ProgrammingData.SelectedUnits.TryGetValue(ChannelType.ChannelTypeT982Temperature, out unit);
             }
 
-            if (Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Rain == channelType)
+            if (ChannelType.ChannelTypeT982Rain == channelType)
             {
-                ProgrammingData.SelectedUnits.TryGetValue(Modbus.Garlavia.FS950.Enumerations.ChannelType.ChannelTypeT982Rain, out unit);
+                ProgrammingData.SelectedUnits.TryGetValue(ChannelType.ChannelTypeT982Rain, out unit);
             }
 
             return unit;

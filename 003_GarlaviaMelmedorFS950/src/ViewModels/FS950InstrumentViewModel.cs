@@ -48,6 +48,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
     using Modbus.Garlavia.FS950.ProgramSettings;
     using IFS950Connection = Garlavia.Melmedor.FS950.Communications.IFS950Connection;
     using InstrumentDescriptor = Garlavia.Melmedor.FS950.Programming.InstrumentDescriptor;
+    using ChannelType = Modbus.Garlavia.FS950.Enumerations.ChannelType;
+    using ModemType = Modbus.Garlavia.FS950.Enumerations.ModemType;
+    using SensorType = Modbus.Garlavia.FS950.Enumerations.SensorType;
 
     [Export]
     [PartCreationPolicy(CreationPolicy.NonShared)]
@@ -1037,7 +1040,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         {
             // Value1 is the port number and Value2 the sensor type.
             var sourceId = (byte)SelectedDiagnosticPort.Value1;
-            var sensorType = (Modbus.Garlavia.FS950.Enumerations.SensorType)SelectedDiagnosticPort.Value2;
+            var sensorType = (SensorType)SelectedDiagnosticPort.Value2;
             _logger.Log(string.Format("FS950InstrumentViewModel.ReadSensorDiagnosticCommand(), portNumber={0}, sensor={1}.", sourceId, sensorType), Category.Debug, Priority.None);
             ReadSensorDiagnosticRecord(sourceId);
         }
@@ -1113,7 +1116,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         private void ManualPurgeExecute()
         {
             var sourceId = (byte) SelectedDiagnosticPort.Value1;
-            var sensorType = (Modbus.Garlavia.FS950.Enumerations.SensorType)SelectedDiagnosticPort.Value2;
+            var sensorType = (SensorType)SelectedDiagnosticPort.Value2;
             _logger.Log(string.Format("FS950InstrumentViewModel.ManualPurgeCommand(), portNumber={0}, sensor={1}.", sourceId, sensorType), Category.Debug, Priority.None);
             ManualPurgeRecord(sourceId);
         }
@@ -1245,7 +1248,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         {
             get
             {
-                if (SelectedDiagnosticPort != null && SelectedDiagnosticPort.Value2 == (int) Modbus.Garlavia.FS950.Enumerations.SensorType.BL900)
+                if (SelectedDiagnosticPort != null && SelectedDiagnosticPort.Value2 == (int) SensorType.BL900)
                 {
                     return true;
                 }
@@ -1714,7 +1717,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
             #region Rain Gauge
             // A logged volume channel on port 0 needs rain support on the logger.
-            if (ProgrammingData.Port0Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Volume && ch.IsLogged))
+            if (ProgrammingData.Port0Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Volume && ch.IsLogged))
             {
                 if (connInstDesc.RainSupported == false)
                 {
@@ -1730,9 +1733,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             // Modem warnings apply only when a modem is enabled and selected. The first warns that
             // the logger has no modem; the second warns that the selected modem type differs from
             // the installed one.
-            if (ProgrammingData.ModemEnabled && ProgrammingData.ModemType != Modbus.Garlavia.FS950.Enumerations.ModemType.None)    // evaluates when modem is not None in programming screen
+            if (ProgrammingData.ModemEnabled && ProgrammingData.ModemType != ModemType.None)    // evaluates when modem is not None in programming screen
             {
-                if (connInstDesc.ModemType == Modbus.Garlavia.FS950.Enumerations.ModemType.None)    // evaluates when modem is not present in logger
+                if (connInstDesc.ModemType == ModemType.None)    // evaluates when modem is not present in logger
                 {
                     if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Modemtype_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Modemtype_Caption))
                     {
@@ -1785,13 +1788,13 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             // actually mismatches.
             if (!ProgrammingData.IsModelTypeAdvanced)
             {
-                if(ProgrammingData.Port1Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar && ProgrammingData.Port1Sensor.FloDarSettings.IsSvsPortSelected &&
-                    ProgrammingData.Port2Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.SVS && !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port1SVSMistatch_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port1SVSMistatch_Caption))
+                if(ProgrammingData.Port1Sensor.SensorType == SensorType.FloDar && ProgrammingData.Port1Sensor.FloDarSettings.IsSvsPortSelected &&
+                    ProgrammingData.Port2Sensor.SensorType != SensorType.SVS && !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port1SVSMistatch_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port1SVSMistatch_Caption))
                 {
                     return false;
                 }
-                if (ProgrammingData.Port2Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar && ProgrammingData.Port2Sensor.FloDarSettings.IsSvsPortSelected &&
-                    ProgrammingData.Port1Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.SVS && !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port2SVSMistatch_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port2SVSMistatch_Caption))
+                if (ProgrammingData.Port2Sensor.SensorType == SensorType.FloDar && ProgrammingData.Port2Sensor.FloDarSettings.IsSvsPortSelected &&
+                    ProgrammingData.Port1Sensor.SensorType != SensorType.SVS && !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port2SVSMistatch_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port2SVSMistatch_Caption))
                 {
                     return false;
                 }
@@ -1799,25 +1802,25 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
             if (ProgrammingData.IsModelTypeAdvanced)
             {
-                if (ProgrammingData.Port1Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar && ProgrammingData.Port1Sensor.FloDarSettings.IsSvsPortSelected &&
+                if (ProgrammingData.Port1Sensor.SensorType == SensorType.FloDar && ProgrammingData.Port1Sensor.FloDarSettings.IsSvsPortSelected &&
                     !(IsPortAnSvs(ProgrammingData.Port1Sensor.FloDarSettings.SVSSource)) && !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port1SVSMistatch_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port1SVSMistatch_Caption))
                 {
                     return false;
                 }
 
-                if (ProgrammingData.Port2Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar && ProgrammingData.Port2Sensor.FloDarSettings.IsSvsPortSelected &&
+                if (ProgrammingData.Port2Sensor.SensorType == SensorType.FloDar && ProgrammingData.Port2Sensor.FloDarSettings.IsSvsPortSelected &&
                     !(IsPortAnSvs(ProgrammingData.Port2Sensor.FloDarSettings.SVSSource)) && !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port2SVSMistatch_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port2SVSMistatch_Caption))
                 {
                     return false;
                 }
 
-                if (ProgrammingData.Port3Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar && ProgrammingData.Port3Sensor.FloDarSettings.IsSvsPortSelected &&
+                if (ProgrammingData.Port3Sensor.SensorType == SensorType.FloDar && ProgrammingData.Port3Sensor.FloDarSettings.IsSvsPortSelected &&
                     !(IsPortAnSvs(ProgrammingData.Port3Sensor.FloDarSettings.SVSSource)) && !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port3SVSMistatch_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port3SVSMistatch_Caption))
                 {
                     return false;
                 }
 
-                if (ProgrammingData.Port4Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar && ProgrammingData.Port4Sensor.FloDarSettings.IsSvsPortSelected &&
+                if (ProgrammingData.Port4Sensor.SensorType == SensorType.FloDar && ProgrammingData.Port4Sensor.FloDarSettings.IsSvsPortSelected &&
                     !IsPortAnSvs(ProgrammingData.Port4Sensor.FloDarSettings.SVSSource) && !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port4SVSMistatch_ErrorMsg, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port4SVSMistatch_Caption))
                 {
                     return false;
@@ -1848,8 +1851,8 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             if (!ProgrammingData.IsModelTypeAdvanced)  
             {
                 // If mismatch
-                if ((((connInstDesc.GetSensorType(1) != Modbus.Garlavia.FS950.Enumerations.SensorType.NotAssigned) && (ProgrammingData.Port1Sensor.SensorType != connInstDesc.GetSensorType(1))) ||
-                    ((connInstDesc.GetSensorType(2) != Modbus.Garlavia.FS950.Enumerations.SensorType.NotAssigned) && (ProgrammingData.Port2Sensor.SensorType != connInstDesc.GetSensorType(2)))) &&
+                if ((((connInstDesc.GetSensorType(1) != SensorType.NotAssigned) && (ProgrammingData.Port1Sensor.SensorType != connInstDesc.GetSensorType(1))) ||
+                    ((connInstDesc.GetSensorType(2) != SensorType.NotAssigned) && (ProgrammingData.Port2Sensor.SensorType != connInstDesc.GetSensorType(2)))) &&
                     !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_SettingsMismatch, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_SettingsMismatchHeading))
                 {
                     return false;
@@ -1859,10 +1862,10 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             if (ProgrammingData.IsModelTypeAdvanced)
             {
                 // If mismatch
-                if ((((connInstDesc.GetSensorType(1) != Modbus.Garlavia.FS950.Enumerations.SensorType.NotAssigned) && (ProgrammingData.Port1Sensor.SensorType != connInstDesc.GetSensorType(1))) ||
-                    ((connInstDesc.GetSensorType(2) != Modbus.Garlavia.FS950.Enumerations.SensorType.NotAssigned) && (ProgrammingData.Port2Sensor.SensorType != connInstDesc.GetSensorType(2))) ||
-                    ((connInstDesc.GetSensorType(3) != Modbus.Garlavia.FS950.Enumerations.SensorType.NotAssigned) && (ProgrammingData.Port3Sensor.SensorType != connInstDesc.GetSensorType(3))) ||
-                    ((connInstDesc.GetSensorType(4) != Modbus.Garlavia.FS950.Enumerations.SensorType.NotAssigned) && (ProgrammingData.Port4Sensor.SensorType != connInstDesc.GetSensorType(4)))) &&
+                if ((((connInstDesc.GetSensorType(1) != SensorType.NotAssigned) && (ProgrammingData.Port1Sensor.SensorType != connInstDesc.GetSensorType(1))) ||
+                    ((connInstDesc.GetSensorType(2) != SensorType.NotAssigned) && (ProgrammingData.Port2Sensor.SensorType != connInstDesc.GetSensorType(2))) ||
+                    ((connInstDesc.GetSensorType(3) != SensorType.NotAssigned) && (ProgrammingData.Port3Sensor.SensorType != connInstDesc.GetSensorType(3))) ||
+                    ((connInstDesc.GetSensorType(4) != SensorType.NotAssigned) && (ProgrammingData.Port4Sensor.SensorType != connInstDesc.GetSensorType(4)))) &&
                     !ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_SettingsMismatch, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_SettingsMismatchHeading))
                 {
                     return false;
@@ -1881,13 +1884,13 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             switch (port)
             {
                 case FloDarSvsSourceType.Port1:
-                    return ProgrammingData.Port1Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.SVS;
+                    return ProgrammingData.Port1Sensor.SensorType == SensorType.SVS;
                 case FloDarSvsSourceType.Port2:
-                    return ProgrammingData.Port2Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.SVS;
+                    return ProgrammingData.Port2Sensor.SensorType == SensorType.SVS;
                 case FloDarSvsSourceType.Port3:
-                    return ProgrammingData.Port3Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.SVS;
+                    return ProgrammingData.Port3Sensor.SensorType == SensorType.SVS;
                 case FloDarSvsSourceType.Port4:
-                    return ProgrammingData.Port4Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.SVS;
+                    return ProgrammingData.Port4Sensor.SensorType == SensorType.SVS;
                 case FloDarSvsSourceType.None:
                 case FloDarSvsSourceType.NoValue:
                     return false;
@@ -1905,7 +1908,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         /// </summary>
         private bool CheckFlowSettingsPort1(InstrumentDescriptor connInstDesc)
         {
-            var flowChannel = ProgrammingData.Port1Sensor.Channels.FirstOrDefault(ch => ch.IsLogged && ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow);
+            var flowChannel = ProgrammingData.Port1Sensor.Channels.FirstOrDefault(ch => ch.IsLogged && ch.ChannelType == ChannelType.Flow);
 
             // Is volume or level channel selected?
             if (flowChannel == null)
@@ -1914,7 +1917,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
 
             // Is flow measurement chosen with additional channel not selected?
-            if (!ProgrammingData.Port1Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Level && ch.IsLogged))
+            if (!ProgrammingData.Port1Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Level && ch.IsLogged))
             {
                 if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowSettingsPort1_Msg1, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowChannelError_Caption))
                 {
@@ -1930,7 +1933,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 case PrimaryDeviceType.Type2:
                 case PrimaryDeviceType.Type3:
                 case PrimaryDeviceType.Type4:
-                    if (ProgrammingData.Port1Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.US9000)
+                    if (ProgrammingData.Port1Sensor.SensorType == SensorType.US9000)
                     {
                         if (!ProgrammingData.IsModelTypeAdvanced)
                         {
@@ -1999,7 +2002,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                             }
                         }
                     }
-                    else if (!ProgrammingData.Port1Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity && ch.IsLogged) && ProgrammingData.Port1Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.BL900)
+                    else if (!ProgrammingData.Port1Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Velocity && ch.IsLogged) && ProgrammingData.Port1Sensor.SensorType != SensorType.BL900)
                     {
                         // No velocity channel selected.
                         if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowSettingsPort1_Msg7, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowChannelError_Caption))
@@ -2020,7 +2023,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         /// </summary>
         private bool CheckFlowSettingsPort2(InstrumentDescriptor connInstDesc)
         {
-            var flowChannel = ProgrammingData.Port2Sensor.Channels.FirstOrDefault(ch => ch.IsLogged && ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow);
+            var flowChannel = ProgrammingData.Port2Sensor.Channels.FirstOrDefault(ch => ch.IsLogged && ch.ChannelType == ChannelType.Flow);
 
             // Is volume or level channel selected?
             if (flowChannel == null)
@@ -2029,7 +2032,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
 
             // Is flow measurement chosen with additional channel not selected?
-            if (!ProgrammingData.Port2Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Level && ch.IsLogged))
+            if (!ProgrammingData.Port2Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Level && ch.IsLogged))
             {
                 if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowSettingsPort2_Msg1, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowChannelError_Caption))
                 {
@@ -2046,7 +2049,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 case PrimaryDeviceType.Type3:
                 case PrimaryDeviceType.Type4:
 
-                    if (ProgrammingData.Port2Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.US9000)
+                    if (ProgrammingData.Port2Sensor.SensorType == SensorType.US9000)
                     {
                         if (!ProgrammingData.IsModelTypeAdvanced)
                         {
@@ -2108,7 +2111,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                             }
                         }
                     }
-                    else if (ProgrammingData.Port2Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity && ch.IsLogged) == false && ProgrammingData.Port2Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.BL900)
+                    else if (ProgrammingData.Port2Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Velocity && ch.IsLogged) == false && ProgrammingData.Port2Sensor.SensorType != SensorType.BL900)
                     {
                         // No velocity channel selected.
                         if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowSettingsPort2_Msg6, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowChannelError_Caption))
@@ -2128,7 +2131,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         /// </summary>
         private bool CheckFlowSettingsPort3(InstrumentDescriptor connInstDesc)
         {
-            var flowChannel = ProgrammingData.Port3Sensor.Channels.FirstOrDefault(ch => ch.IsLogged && ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow);
+            var flowChannel = ProgrammingData.Port3Sensor.Channels.FirstOrDefault(ch => ch.IsLogged && ch.ChannelType == ChannelType.Flow);
 
             // Is volume or level channel selected?
             if (flowChannel == null)
@@ -2137,7 +2140,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
 
             // Is flow measurement chosen with additional channel not selected?
-            if (!ProgrammingData.Port3Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Level && ch.IsLogged))
+            if (!ProgrammingData.Port3Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Level && ch.IsLogged))
             {
                 if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowSettingsPort3_Msg1, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowChannelError_Caption))
                 {
@@ -2153,12 +2156,12 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 case PrimaryDeviceType.Type3:
                 case PrimaryDeviceType.Type4:
 
-                    if (ProgrammingData.Port3Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.US9000)
+                    if (ProgrammingData.Port3Sensor.SensorType == SensorType.US9000)
                     {
                         break;
                     }
 
-                    if (ProgrammingData.Port3Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity && ch.IsLogged) == false && ProgrammingData.Port3Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.BL900)
+                    if (ProgrammingData.Port3Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Velocity && ch.IsLogged) == false && ProgrammingData.Port3Sensor.SensorType != SensorType.BL900)
                     {
                         // No velocity channel selected.
                         if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowSettingsPort3_Msg4, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowChannelError_Caption))
@@ -2177,7 +2180,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         /// </summary>
         private bool CheckFlowSettingsPort4(InstrumentDescriptor connInstDesc)
         {
-            var flowChannel = ProgrammingData.Port4Sensor.Channels.FirstOrDefault(ch => ch.IsLogged && ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Flow);
+            var flowChannel = ProgrammingData.Port4Sensor.Channels.FirstOrDefault(ch => ch.IsLogged && ch.ChannelType == ChannelType.Flow);
 
             // Is volume or level channel selected?
             if (flowChannel == null)
@@ -2186,7 +2189,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
 
             // Is flow measurement chosen with additional channel not selected?
-            if (!ProgrammingData.Port4Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Level && ch.IsLogged))
+            if (!ProgrammingData.Port4Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Level && ch.IsLogged))
             {
                 if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowSettingsPort4_Msg1, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowChannelError_Caption))
                 {
@@ -2202,12 +2205,12 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 case PrimaryDeviceType.Type3:
                 case PrimaryDeviceType.Type4:
                     
-                    if (ProgrammingData.Port4Sensor.SensorType == Modbus.Garlavia.FS950.Enumerations.SensorType.US9000)
+                    if (ProgrammingData.Port4Sensor.SensorType == SensorType.US9000)
                     {
                         break;
                     }
 
-                    if (ProgrammingData.Port4Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity && ch.IsLogged) == false && ProgrammingData.Port4Sensor.SensorType != Modbus.Garlavia.FS950.Enumerations.SensorType.BL900)
+                    if (ProgrammingData.Port4Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Velocity && ch.IsLogged) == false && ProgrammingData.Port4Sensor.SensorType != SensorType.BL900)
                     {
                         // No velocity channel selected.
                         if (!ShowWarning(Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowSettingsPort4_Msg4, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_FlowChannelError_Caption))
@@ -2231,19 +2234,19 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             switch (sourcePort)
             {
                 case VelocityInputSourceType.Port1:
-                    return ProgrammingData.Port1Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity && ch.IsLogged);
+                    return ProgrammingData.Port1Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Velocity && ch.IsLogged);
                 case VelocityInputSourceType.Port2:
-                    return ProgrammingData.Port2Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity && ch.IsLogged);
+                    return ProgrammingData.Port2Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Velocity && ch.IsLogged);
                 case VelocityInputSourceType.Port3:
-                    return ProgrammingData.Port3Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity && ch.IsLogged);
+                    return ProgrammingData.Port3Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Velocity && ch.IsLogged);
                 case VelocityInputSourceType.Port4:
-                    return ProgrammingData.Port4Sensor.Channels.Any(ch => ch.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity && ch.IsLogged);
+                    return ProgrammingData.Port4Sensor.Channels.Any(ch => ch.ChannelType == ChannelType.Velocity && ch.IsLogged);
                 case VelocityInputSourceType.Port5:
-                    return ProgrammingData.AnalogInputAChannelManager.IsLogged && ProgrammingData.AnalogInputAChannelManager.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity;
+                    return ProgrammingData.AnalogInputAChannelManager.IsLogged && ProgrammingData.AnalogInputAChannelManager.ChannelType == ChannelType.Velocity;
                 case VelocityInputSourceType.Port6:
-                    return ProgrammingData.AnalogInputBChannelManager.IsLogged && ProgrammingData.AnalogInputBChannelManager.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity;
+                    return ProgrammingData.AnalogInputBChannelManager.IsLogged && ProgrammingData.AnalogInputBChannelManager.ChannelType == ChannelType.Velocity;
                 case VelocityInputSourceType.Port7:
-                    return ProgrammingData.AnalogInputInternalChannelManager.IsLogged && ProgrammingData.AnalogInputInternalChannelManager.ChannelType == Modbus.Garlavia.FS950.Enumerations.ChannelType.Velocity;
+                    return ProgrammingData.AnalogInputInternalChannelManager.IsLogged && ProgrammingData.AnalogInputInternalChannelManager.ChannelType == ChannelType.Velocity;
                 case VelocityInputSourceType.None:
                     return false;
                 default:
@@ -2594,43 +2597,43 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             {
                 switch (LoggerInstrumentDescriptor.GetSensorType(portNumber))
                 {
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000:
+                    case SensorType.AV9000:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_AV9000Name;
                         break;
 
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar:
+                    case SensorType.FloDar:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_FloDarName;
                         break;
 
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.InProcessOfDetecting:
+                    case SensorType.InProcessOfDetecting:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_InProcessOfDetecting;
                         break;
 
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.NotAssigned:
+                    case SensorType.NotAssigned:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_NotAssigned;
                         break;
 
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.SVS:
+                    case SensorType.SVS:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_SVSName;
                         break;
 
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.Tote3:
+                    case SensorType.Tote3:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_Tote3Name;
                         break;
 
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.US9000:
+                    case SensorType.US9000:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_US9000Name;
                         break;
 
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.pH:
+                    case SensorType.pH:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_pHName;
                         break;
 
-                    case Modbus.Garlavia.FS950.Enumerations.SensorType.BL900:
+                    case SensorType.BL900:
                         sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.Infrastructure_ExtensionMethods_SensorType_BL900Name;
                         break;
                     default:
-                        if (LoggerInstrumentDescriptor.GetSensorType(portNumber) == Modbus.Garlavia.FS950.Enumerations.SensorType.None)
+                        if (LoggerInstrumentDescriptor.GetSensorType(portNumber) == SensorType.None)
                         {
                             sensor = Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ExtensionMethods_eModemTypeExtensions_NotDetected;
                         }
@@ -2666,14 +2669,14 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
                 
                 var instrumentConnection = (IFS950Connection)InstrumentConnectionManager.Instrument;
-                var sensorForDiagnostics = Modbus.Garlavia.FS950.Enumerations.SensorType.None;
+                var sensorForDiagnostics = SensorType.None;
                 
                 // A BL900 is recognised by its display name, which GetPortSensor builds from the
                 // localized sensor name. This relies on that resource text containing "BL900".
                 if (SelectedDiagnosticPort != null &&
                     SelectedDiagnosticPort.DisplayName.Contains("BL900"))
                 {
-                    sensorForDiagnostics = Modbus.Garlavia.FS950.Enumerations.SensorType.BL900;
+                    sensorForDiagnostics = SensorType.BL900;
                 }
                 
                 var operationStatus = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete);
@@ -2907,16 +2910,16 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     record.Sensor = 3;
                     break;
                 case FileLogRecordType.FloDar:
-                    record.Sensor = (short)Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar;
+                    record.Sensor = (short)SensorType.FloDar;
                     break;
                 case FileLogRecordType.SVS:
-                    record.Sensor = (short)Modbus.Garlavia.FS950.Enumerations.SensorType.SVS;
+                    record.Sensor = (short)SensorType.SVS;
                     break;
                 case FileLogRecordType.US9000:
-                    record.Sensor = (short)Modbus.Garlavia.FS950.Enumerations.SensorType.US9000;
+                    record.Sensor = (short)SensorType.US9000;
                     break;
                 case FileLogRecordType.pH:
-                    record.Sensor = (short)Modbus.Garlavia.FS950.Enumerations.SensorType.pH;
+                    record.Sensor = (short)SensorType.pH;
                     break;
                 case FileLogRecordType.Tote3:
                     record.Sensor = 10;
@@ -3031,12 +3034,12 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     // of the list.
                     switch (sensorType)
                     {
-                        case Modbus.Garlavia.FS950.Enumerations.SensorType.FloDar:
-                        case Modbus.Garlavia.FS950.Enumerations.SensorType.Tote3:
-                        case Modbus.Garlavia.FS950.Enumerations.SensorType.AV9000:
-                        case Modbus.Garlavia.FS950.Enumerations.SensorType.US9000:
-                        case Modbus.Garlavia.FS950.Enumerations.SensorType.pH:
-                        case Modbus.Garlavia.FS950.Enumerations.SensorType.BL900:
+                        case SensorType.FloDar:
+                        case SensorType.Tote3:
+                        case SensorType.AV9000:
+                        case SensorType.US9000:
+                        case SensorType.pH:
+                        case SensorType.BL900:
                             var displayName = string.Format("{0} {1} ({2})", Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Port, j, GetPortSensor(j));
                             itemToAdd = new ComboItem(j, (int)sensorType, displayName);
                             break;
