@@ -4,7 +4,7 @@ rem waits for FSDataDesktop.exe to end, then starts it again from this folder.
 :wait
 tasklist /fi "imagename eq FSDataDesktop.exe" | find /i "FSDataDesktop.exe" >nul
 if not errorlevel 1 (
-    ping -n 2 127.0.0.1 >nul
+    timeout /t 1 /nobreak >nul
     goto wait
 )
 start "" "%~dp0FSDataDesktop.exe"
