@@ -400,10 +400,10 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
 
             byte portNumber = Convert.ToByte(argList[1]);
 
-            // This blocks, polling every 20 ms, until the connection reports NotConnected or
-            // Connecting. It runs before each instrument request.
-            while (fl900Connection.ConnectState != ConnectState.NotConnected &&
-                fl900Connection.ConnectState != ConnectState.Connecting)
+            // This blocks, polling every 20 ms, until the connection is free (Idle or
+            // Configuration). It runs before each instrument request.
+            while (fl900Connection.ConnectState != ConnectState.Idle &&
+                fl900Connection.ConnectState != ConnectState.Configuration)
             {
               System.Threading.Thread.Sleep(20);
             }
@@ -416,8 +416,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
               throw new InvalidOperationException(string.Format("Expected a '{0}' on port {1}. Actually detected: '{2}'.",
                 TNBLSensorTypes.GetName(TNBLSensorTypes.eSensorTypeID.FloDar), portNumber, TNBLSensorTypes.GetName(sensorType)));
 
-            while (fl900Connection.ConnectState != ConnectState.NotConnected &&
-                fl900Connection.ConnectState != ConnectState.Connecting)
+            while (fl900Connection.ConnectState != ConnectState.Idle &&
+                fl900Connection.ConnectState != ConnectState.Configuration)
             {
               System.Threading.Thread.Sleep(20);
             }

@@ -314,11 +314,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
 
         try
         {
-          // This blocks, polling every 20 ms, until the connection reports NotConnected or
-          // Connecting. Unlike the velocity dialog, the read below is not preceded by a second
+          // This blocks, polling every 20 ms, until the connection is free (Idle or
+          // Configuration). Unlike the velocity dialog, the read below is not preceded by a second
           // wait.
-          while (FL900Connection.ConnectState != ConnectState.NotConnected &&
-              FL900Connection.ConnectState != ConnectState.Connecting)
+          while (FL900Connection.ConnectState != ConnectState.Idle &&
+              FL900Connection.ConnectState != ConnectState.Configuration)
           {
             System.Threading.Thread.Sleep(20);
           }

@@ -56,9 +56,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                     throw new System.IO.InvalidDataException("Invalid Port Number");
             }
 
-            // The list must not be empty: index 0 is the fallback, and the setter reads that
-            // entry.
-            PrimaryDeviceList = Programming.PrimaryDevices.GetSupportedPrimaryDevices(PortInfo.SensorType, 0u);
+            // Index 0 is the fallback, and the setter reads that entry; a sensor with no supported
+            // devices (null) gets an empty list and no selection, as in the program settings dialogs.
+            PrimaryDeviceList = Programming.PrimaryDevices.GetSupportedPrimaryDevices(PortInfo.SensorType, 0u) ?? new List<PrimaryDeviceInfo>();
             var i = 0;
             foreach (var device in PrimaryDeviceList)
             {
@@ -76,7 +76,10 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
             {
                 i = 0;
             }
-            PrimaryDeviceSelectedIndex = i;
+            if (PrimaryDeviceList.Count > 0)
+            {
+                PrimaryDeviceSelectedIndex = i;
+            }
         }
 
         #endregion

@@ -70,7 +70,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
                     throw new InvalidDataException("Invalid Port Number");
             }
 
-            PrimaryDeviceList = Garlavia.Melmedor.FS950.Programming.PrimaryDevices.GetSupportedPrimaryDevices(PortInfo.SensorType, 0);
+            // A sensor with no supported devices (null) gets an empty list and no selection, as in
+            // the program settings dialogs.
+            PrimaryDeviceList = Garlavia.Melmedor.FS950.Programming.PrimaryDevices.GetSupportedPrimaryDevices(PortInfo.SensorType, 0) ?? new List<PrimaryDeviceInfo>();
             int index = 0;
             foreach (var info in PrimaryDeviceList)
             {
@@ -86,7 +88,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
             if (index == PrimaryDeviceList.Count)
                 index = 0;
 
-            PrimaryDeviceSelectedIndex = index;
+            if (PrimaryDeviceList.Count > 0)
+                PrimaryDeviceSelectedIndex = index;
         }
 
         #endregion

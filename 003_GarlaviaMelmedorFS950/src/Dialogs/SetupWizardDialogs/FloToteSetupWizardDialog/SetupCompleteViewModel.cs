@@ -176,8 +176,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
         }
 
         /// <summary>
-        /// Builds the primary device from the port's flow settings and returns flow in cubic feet
-        /// per second. Any failure, including an invalid device or a failed calculation, is
+        /// Builds the primary device from the port's flow settings and returns flow in gallons per
+        /// minute. Any failure, including an invalid device or a failed calculation, is
         /// rethrown as an FS950Exception carrying the user message.
         /// </summary>
         private float CalculateFlow(float levelIn, float velocityFps)
@@ -270,11 +270,6 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
 
                 // calc flow from user input level and velocity
                 var userFlowInCfs = CalculateFlow(CalibratedLevel, SetupWizardData.UserAverageVelocity);
-
-                // convert CFS to GPM
-                userFlowInCfs = (float) DataConverter.Convert(userFlowInCfs,
-                    MeasurementUnitType.CubicFeetPerSecond,
-                    MeasurementUnitType.GallonsPerMinute);
 
                 // calc site coefficient from other values
                 PortInfo.FloTote3Settings.SiteCoefficient =

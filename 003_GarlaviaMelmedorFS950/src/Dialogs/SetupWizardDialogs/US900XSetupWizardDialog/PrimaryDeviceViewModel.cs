@@ -65,8 +65,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
                     throw new System.IO.InvalidDataException("Invalid Port Number");
             }
 
-            // The list depends on this port's sensor type.
-            PrimaryDeviceList = PrimaryDevices.GetSupportedPrimaryDevices( PortInfo.SensorType, 0 );
+            // The list depends on this port's sensor type; a sensor with no supported devices (null)
+            // gets an empty list and no selection, as in the program settings dialogs.
+            PrimaryDeviceList = PrimaryDevices.GetSupportedPrimaryDevices( PortInfo.SensorType, 0 ) ?? new List<PrimaryDeviceInfo>();
 
             // Looks for the device already stored in the port's flow settings. If there is no
             // match, the loop ends with count equal to the list length and the first device is
@@ -89,7 +90,10 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
             {
                 count = 0;
             }
-            PrimaryDeviceSelectedIndex = count;
+            if (PrimaryDeviceList.Count > 0)
+            {
+                PrimaryDeviceSelectedIndex = count;
+            }
 
             // Initialize the velocity input source combobox.
             VelocityInputPortList = new List<VelocitySourceComparable>();

@@ -1,3 +1,5 @@
+// Replaces the PrimaryDeviceType enum of the maker's primary-device library (assembly Garlavia.Melmedor.PrimaryDevice), which is
+// not available: the device names that 002, 003 and 006 use, numbered in order.
 namespace Garlavia.Melmedor.PrimaryDevice
 {
     /// <summary>

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading.Tasks;
+using Garlavia.Melmedor.FL900.Dialogs.FloDar;
+using Garlavia.Melmedor.FS950.Programming;
+using Garlavia.Melmedor.PrimaryDevice;
+using Modbus.Garlavia.NBL;
+using Modbus.Garlavia.NBL.FileLog;
+using Modbus.Garlavia.NBL.RPTemplate;
+using Xunit;
+using FL900Port = Garlavia.Melmedor.FL900.Programming.SensorPortManager;
+using FL900SetupComplete = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardDialog.SetupCompleteViewModel;
+using SensorType = Modbus.Garlavia.FS950.Enumerations.SensorType;
+
+namespace FSDataDesktop.Tests.Wizards
+{
+    /// <summary>
+    /// Issue 27: the setup wizards and calculators, below what Mono cannot build. The calculators' constructor
+    /// (CalcDialogViewModelBase) and the wizards' (WizardData, ProgrammingData) call
+    /// PropertyChangedEventManager.AddListener (NotImplementedException in Mono's WindowsBase) and set
+    /// Mouse.OverrideCursor (PresentationCore): the calculator's background sample runs as DoTakeSample starts it, and
+    /// the FL900 FloTote wizard's last page, made without its constructor, gets the port as its constructor sets it.
+    /// </summary>
+    public class WizardTests
+    {
+        /// <summary>
+        /// The FL1500 wizards' primary-device pages (FloTote, AV9000, US900X, FloDar) hold their device view as a
+        /// UserControl field, so Mono cannot load them: this is the list their constructors get for a FloTote port,
+        /// which they take as an empty list with no selection.
+        /// </summary>
+        [Fact]
+        public void FL1500OffersAFloTotePortNoPrimaryDeviceList()
+        {
+            Assert.Null(PrimaryDevices.GetSupportedPrimaryDevices(SensorType.FloTote3, 0));
+        }
+
+        [Fact]
+        public async Task FL900FloDarSiteMultiplierSampleReturnsTheSensorsReading()
+        {
+            var instrument = FL900.FL900Fixture.Connect();
+            // DoTakeSample's background work, with the connection and port 1 (the simulated logger's FloDar) that it
+            // is started with.
+            var work = new[] { typeof(SiteMultCalcDialogViewModel) }.Concat(typeof(SiteMultCalcDialogViewModel).GetNestedTypes(BindingFlags.NonPublic))
+                .SelectMany(t => t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                .Single(m => m.Name.Contains("DoTakeSample") && m.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { typeof(object), typeof(DoWorkEventArgs) }));
+            var args = new DoWorkEventArgs(new List<object> { instrument, (byte)1 });
+
+            var sample = Task.Run(() => work.Invoke(work.IsStatic ? null : Activator.CreateInstance(work.DeclaringType, true), new object[] { null, args }));
+
+            Assert.Same(sample, await Task.WhenAny(sample, Task.Delay(TimeSpan.FromSeconds(30))));
+            await sample;
+            Assert.IsAssignableFrom<IFloDarBody>(args.Result);
+        }
+
+        [Fact]
+        public void FL900FloToteWizardWorksOutTheFlowOfAVNotchWeirAndATrapezoidalChannel()
+        {
+            Assert.NotNull(Program.Container);
+            var port = new FL900Port(2);
+            port.LoadSettings(2, TNBLSensorTypes.eSensorTypeID.FloTote3, new TProgramTemplate(), false);
+            var page = (FL900SetupComplete)FormatterServices.GetUninitializedObject(typeof(FL900SetupComplete));
+            page.PortInfo = port;
+            var calculateFlow = typeof(FL900SetupComplete).GetMethod("CalculateFlow", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            // 90 degree V-notch, 6 in (0.5 ft) over the notch: Q = 0.58 x 8/15 x sqrt(2 x 32.174) x tan 45 x 0.5^2.5
+            // = 0.58 x 0.53333 x 8.02172 x 1 x 0.176777 = 0.438651 ft3/s; x 448.831 (gpm per ft3/s) = 196.88 gpm.
+            port.FlowSettings.PrimaryDeviceId = PrimaryDeviceType.WeirVNotch;
+            port.FlowSettings.PrimaryDeviceArgumentValue1 = 90f;
+            Assert.Equal(196.88, (float)calculateFlow.Invoke(page, new object[] { 6f, 0f }), 2);
+
+            // Trapezoid 12 in across the bottom, 36 in across the top, 24 in high; 6 in deep at 2 ft/s: the width grows
+            // 1 in per inch of depth, area = 12 x 6 + 6 x 6 / 2 = 90 in2 = 0.625 ft2, Q = 1.25 ft3/s = 561.04 gpm.
+            port.FlowSettings.PrimaryDeviceId = PrimaryDeviceType.AreaVelocityTrapezoidal;
+            port.FlowSettings.PrimaryDeviceArgumentValue1 = 12f;
+            port.FlowSettings.PrimaryDeviceArgumentValue2 = 24f;
+            port.FlowSettings.PrimaryDeviceArgumentValue3 = 36f;
+            Assert.Equal(561.04, (float)calculateFlow.Invoke(page, new object[] { 6f, 2f }), 2);
+        }
+    }
+}
