@@ -164,7 +164,7 @@ namespace Garlavia.Melmedor.FL900.Programming
                     flags |= channel.ProgramSettingsModifiedFlags;
                 }
 
-                if (PortNumber > 0)
+                if (PortNumber > 0 && FlowSettings != null)
                 {
                     flags |= FlowSettings.ProgramSettingsModifiedFlags | AV9000Settings.ProgramSettingsModifiedFlags |
                              FloDarSettings.ProgramSettingsModifiedFlags | FloTote3Settings.ProgramSettingsModifiedFlags |

@@ -14,6 +14,13 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
             InitializeComponent();
             // The view creates and owns its view model, so no outer DataContext is needed.
             DataContext = new SensorDiagnosticFloDarSmallViewModel();
+            // The view model refills its one GraphData list, so the chart is given it again.
+            ViewModel.PropertyChanged += (sender, args) =>
+            {
+                if (!string.IsNullOrEmpty(args.PropertyName)) return;
+                FftChart.Data.ItemsSource = null;
+                FftChart.Data.ItemsSource = ViewModel.GraphData;
+            };
         }
 
         private SensorDiagnosticFloDarSmallViewModel ViewModel

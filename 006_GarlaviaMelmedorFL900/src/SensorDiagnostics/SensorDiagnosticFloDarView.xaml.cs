@@ -52,6 +52,12 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                         ViewModel.IsCopyToClipboardInProgress = false;
                     }
                     break;
+                case null:
+                case "":
+                    // The view model refills its one GraphData list, so the chart is given it again.
+                    FftChart.Data.ItemsSource = null;
+                    FftChart.Data.ItemsSource = ViewModel.GraphData;
+                    break;
             }
         }
 

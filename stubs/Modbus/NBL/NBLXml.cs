@@ -52,13 +52,30 @@ namespace Modbus.Garlavia.NBL
             return element;
         }
 
-        /// <summary>Reads into target the properties found in element.</summary>
+        /// <summary>
+        /// Reads into target the properties found in element. Sub-objects that target holds, and the items of its
+        /// arrays of objects where the counts match, are filled in place, so that those who hold them see the values.
+        /// </summary>
         public static void Fill(XElement element, object target)
         {
             foreach (var property in Properties(target.GetType()))
             {
                 var child = element.Element(property.Name);
-                if (child != null)
+                var current = child == null || (string)child.Attribute("null") == "true" ? null : property.GetValue(target, null);
+                var items = current as object[];
+                var childItems = child == null ? null : child.Elements("Item").ToArray();
+                if (current != null && !IsSimple(property.PropertyType) && !(current is IList))
+                {
+                    Fill(child, current);
+                }
+                else if (items != null && !IsSimple(property.PropertyType.GetElementType()) && items.Length == childItems.Length && items.All(i => i != null))
+                {
+                    for (var i = 0; i < items.Length; i++)
+                    {
+                        Fill(childItems[i], items[i]);
+                    }
+                }
+                else if (child != null)
                 {
                     property.SetValue(target, FromXml(child, property.PropertyType), null);
                 }

@@ -102,22 +102,23 @@ namespace Modbus.Garlavia.NBL.RPTemplate
             this.SamplerPacingFlowSource = 0;
             this.SamplerPacingInterval = 0;
             this.SamplerPacingUnit = TNBLUnits.eNBLUnitID.kNBL_UnitIDnone;
-            this.RS232PortSettings = new TPortSettings();
-            this.ModemPortSettings = new TPortSettings();
-            this.USBPortSettings = new TPortSettings();
-            this.NetworkSettings = new TNetworkSettings();
-            this.SMSSettings = new TSMSSettings();
-            this.AlarmRecipients = new TAlarmRecipients();
-            this.SystemAlarms = new TSystemAlarmSettings();
-            this.UnitPreferences = new TUnitPreferences();
-            this.FlowSettings = New<TFlowSettings>(PortCount);
-            this.AV9000Settings = New<TAnchoSettings>(PortCount);
-            this.FloDarSettings = New<TFloDarSettings>(PortCount);
-            this.FloTote3Settings = New<TFloTote3Settings>(PortCount);
-            this.US9000Settings = New<TUS9000Settings>(PortCount);
-            this.IM9001Settings = New<TIM9001Settings>(PortCount);
-            this.LogChannels = New<TLogChannel>(LogChannelCount);
-            this.ChannelAlarms = New<TChannelAlarmSettings>(LogChannelCount);
+            // The sub-objects are kept and cleared in place (Load fills them in place): the program wraps them once.
+            this.RS232PortSettings = Reset(this.RS232PortSettings);
+            this.ModemPortSettings = Reset(this.ModemPortSettings);
+            this.USBPortSettings = Reset(this.USBPortSettings);
+            this.NetworkSettings = Reset(this.NetworkSettings);
+            this.SMSSettings = Reset(this.SMSSettings);
+            this.AlarmRecipients = Reset(this.AlarmRecipients);
+            this.SystemAlarms = Reset(this.SystemAlarms);
+            this.UnitPreferences = Reset(this.UnitPreferences);
+            this.FlowSettings = Reset(this.FlowSettings, PortCount);
+            this.AV9000Settings = Reset(this.AV9000Settings, PortCount);
+            this.FloDarSettings = Reset(this.FloDarSettings, PortCount);
+            this.FloTote3Settings = Reset(this.FloTote3Settings, PortCount);
+            this.US9000Settings = Reset(this.US9000Settings, PortCount);
+            this.IM9001Settings = Reset(this.IM9001Settings, PortCount);
+            this.LogChannels = Reset(this.LogChannels, LogChannelCount);
+            this.ChannelAlarms = Reset(this.ChannelAlarms, LogChannelCount);
         }
 
         /// <summary>The log channel slot of that index; null outside the slots.</summary>
@@ -207,9 +208,30 @@ namespace Modbus.Garlavia.NBL.RPTemplate
             NBLXml.Fill(element, this);
         }
 
-        private static T[] New<T>(int count) where T : new()
+        private static T Reset<T>(T current) where T : class, new()
         {
-            return Enumerable.Range(0, count).Select(i => new T()).ToArray();
+            if (current == null)
+            {
+                return new T();
+            }
+
+            NBLXml.Fill(NBLXml.ToXml("Reset", new T()), current);
+            return current;
+        }
+
+        private static T[] Reset<T>(T[] current, int count) where T : class, new()
+        {
+            if (current == null || current.Length != count)
+            {
+                return Enumerable.Range(0, count).Select(i => new T()).ToArray();
+            }
+
+            foreach (var item in current)
+            {
+                Reset(item);
+            }
+
+            return current;
         }
     }
 
@@ -503,7 +525,7 @@ namespace Modbus.Garlavia.NBL.RPTemplate
         }
     }
 
-    /// <summary>AV9000 sensor settings.</summary>
+    /// <summary>AV9000 sensor settings. Each sensor's settings start inside the ranges the program checks.</summary>
     public class TAnchoSettings
     {
         public uint OptionsFlag { get; set; }
@@ -511,19 +533,19 @@ namespace Modbus.Garlavia.NBL.RPTemplate
         public ushort DelayTime { get; set; }
         public ushort DopplerMaxVel { get; set; }
         public ushort DopplerMinVel { get; set; }
-        public ushort FFTAverageCountScale3 { get; set; }
-        public ushort FFTAverageCountScale4 { get; set; }
-        public ushort FFTAverageCountScale5 { get; set; }
+        public ushort FFTAverageCountScale3 { get; set; } = 1;
+        public ushort FFTAverageCountScale4 { get; set; } = 1;
+        public ushort FFTAverageCountScale5 { get; set; } = 1;
         public byte LevelAverages { get; set; }
         public float LevelCalibration { get; set; }
         public float LowLevelCutout { get; set; }
         public byte MedianFilterSizeLevel { get; set; }
         public byte MedianFilterSizeVelocity { get; set; }
-        public byte RepeatCount { get; set; }
+        public byte RepeatCount { get; set; } = 1;
         public byte Salinity { get; set; }
         public float Sediment { get; set; }
         public float SensorOffset { get; set; }
-        public float SiteMultiplier { get; set; }
+        public float SiteMultiplier { get; set; } = 1;
         public float SubstituteVelocity { get; set; }
         public float ThresholdingMarginScale3 { get; set; }
         public float ThresholdingMarginScale4 { get; set; }
@@ -547,12 +569,12 @@ namespace Modbus.Garlavia.NBL.RPTemplate
         public float DistanceTurnOn { get; set; }
         public float LevelCal { get; set; }
         public float LowLevelCutout { get; set; }
-        public float MaxFFTLimit { get; set; }
-        public float MaxVelocityCutout { get; set; }
+        public float MaxFFTLimit { get; set; } = 20;
+        public float MaxVelocityCutout { get; set; } = 20;
         public byte MedianFilterLevelSize { get; set; }
         public byte MedianFilterVelocitySize { get; set; }
-        public float MinFFTLimit { get; set; }
-        public float MinVelocityCutout { get; set; }
+        public float MinFFTLimit { get; set; } = 0.06f;
+        public float MinVelocityCutout { get; set; } = 0.06f;
         public ushort NOH { get; set; }
         public byte NOL { get; set; }
         public float NOS1Maximum { get; set; }
@@ -574,7 +596,7 @@ namespace Modbus.Garlavia.NBL.RPTemplate
         public float SurchargeVelocityMultiplier { get; set; }
         public eFloDarUSonicType USonicSensorType { get; set; }
         public eFloDarVelocityMethod VelocityMethod { get; set; }
-        public float VelocityMultiplier { get; set; }
+        public float VelocityMultiplier { get; set; } = 1;
 
         public void Clear()
         {
@@ -591,9 +613,9 @@ namespace Modbus.Garlavia.NBL.RPTemplate
         public float LowLevelCutout { get; set; }
         public byte MedianFilterLevelSize { get; set; }
         public byte MedianFilterVelocitySize { get; set; }
-        public byte SampleCount { get; set; }
+        public byte SampleCount { get; set; } = 1;
         public float Sediment { get; set; }
-        public float SiteCoefficient { get; set; }
+        public float SiteCoefficient { get; set; } = 0.01f;
         public float SubstituteVelocity { get; set; }
 
         public void Clear()
@@ -606,17 +628,17 @@ namespace Modbus.Garlavia.NBL.RPTemplate
     {
         public US9000GainProfileType GainProfile { get; set; }
         public byte InputRejectionFilterLowerSize { get; set; }
-        public byte InputRejectionFilterSize { get; set; }
+        public byte InputRejectionFilterSize { get; set; } = 1;
         public byte InputRejectionFilterUpperSize { get; set; }
         public float LevelOffset { get; set; }
-        public float MaximumDistance { get; set; }
+        public float MaximumDistance { get; set; } = 156;
         public US9000MedianFilterSize MedianFilterLevel { get; set; }
-        public float MinimumDistance { get; set; }
+        public float MinimumDistance { get; set; } = 5.25f;
         public byte NumberOfHolds { get; set; }
-        public byte SampleRate { get; set; }
+        public byte SampleRate { get; set; } = 1;
         public float Sediment { get; set; }
         public US9000SensorType Sensor { get; set; }
-        public byte TransmitPower { get; set; }
+        public byte TransmitPower { get; set; } = 2;
         public float ZeroLevelDistance { get; set; }
 
         public void Clear()

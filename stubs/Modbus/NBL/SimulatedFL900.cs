@@ -7,8 +7,11 @@ namespace Modbus.Garlavia.NBL
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
+    using System.Text;
+    using System.Text.RegularExpressions;
     using MELMEDORModbus.Simulation;
     using Modbus.Garlavia.NBL.AlarmLog;
     using Modbus.Garlavia.NBL.DataLog;
@@ -45,6 +48,7 @@ namespace Modbus.Garlavia.NBL
         private bool callEnded = true;
         private DateTime diagnosticModeEnd;
         private int pendingQueryPort;
+        private float firmwareVersion = 1.0f;
 
         public SimulatedFL900()
             : base("SIM900", "FL-9XX (simulated)")
@@ -76,7 +80,7 @@ namespace Modbus.Garlavia.NBL
                 ManufactureID = 1,
                 InstrumentID = (ushort)NBLRegisters.SlaveDevices.FL900,
                 ModelType = eModelType.mtFL904,
-                AppFirmwareVersion = 1.0f,
+                AppFirmwareVersion = this.firmwareVersion,
                 BootFirmwareVersion = 1.0f,
                 ProgramTemplateVersion = TProgramTemplate.CurrentVersion,
                 DeviceBufferSize = 1024,
@@ -138,14 +142,23 @@ namespace Modbus.Garlavia.NBL
             }
         }
 
-        /// <summary>Takes a program template, or a firmware image (then restarts); other files cannot be written.</summary>
+        /// <summary>
+        /// Takes a program template, or a firmware image: a module's is kept, the logger's own restarts the logger, which
+        /// then reports the version that the image carries as its file names do ("_V1_23"); other files cannot be written.
+        /// </summary>
         public override bool WriteFile(ushort fileNumber, byte[] data)
         {
             if (fileNumber == NBLFileID.LoggerFirmware || fileNumber == NBLFileID.NlhComFirmware || fileNumber == NBLFileID.RelayIoFirmware)
             {
                 this.Files[fileNumber] = data;
                 this.AddEvent(6, "Firmware received", data.Length.ToString());
-                this.Reboot(TimeSpan.FromSeconds(10));
+                if (fileNumber == NBLFileID.LoggerFirmware)
+                {
+                    var version = Regex.Match(Encoding.ASCII.GetString(data), @"_V(\d+)_(\d+)");
+                    this.firmwareVersion = version.Success ? float.Parse(version.Groups[1].Value + "." + version.Groups[2].Value, CultureInfo.InvariantCulture) : this.firmwareVersion;
+                    this.Reboot(TimeSpan.FromSeconds(10));
+                }
+
                 return true;
             }
 

@@ -1,4 +1,11 @@
+using System;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Garlavia.Melmedor.FL900.Dialogs;
+using Garlavia.Melmedor.FL900.Dialogs.AV9000;
 using Garlavia.Melmedor.FL900.Programming;
+using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.FileLog;
 using Xunit;
@@ -7,9 +14,11 @@ namespace FSDataDesktop.Tests.FL900
 {
     /// <summary>
     /// Job 22: the AV9000 site-multiplier calculator, as SiteMultCalcDialogViewModel's TakeSample worker reads the
-    /// logger and its OkExecute puts the result into the port's settings, which the program then writes. Below the
-    /// view model: CalcDialogViewModelBase's constructor calls PropertyChangedEventManager.AddListener
-    /// (NotImplementedException in Mono's WindowsBase) and TakeSample sets Mouse.OverrideCursor (PresentationCore).
+    /// logger, its completion sets the sensor velocity (CalcSiteMult), the user enters the measured velocity
+    /// (CalcSiteMult) and OK puts the multiplier into the port's settings, which the program then writes.
+    /// CalcDialogViewModelBase's constructor calls PropertyChangedEventManager.AddListener (NotImplementedException
+    /// in Mono's WindowsBase) and TakeSample sets Mouse.OverrideCursor (PresentationCore): the view model is made
+    /// without its constructor and given the port and logger that constructor gives it.
     /// </summary>
     public class CalculatorTests
     {
@@ -20,17 +29,25 @@ namespace FSDataDesktop.Tests.FL900
             var template = instrument.ReadProgramTemplate();
             var port = new SensorPortManager(3);
             port.LoadSettings(3, TNBLSensorTypes.eSensorTypeID.AV9000, template, false);
+            var calculator = (SiteMultCalcDialogViewModel)FormatterServices.GetUninitializedObject(typeof(SiteMultCalcDialogViewModel));
+            GC.SuppressFinalize(calculator);
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(CalcDialogViewModelBase).GetProperty("SensorPortMgr", hidden).SetValue(calculator, port);
+            typeof(CalcDialogViewModelBase).GetProperty("AppLogger", hidden).SetValue(calculator, ServiceLocator.Current.GetInstance<ILoggerFacade>());
 
-            // The worker's check of the port's sensor type, then one reading of it.
+            // The worker's check of the port's sensor type, then one reading of it; the completion's velocity.
             Assert.Equal(TNBLSensorTypes.eSensorTypeID.SENSTYPE_AV9000, instrument.ReadInstrumentDescriptor().GetSensorType(3));
             var body = (IAV9000Body)instrument.GetSensorData(3, false);
-            Assert.True(body.CalculatedLevel >= port.AV9000Settings.LowLevelCutout && body.CalculatedVelocity > 0.009);
-            // CalcSiteMult with a measured velocity of 1.4 ft/s; OK puts the multiplier into the port's settings.
-            var multiplier = 1.4f / body.CalculatedVelocity;
-            port.AV9000Settings.SiteMultiplier = multiplier;
+            var velocity = typeof(SiteMultCalcDialogViewModel).GetMethod("GetVelocity", hidden).Invoke(calculator, new object[] { body });
+            typeof(SiteMultCalcDialogViewModel).GetProperty("SensorVelocityFps").SetValue(calculator, velocity);
+            Assert.Equal(body.CalculatedVelocity, calculator.SensorVelocityFps);
+            calculator.ActualVelocityFps = 1.4f;
+            Assert.Equal(1.4f, calculator.SiteMultiplier * calculator.SensorVelocityFps, 4);
+            Assert.True(calculator.OkCommand.CanExecute(null));
+            calculator.OkCommand.Execute(null);
             instrument.WriteProgramSettings(template, null, string.Empty);
 
-            Assert.Equal(multiplier, instrument.ReadProgramTemplate().AV9000Settings[2].SiteMultiplier);
+            Assert.Equal(calculator.SiteMultiplier, instrument.ReadProgramTemplate().AV9000Settings[2].SiteMultiplier);
         }
     }
 }

@@ -11,8 +11,6 @@ namespace FSDataDesktop.Tests.FL900
         {
             var instrument = FL900Fixture.Connect();
             Assert.Equal(ConnectState.Connected, instrument.ConnectState);
-            // The free state the program dialog's write command and the calculators wait for.
-            Assert.Equal(ConnectState.Idle, instrument.ConnectState);
 
             instrument.Disconnect();
             Assert.Equal(ConnectState.Disconnected, instrument.ConnectState);

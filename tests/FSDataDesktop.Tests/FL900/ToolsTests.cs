@@ -42,9 +42,10 @@ namespace FSDataDesktop.Tests.FL900
             var template = instrument.ReadProgramTemplate();
             template.SiteID = "JOB5FW";
             instrument.WriteProgramSettings(template, null, string.Empty);
-            var file = Path.Combine(Program.Home, "FL900_0_38_P01_AC_V1_00.bin");
+            // An image of another version than the logger runs, carrying its version as the simulated logger reads it.
+            var file = Path.Combine(Program.Home, "FL900_0_38_P01_AC_V1_23.bin");
             Directory.CreateDirectory(Program.Home);
-            File.WriteAllBytes(file, new byte[] { 0x46, 0x4C, 0x39, 0x30, 0x30 });
+            File.WriteAllText(file, "FL900_0_38_P01_AC_V1_23");
 
             var handler = new FirmwareUpdateHandler();
             var done = new ManualResetEventSlim();
@@ -57,6 +58,7 @@ namespace FSDataDesktop.Tests.FL900
             var image = new MemoryStream();
             instrument.ReadFile((short)NBLFileID.LoggerFirmware, image);
             Assert.Equal(File.ReadAllBytes(file), image.ToArray());
+            Assert.Equal(1.23f, instrument.ReadInstrumentDescriptor().AppFirmwareVersion);
             Assert.Equal("JOB5FW", instrument.ReadProgramTemplate().SiteID);
         }
 
