@@ -10,6 +10,12 @@ namespace Garlavia.Melmedor.Infrastructure.Views.PrimaryDevices
         public HeadFlowTableView()
         {
             InitializeComponent();
+            OnSelectedCellsChanged(null, null);
+        }
+
+        private void OnSelectedCellsChanged(object sender, SelectedCellsChangedEventArgs e)
+        {
+            ClearButton.CommandParameter = InterpolateButton.CommandParameter = AvLevelAreaView.SelectedCells(Table);
         }
     }
 }
