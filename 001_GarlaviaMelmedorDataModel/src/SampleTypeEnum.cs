@@ -1,12 +1,12 @@
 namespace Garlavia.Melmedor.DataModel
 {
     /// <summary>
-    /// The outcome stored in SampleLogRecord.SampleTypeId; the FL1500 loader stores 1 for a
-    /// successful sample and 0 for a failed one.
+    /// The outcome stored in SampleLogRecord.SampleTypeId, as the sample history report counts it:
+    /// 0 for a successful sample and 1 for a failed one.
     /// </summary>
     public enum SampleTypeEnum
     {
-        SampleFail = 0,
-        SampleSuccess = 1
+        SampleSuccess = 0,
+        SampleFail = 1
     }
 }

@@ -5,19 +5,19 @@ using Garlavia.Melmedor.Infrastructure.Services.Repository;
 namespace Garlavia.Melmedor.MemoryDal
 {
     /// <summary>
-    /// The program's one data store, kept in memory. Sites is null until Connect; RemoveAllRepositories empties it.
+    /// The program's one data store, kept in memory. Sites is usable (empty) from the start; Connect, Disconnect and RemoveAllRepositories empty it.
     /// </summary>
     [Export(typeof(IRepositoryManager))]
     [PartCreationPolicy(CreationPolicy.Shared)]
     public class MemoryRepositoryManager : IRepositoryManager
     {
-        public IRepository<Site> Sites { get; private set; }
+        public IRepository<Site> Sites { get; private set; } = new GenericRepository<Site>();
 
         public string ConnectName { get; private set; }
 
         public bool IsConnected
         {
-            get { return Sites != null; }
+            get { return ConnectName != null; }
         }
 
         public void Connect(string connectionInfo)
@@ -29,13 +29,12 @@ namespace Garlavia.Melmedor.MemoryDal
         public void Disconnect()
         {
             ConnectName = null;
-            Sites = null;
+            Sites = new GenericRepository<Site>();
         }
 
         public void RemoveAllRepositories()
         {
-            if (IsConnected)
-                Sites = new GenericRepository<Site>();
+            Sites = new GenericRepository<Site>();
         }
 
         /// <summary>

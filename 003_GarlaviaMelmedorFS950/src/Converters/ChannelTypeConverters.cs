@@ -356,6 +356,11 @@ namespace Garlavia.Melmedor.FS950.Converters
                         case ChannelSourceType.None:
                         case ChannelSourceType.Raw:
                             return Garlavia.Melmedor.DataModel.ChannelType.FLOWVelOnRaw;
+                        case ChannelSourceType.Port1:
+                        case ChannelSourceType.Port2:
+                        case ChannelSourceType.Port3:
+                        case ChannelSourceType.Port4:
+                            return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Velocity1, channelSource);
                         case ChannelSourceType.LowPass:
                             return Garlavia.Melmedor.DataModel.ChannelType.FLOWVelOnCorr;
                         case ChannelSourceType.ZeroOffset:
@@ -423,11 +428,29 @@ namespace Garlavia.Melmedor.FS950.Converters
                         default:
                             throw new ArgumentOutOfRangeException("channelSource");
                     }
-                // Any parameter without a case here, such as a Flow channel itself or DirectionNE
-                // outside FlowN, is rejected.
+                // A sensor's own channels on Port1..Port4, and the logger's supply voltage.
+                case ChannelType.Level:
+                    return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Level1, channelSource);
+                case ChannelType.Flow:
+                    return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Flow1, channelSource);
+                case ChannelType.Temperature:
+                    return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Temperature1, channelSource);
+                case ChannelType.PowerSupply:
+                    return Garlavia.Melmedor.DataModel.ChannelType.PowerSupply;
+                // Any parameter without a case here, such as DirectionNE outside FlowN, is rejected.
                 default:
                     throw new ArgumentOutOfRangeException("value");
             }
+        }
+
+        /// <summary>
+        /// The member of a port's channel: the port's first member plus the port number minus one.
+        /// </summary>
+        private static Garlavia.Melmedor.DataModel.ChannelType PortChannel(Garlavia.Melmedor.DataModel.ChannelType first, ChannelSourceType port)
+        {
+            if (port < ChannelSourceType.Port1 || port > ChannelSourceType.Port4)
+                throw new ArgumentOutOfRangeException("channelSource");
+            return first + (port - ChannelSourceType.Port1);
         }
 
         /// <summary>

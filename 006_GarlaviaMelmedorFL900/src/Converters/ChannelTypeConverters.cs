@@ -274,6 +274,33 @@ namespace Garlavia.Melmedor.FL900.Converters
                     return ChannelType.Accuread_Port3Dgg;
                 case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidGARLAVIA_APA6000_SAC_PORT_4_DGG:
                     return ChannelType.Accuread_Port4Dgg;
+                // The flow channels of ports 1..4 and the rain input.
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_1_LEVEL:
+                    return ChannelType.Level1;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_1_VELOCITY:
+                    return ChannelType.Velocity1;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_1_FLOW:
+                    return ChannelType.Flow1;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_2_LEVEL:
+                    return ChannelType.Level2;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_2_VELOCITY:
+                    return ChannelType.Velocity2;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_2_FLOW:
+                    return ChannelType.Flow2;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_3_LEVEL:
+                    return ChannelType.Level3;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_3_VELOCITY:
+                    return ChannelType.Velocity3;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_3_FLOW:
+                    return ChannelType.Flow3;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_4_LEVEL:
+                    return ChannelType.Level4;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_4_VELOCITY:
+                    return ChannelType.Velocity4;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidPORT_4_FLOW:
+                    return ChannelType.Flow4;
+                case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidRAIN:
+                    return ChannelType.Rain1;
                 // cidNONE yields ChannelType.Unknown instead of throwing. Unknown has no case in
                 // the reverse table, so passing it on to that overload throws.
                 case Modbus.Garlavia.NBL.TNBLChannelTypes.eChannelID.cidNONE:
@@ -686,10 +713,27 @@ namespace Garlavia.Melmedor.FL900.Converters
                         default:
                             return ChannelType.Accuread_Port1AlarmId;
                     }
+                // Level, velocity and flow: the port's member, counted from the port-1 member.
+                case Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.Level:
+                    return PortChannel(ChannelType.Level1, portNumber);
+                case Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.Velocity:
+                    return PortChannel(ChannelType.Velocity1, portNumber);
+                case Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.dptFlow:
+                    return PortChannel(ChannelType.Flow1, portNumber);
+                case Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.dptRainAccumBucket:
+                    return ChannelType.Rain1;
                 // Any data-parameter id not listed throws, even with a valid port.
                 default:
                     throw new ArgumentOutOfRangeException("value");
             }
+        }
+
+        /// <summary>
+        /// The member of a port's channel counted from its port-1 member; ports other than 2..4 give the port-1 member.
+        /// </summary>
+        private static ChannelType PortChannel(ChannelType first, int portNumber)
+        {
+            return portNumber >= 2 && portNumber <= 4 ? first + (portNumber - 1) : first;
         }
 
         /// <summary>
@@ -1080,6 +1124,26 @@ namespace Garlavia.Melmedor.FL900.Converters
                 case ChannelType.Accuread_Port4AlarmId:
                     portNumber = 4;
                     return Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.dpNewGuy0_g_NewGuyData26;
+                case ChannelType.Level1:
+                case ChannelType.Level2:
+                case ChannelType.Level3:
+                case ChannelType.Level4:
+                    portNumber = value - ChannelType.Level1 + 1;
+                    return Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.Level;
+                case ChannelType.Velocity1:
+                case ChannelType.Velocity2:
+                case ChannelType.Velocity3:
+                case ChannelType.Velocity4:
+                    portNumber = value - ChannelType.Velocity1 + 1;
+                    return Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.Velocity;
+                case ChannelType.Flow1:
+                case ChannelType.Flow2:
+                case ChannelType.Flow3:
+                case ChannelType.Flow4:
+                    portNumber = value - ChannelType.Flow1 + 1;
+                    return Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.dptFlow;
+                case ChannelType.Rain1:
+                    return Modbus.Garlavia.NBL.TNBLDataParamTypes.eDataParamID.dptRainAccumBucket;
                 // Reached by ChannelType.Unknown and by every member with no data-parameter
                 // mapping. Some of those members are still produced by the channel-id overload.
                 // The thrown exception names "value" as the argument.

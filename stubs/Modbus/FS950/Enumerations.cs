@@ -631,8 +631,8 @@ namespace Modbus.Garlavia.FS950.Enumerations
 
     public enum SampleResultType
     {
-        Failed = 0,
-        Success = 1,
+        Success = 0,
+        Failed = 1,
     }
 
     public enum SensorPortType

@@ -309,6 +309,12 @@ namespace Modbus.Garlavia.NBL
             cidNBL_DATA_MAGIC_NUMBER = 65650,
             cidNBL_DATA_PENDING_FLAG = 65651,
             cidNONE = 65652,
+            // The flow channels: level, velocity and flow of ports 1..4, and the rain input.
+            cidPORT_1_LEVEL = 65653, cidPORT_1_VELOCITY = 65654, cidPORT_1_FLOW = 65655,
+            cidPORT_2_LEVEL = 65656, cidPORT_2_VELOCITY = 65657, cidPORT_2_FLOW = 65658,
+            cidPORT_3_LEVEL = 65659, cidPORT_3_VELOCITY = 65660, cidPORT_3_FLOW = 65661,
+            cidPORT_4_LEVEL = 65662, cidPORT_4_VELOCITY = 65663, cidPORT_4_FLOW = 65664,
+            cidRAIN = 65665,
         }
     }
 
@@ -497,13 +503,14 @@ namespace Modbus.Garlavia.NBL
         Wrap = 0,
     }
 
+    /// <summary>The logger model; its number is the model name's last digit (FL90n).</summary>
     public enum eModelType
     {
-        mtUnknown = 0,
-        mtFL900 = 1, eMT_FL900 = 1,
-        mtFL901 = 2, eMT_FL901 = 2,
-        mtFL902 = 3, eMT_FL902 = 3,
+        mtFL900 = 0, eMT_FL900 = 0,
+        mtFL901 = 1, eMT_FL901 = 1,
+        mtFL902 = 2, eMT_FL902 = 2,
         mtFL904 = 4, eMT_FL904 = 4,
+        mtUnknown = 255,
     }
 
     /// <summary>Modem types. eMT_Unknown: detection not finished; Unknown: no modem found.</summary>

@@ -61,6 +61,19 @@ namespace Modbus.Garlavia.NBL
     {
         private static readonly Dictionary<int, eChannelID> Channels = new Dictionary<int, eChannelID>
         {
+            { Key(0, TNBLDataParamTypes.eDataParamID.dptRainAccumBucket), eChannelID.cidRAIN },
+            { Key(1, TNBLDataParamTypes.eDataParamID.Level), eChannelID.cidPORT_1_LEVEL },
+            { Key(1, TNBLDataParamTypes.eDataParamID.Velocity), eChannelID.cidPORT_1_VELOCITY },
+            { Key(1, TNBLDataParamTypes.eDataParamID.dptFlow), eChannelID.cidPORT_1_FLOW },
+            { Key(2, TNBLDataParamTypes.eDataParamID.Level), eChannelID.cidPORT_2_LEVEL },
+            { Key(2, TNBLDataParamTypes.eDataParamID.Velocity), eChannelID.cidPORT_2_VELOCITY },
+            { Key(2, TNBLDataParamTypes.eDataParamID.dptFlow), eChannelID.cidPORT_2_FLOW },
+            { Key(3, TNBLDataParamTypes.eDataParamID.Level), eChannelID.cidPORT_3_LEVEL },
+            { Key(3, TNBLDataParamTypes.eDataParamID.Velocity), eChannelID.cidPORT_3_VELOCITY },
+            { Key(3, TNBLDataParamTypes.eDataParamID.dptFlow), eChannelID.cidPORT_3_FLOW },
+            { Key(4, TNBLDataParamTypes.eDataParamID.Level), eChannelID.cidPORT_4_LEVEL },
+            { Key(4, TNBLDataParamTypes.eDataParamID.Velocity), eChannelID.cidPORT_4_VELOCITY },
+            { Key(4, TNBLDataParamTypes.eDataParamID.dptFlow), eChannelID.cidPORT_4_FLOW },
             { Key(0, TNBLDataParamTypes.eDataParamID.c_DataMagicNumber), eChannelID.cidNBL_DATA_MAGIC_NUMBER },
             { Key(0, TNBLDataParamTypes.eDataParamID.dpCommandWord_CommandWord0), eChannelID.cidNBL_COMMAND_WORD },
             { Key(0, TNBLDataParamTypes.eDataParamID.dpCommandWord_DataPendingFlag), eChannelID.cidNBL_DATA_PENDING_FLAG },

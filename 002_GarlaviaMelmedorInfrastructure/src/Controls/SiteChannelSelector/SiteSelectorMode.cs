@@ -8,11 +8,12 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
         FullComponent,
         SingleSiteOnly,
         MultiSiteOnly,
-        NoSelectionAllowed,
-        Hybrid,
-        MultiSiteGraph,
-        ReportSite,
-        NoSensorType,
-        Site
+        // Other names the callers use: the data view and the data reports need channels, the site reports and the log viewer a site.
+        NoSensorType = FullComponent,
+        NoSelectionAllowed = FullComponent,
+        Hybrid = FullComponent,
+        MultiSiteGraph = FullComponent,
+        ReportSite = SingleSiteOnly,
+        Site = SingleSiteOnly
     }
 }
