@@ -130,9 +130,9 @@ namespace Garlavia.Melmedor.FL900.DataFiles
             }
             else
             {
-                // The model name is the literal prefix followed by ModelType. For example, if
-                // ModelType formats as 2, the result is "FL902".
-                site.InstrumentModel = string.Format(formatProvider, @"FL90{0}", instrumentDescriptor.ModelType);
+                // The model name is the literal prefix followed by ModelType's number. For example,
+                // ModelType 2 gives "FL902".
+                site.InstrumentModel = string.Format(formatProvider, @"FL90{0:D}", instrumentDescriptor.ModelType);
                 site.IsRainSupported = (byte)(instrumentDescriptor.RainSupported ? 1 : 0);
                 site.BootVersion     = instrumentDescriptor.BootFirmwareVersion.ToString(CultureInfo.InvariantCulture);
                 site.FirmwareVersion =  instrumentDescriptor.AppFirmwareVersion.ToString(CultureInfo.InvariantCulture);

@@ -63,7 +63,7 @@ namespace Modbus.Garlavia.NBL
             this.ResponseFormatVersion = 0;
             this.ManufactureID = 0;
             this.InstrumentID = 0;
-            this.ModelType = 0;
+            this.ModelType = eModelType.mtUnknown;
             this.AppFirmwareVersion = 0;
             this.BootFirmwareVersion = 0;
             this.ProgramTemplateVersion = 0;
