@@ -1196,6 +1196,39 @@ namespace Garlavia.Melmedor.FS950.Communications
         }
 
         /// <summary>
+        /// Reboots the logger and reconnects, with the calls RestoreFactoryDefaults ends with: the
+        /// logger takes new RS-232 settings at a reboot.
+        /// </summary>
+        public void RebootLogger(ICompletionStatus<FS950ConnectionPayloadBase> completionStatus)
+        {
+            Action command = () =>
+                                 {
+                                     var payload = new FS950ConnectionPayloadBase();
+                                     try
+                                     {
+                                         ushort sequenceResult;
+                                         ModbusErrorCodes result = RunProgramSequence(0x8009, 50132, 0, 0, false, out sequenceResult);
+                                         if (result != ModbusErrorCodes.NOERROR && result != ModbusErrorCodes.BADRESPLEN)
+                                         {
+                                             throw new Exception(string.Format("RunProgramSequence for rebooting returned modbus error: {0}", result));
+                                         }
+
+                                         this.DisconnectNow();
+                                         this.WaitForRebootToComplete(5000);
+                                     }
+                                     catch (Exception exception)
+                                     {
+                                         this.Logger.Log(exception.ToString(), Category.Exception, Priority.High);
+                                         payload.Exception = exception;
+                                     }
+
+                                     completionStatus.Report(payload);
+                                 };
+
+            this.Queue.Enqueue(command);
+        }
+
+        /// <summary>
         /// Uploads a firmware file and waits for the instrument to reboot and reconnect. It then
         /// checks that the reported firmware version matches the file. When asked, it first reads
         /// the program and general settings and, after the update, writes them back in the formats

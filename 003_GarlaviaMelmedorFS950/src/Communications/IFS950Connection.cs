@@ -38,6 +38,7 @@ namespace Garlavia.Melmedor.FS950.Communications
          void ReadMfgSettings(ICompletionStatus<ReadMfgSettingsPayload> completionStatus);
          void RestoreFactoryDefaults(ICompletionStatus<FS950ConnectionPayloadBase> completionStatus,
                                      Infrastructure.Communications.IProgress<RestoreFactoryDefaultsProgress> progressStatus);
+         void RebootLogger(ICompletionStatus<FS950ConnectionPayloadBase> completionStatus);
          /// <summary>
          /// When areSamplerSettingsToBeRestored is true, the sampler settings are put back after
          /// the new firmware is installed.

@@ -109,6 +109,12 @@ namespace Garlavia.Melmedor.FS950.Converters
                     return MeasurementUnitType.MMCM;
                 case UnitType.scf:
                     return MeasurementUnitType.SCF;
+                case UnitType.Fps:
+                    return MeasurementUnitType.FPS;
+                case UnitType.Mps:
+                    return MeasurementUnitType.MPS;
+                case UnitType.Lps:
+                    return MeasurementUnitType.Ls;
                 // unknown keeps its own result, UNKNOWN, so callers can tell it apart from codes
                 // with no case here, which fall through to Invalid.
                 case UnitType.unknown:
@@ -209,6 +215,12 @@ namespace Garlavia.Melmedor.FS950.Converters
                     return UnitType.Mmcm;
                 case MeasurementUnitType.SCF:
                     return UnitType.scf;
+                case MeasurementUnitType.FPS:
+                    return UnitType.Fps;
+                case MeasurementUnitType.MPS:
+                    return UnitType.Mps;
+                case MeasurementUnitType.Ls:
+                    return UnitType.Lps;
                 case MeasurementUnitType.UNKNOWN:
                     return UnitType.unknown;
                 // Invalid shares the default branch, so it and any undefined value both become

@@ -35,9 +35,9 @@ namespace Garlavia.Melmedor.FS950.Programming
         /// </summary>
         private static readonly KeyValuePair<SensorType[], ChannelType[]>[] SensorChannels =
         {
-            new KeyValuePair<SensorType[], ChannelType[]>(InternalSensors, new[] { ChannelType.Battery, ChannelType.Temperature, ChannelType.Rain }),
+            new KeyValuePair<SensorType[], ChannelType[]>(InternalSensors, new[] { ChannelType.Battery, ChannelType.PowerSupply, ChannelType.Temperature, ChannelType.Rain }),
             new KeyValuePair<SensorType[], ChannelType[]>(AreaVelocitySensors, new[] { ChannelType.Level, ChannelType.Velocity, ChannelType.Flow, ChannelType.Temperature }),
-            new KeyValuePair<SensorType[], ChannelType[]>(FloDarSensors, new[] { ChannelType.Level, ChannelType.Velocity, ChannelType.Flow }),
+            new KeyValuePair<SensorType[], ChannelType[]>(FloDarSensors, new[] { ChannelType.Level, ChannelType.Velocity, ChannelType.Flow, ChannelType.Temperature }),
             new KeyValuePair<SensorType[], ChannelType[]>(FloToteSensors, new[] { ChannelType.Level, ChannelType.Velocity, ChannelType.Flow }),
             new KeyValuePair<SensorType[], ChannelType[]>(Us9000Sensors, new[] { ChannelType.Level, ChannelType.Flow }),
             new KeyValuePair<SensorType[], ChannelType[]>(BubblerSensors, new[] { ChannelType.Level, ChannelType.Flow }),

@@ -145,7 +145,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
 
     public enum ChannelSourceType
     {
-        // Composite4..Composite24 name the sensor ports 1..4, as Port1..Port4 do.
+        // Composite4..Composite24 and pHmV, pHmVln1..pHmVln3 name the sensor ports 1..4, as Port1..Port4 do.
         None = 0,
         Algorithm = 10,
         Analog = 11,
@@ -177,10 +177,10 @@ namespace Modbus.Garlavia.FS950.Enumerations
         Logger = 33,
         LowPass = 34,
         NotInstalled = 35,
-        pHmV = 36,
-        pHmVln1 = 37,
-        pHmVln2 = 38,
-        pHmVln3 = 39,
+        pHmV = 1,
+        pHmVln1 = 2,
+        pHmVln2 = 3,
+        pHmVln3 = 4,
         Port1 = 1,
         Port2 = 2,
         Port3 = 3,
@@ -641,8 +641,10 @@ namespace Modbus.Garlavia.FS950.Enumerations
     }
 
     /// <summary>
-    /// Values 0-3 are the states that are no sensor (the program editor lists every value above 3
-    /// and adds NotDetected itself).
+    /// Values 0-2 are the states that are no sensor (the program editor lists every value above 3
+    /// and adds NotDetected itself). The sensors whose numbers the module compares follow the data
+    /// model's SensorType: FloDar 3, SVS 5, US9000 8, pH 9, BL9000 10 (the diagnostic views' codes);
+    /// the firmware dialog's logger (SAMPLER) is the device of an FL1500 image (FS950Transducer).
     /// </summary>
     public enum SensorType
     {
@@ -651,16 +653,16 @@ namespace Modbus.Garlavia.FS950.Enumerations
         AV9000 = 23,
         Av9000 = 11,
         Av9000SmartSensor = 4,
-        BL = 5,
+        BL = 59,
         BL900 = 6,
         Bl900 = 7,
-        BL9000 = 8,
-        bubbler = 9,
-        CO = 10,
-        DetectInProgress = 3,
+        BL9000 = 10,
+        bubbler = 41,
+        CO = 69,
+        DetectInProgress = InProcessOfDetecting,
         FL900Controller = 12,
         flo_tote_3 = 13,
-        FloDar = 14,
+        FloDar = 3,
         FloDarPro = 15,
         FloTote = 16,
         FloTote3 = 17,
@@ -687,14 +689,14 @@ namespace Modbus.Garlavia.FS950.Enumerations
         OnLineTransducer = 38,
         Optimizer350 = 39,
         PC = 40,
-        pH = 41,
-        PH = 42,
+        pH = 9,
+        PH = pH,
         Ph = 43,
         ph_orp = 44,
         PortableSmall = 45,
         pulse_area_velocity = 46,
         Reserved = 47,
-        SAMPLER = 48,
+        SAMPLER = FS950Transducer,
         Sensor12Inch = 49,
         Sensor12Inch1Mhz = 50,
         Sensor12Inch2Mhz = 51,
@@ -705,7 +707,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         Sensor6Inch2Mhz = 56,
         Simulator = 57,
         SINGLE_AI_MODULE = 58,
-        SVS = 59,
+        SVS = 5,
         Svs = 60,
         Tote3 = 61,
         tri_beam = 62,
@@ -715,7 +717,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         Unknown = 66,
         UnknownSensor = 67,
         Unsupported = 68,
-        US9000 = 69,
+        US9000 = 8,
         Us9000 = 70,
         us9000_pulse = 71,
         VE = 72,

@@ -419,7 +419,7 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
         }
 
         public int PrimaryDeviceId { get; set; }
-        public float MaxLevel { get; set; }
+        public float MaxLevel { get; set; } = 10f;
         public UnitType FlowTotalizerUnit { get; set; }
         public VelocityInputSourceType VelocityInputSource { get; set; }
         public float[] PrimaryDeviceArguments { get; set; }
@@ -450,10 +450,10 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
         public float LevelCalibration { get; set; }
         public MedianFilterSizeType LevelMedianFilter { get; set; }
         public float LowLevelCutout { get; set; }
-        public float MaximumFftLimit { get; set; }
-        public float MaximumVelocityCutout { get; set; }
-        public float MinimumFftLimit { get; set; }
-        public float MinimumVelocityCutout { get; set; }
+        public float MaximumFftLimit { get; set; } = 20f;
+        public float MaximumVelocityCutout { get; set; } = 20f;
+        public float MinimumFftLimit { get; set; } = 0.06f;
+        public float MinimumVelocityCutout { get; set; } = 0.06f;
         public ushort Noh { get; set; }
         public byte Nol { get; set; }
         public float Nos1Maximum { get; set; }
@@ -497,9 +497,9 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
         public bool DisableDrive { get; set; }
         public ushort DopplerMaximumVelocity { get; set; }
         public ushort DopplerMinimumVelocity { get; set; }
-        public ushort FftAverageCountScale3 { get; set; }
-        public ushort FftAverageCountScale4 { get; set; }
-        public ushort FftAverageCountScale5 { get; set; }
+        public ushort FftAverageCountScale3 { get; set; } = 1;
+        public ushort FftAverageCountScale4 { get; set; } = 1;
+        public ushort FftAverageCountScale5 { get; set; } = 1;
         public bool IsAlternateWindowEnabled { get; set; }
         public bool IsAutoSmoothingEnabled { get; set; }
         public bool IsDifferentialClockEnabled { get; set; }
@@ -522,7 +522,7 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
         public MedianFilterSizeType LevelMedianFilter { get; set; }
         public float LowLevelCutout { get; set; }
         public Av9000QualityParameterType QualityParameter { get; set; }
-        public byte RepeatCount { get; set; }
+        public byte RepeatCount { get; set; } = 1;
         public bool ReversedSensor { get; set; }
         public byte Salinity { get; set; }
         public Av9000ScaleSelectType ScaleSelect { get; set; }
@@ -550,7 +550,7 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
         public bool IsPurgeEnabled { get; set; }
         public float LevelAdjust { get; set; }
         public float LevelCalibration { get; set; }
-        public byte PurgeRate { get; set; }
+        public byte PurgeRate { get; set; } = 5;
         public float Sediment { get; set; }
         public float SensorOffset { get; set; }
 
@@ -567,10 +567,10 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
         public float LevelCalibration { get; set; }
         public MedianFilterSizeType LevelMedianFilter { get; set; }
         public float LowLevelCutout { get; set; }
-        public byte NumberOfSamples { get; set; }
+        public byte NumberOfSamples { get; set; } = 1;
         public float SedimentHeight { get; set; }
         public float SensorOffset { get; set; }
-        public float SiteCoefficient { get; set; }
+        public float SiteCoefficient { get; set; } = 0.01f;
         public float SubstituteVelocity { get; set; }
         public MedianFilterSizeType VelocityMedianFilter { get; set; }
 
@@ -584,17 +584,17 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
     {
         public Us9000GainProfileType GainProfile { get; set; }
         public byte InputRejectionFilterLower { get; set; }
-        public byte InputRejectionFilterSize { get; set; }
+        public byte InputRejectionFilterSize { get; set; } = 5;
         public byte InputRejectionFilterUpper { get; set; }
         public MedianFilterSizeType LevelMedianFilter { get; set; }
         public float LevelOffset { get; set; }
-        public float MaximumDistance { get; set; }
-        public float MinimumDistance { get; set; }
+        public float MaximumDistance { get; set; } = 120f;
+        public float MinimumDistance { get; set; } = 6f;
         public byte NumberOfHolds { get; set; }
-        public byte SampleRate { get; set; }
+        public byte SampleRate { get; set; } = 1;
         public float SedimentHeight { get; set; }
         public Us9000SensorType SensorType { get; set; }
-        public byte TransmitPower { get; set; }
+        public byte TransmitPower { get; set; } = 20;
         public float ZeroLevelDistance { get; set; }
 
         public void Clear()
@@ -634,7 +634,7 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
     {
         public const int LogChannelCount = 32;
         public const int ChannelAlarmCount = 32;
-        public const int SystemAlarmCount = 12;
+        public const int SystemAlarmCount = 32;
         public const int PortCount = 4;
 
         private bool isInternalAcRelay1Enabled;

@@ -78,7 +78,7 @@ namespace Modbus.Garlavia.FS950.GeneralSettings
         public byte LanguageId { get; set; }
         public BacklightIntensityLevelType BacklightIntensityLevel { get; set; }
         public bool Io9000Enabled { get; set; }
-        public byte ModbusAddress { get; set; }
+        public byte ModbusAddress { get; set; } = 1;
         public ushort UserPasswordforUiSecurity { get; set; }
         public byte SlideShowEnable { get; set; }
         public byte SlideShowSlideDuration { get; set; }
@@ -105,7 +105,7 @@ namespace Modbus.Garlavia.FS950.GeneralSettings
 
         public void LoadFromStream(Stream stream)
         {
-            XmlFile.CopyProperties(XmlFile.Load<GeneralSettings>(stream), this);
+            this.CopyFrom(XmlFile.Load<GeneralSettings>(stream));
             this.BodyCrc = XmlFile.Crc(this);
         }
 
@@ -144,7 +144,19 @@ namespace Modbus.Garlavia.FS950.GeneralSettings
 
         public void SetXMLString(string xml)
         {
-            XmlFile.CopyProperties(XmlFile.FromXml<GeneralSettings>(xml), this);
+            this.CopyFrom(XmlFile.FromXml<GeneralSettings>(xml));
+        }
+
+        /// <summary>Copies the settings in, filling the server and SMS settings objects the callers already wrap.</summary>
+        private void CopyFrom(GeneralSettings source)
+        {
+            NetworkSettings server = this.ServerSettings;
+            SmsSettings sms = this.SmsServerSettings;
+            XmlFile.CopyProperties(source, this);
+            XmlFile.CopyProperties(source.ServerSettings, server);
+            XmlFile.CopyProperties(source.SmsServerSettings, sms);
+            this.ServerSettings = server;
+            this.SmsServerSettings = sms;
         }
     }
 }

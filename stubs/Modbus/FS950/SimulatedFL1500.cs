@@ -296,7 +296,7 @@ namespace Modbus.Garlavia.FS950
         {
             return this.program.LogChannels
                 .Select((c, i) => Tuple.Create(i, c))
-                .Where(c => c.Item2 != null && c.Item2.LogChannelParameter != ChannelType.ChannelOff);
+                .Where(c => c.Item2 != null && c.Item2.LogChannelParameter != ChannelType.ChannelOff && c.Item2.LogChannelSource != ChannelSourceType.NotInstalled);
         }
 
         /// <summary>The times a channel logged at: every interval from the last clear to now, on the clock's interval boundaries.</summary>
@@ -495,7 +495,8 @@ namespace Modbus.Garlavia.FS950
             this.Program(1, ChannelType.Velocity, ChannelSourceType.Port1, UnitType.Fps);
             this.Program(2, ChannelType.Flow, ChannelSourceType.Port1, UnitType.Cfs);
             this.Program(3, ChannelType.Temperature, ChannelSourceType.Port1, UnitType.Degf);
-            this.Program(4, ChannelType.PowerSupply, ChannelSourceType.Logger, UnitType.None);
+            // The logger's own channels have the source of port 0 (None), as the program writes them.
+            this.Program(4, ChannelType.PowerSupply, ChannelSourceType.None, UnitType.None);
         }
 
         private void Program(int index, ChannelType parameter, ChannelSourceType source, UnitType unit)
@@ -503,7 +504,7 @@ namespace Modbus.Garlavia.FS950
             var channel = this.program.LogChannels[index];
             channel.LogChannelParameter = parameter;
             channel.LogChannelSource = source;
-            channel.LogChannelSensor = source == ChannelSourceType.Port1 ? SensorType.FloDar : SensorType.Logger;
+            channel.LogChannelSensor = source == ChannelSourceType.Port1 ? SensorType.FloDar : SensorType.SINGLE_AI_MODULE;
             channel.LogChannelPrimaryInterval = LoggingIntervalType.Minute15;
             channel.LogChannelSecondaryInterval = LoggingIntervalType.Minute5;
             channel.Unit = unit;

@@ -208,7 +208,7 @@ namespace Modbus.Garlavia.FS950.SiteFile
 
         /// <summary>
         /// Writes the readings as rows: the time (UTC, or the logger's local time when localTime is
-        /// set), then each channel's value in its user unit. The callers write the header row
+        /// set), then each channel's value in its user unit, a cell holding the delimiter quoted. The callers write the header row
         /// themselves, naming only the channels that hold readings, so those are the columns here.
         /// channels, when given, picks the channels by index.
         /// </summary>
@@ -233,7 +233,8 @@ namespace Modbus.Garlavia.FS950.SiteFile
                                   : UnitConverter.Convert((float)record.DataValue.Value, info.BaseUnit, info.UserUnit).ToString(culture));
                 }
 
-                writer.Write(string.Join(delimiter, cells) + newLine);
+                // A cell that holds the delimiter (a long date-time) is quoted, doubling its quotes.
+                writer.Write(string.Join(delimiter, cells.Select(c => delimiter.Length > 0 && c.Contains(delimiter) ? "\"" + c.Replace("\"", "\"\"") + "\"" : c)) + newLine);
             }
         }
     }

@@ -1,10 +1,15 @@
 using System;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Threading;
 using Garlavia.Melmedor.FS950.Communications;
+using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Dialogs.ConnectDialog;
+using Garlavia.Melmedor.FS950.Programming;
 using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.Drivers;
 using Garlavia.Melmedor.Infrastructure.Services;
@@ -12,6 +17,8 @@ using Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection;
 using MELMEDORModbus.Simulation;
 using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.FS950;
+using GeneralSettings = Modbus.Garlavia.FS950.GeneralSettings.GeneralSettings;
+using ProgramSettings = Modbus.Garlavia.FS950.ProgramSettings.ProgramSettings;
 
 namespace FSDataDesktop.Tests.FL1500
 {
@@ -91,6 +98,23 @@ namespace FSDataDesktop.Tests.FL1500
             return connection;
         }
 
+        /// <summary>
+        /// Reads the program and general settings from the logger, changes them and writes them back as the program
+        /// dialog's write does (WriteProgramSettingsToInstrument). The program passes its ProgrammingData, which does
+        /// not construct under Mono (its constructor calls PropertyChangedEventManager.AddListener), so the write
+        /// gets the settings through IProgrammingData: those read, the module's TotalizerSettings over the program,
+        /// no active system alarm.
+        /// </summary>
+        public static FS950ConnectionPayloadBase WriteProgram(Action<ProgramSettings, GeneralSettings> change)
+        {
+            var connection = Connect();
+            var program = (ProgramSettings)Run<ReadProgramTemplatePayload>(done => connection.ReadProgramTemplate(done)).InstProgramSettings;
+            var general = (GeneralSettings)Run<ReadGeneralSettingsPayload>(done => connection.ReadGeneralSettings(done)).GeneralProgramSettings;
+            change(program, general);
+            var data = (IProgrammingData)new ProgrammingDataProxy(program, general).GetTransparentProxy();
+            return Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done));
+        }
+
         /// <summary>Waits for a condition the UI thread sees, as the shell waits for the connection's posts.</summary>
         public static void Until(Func<bool> condition)
         {
@@ -135,6 +159,36 @@ namespace FSDataDesktop.Tests.FL1500
         private class UiContext : SynchronizationContext
         {
             public override void Post(SendOrPostCallback d, object state) { _ui.BeginInvoke(DispatcherPriority.Normal, d, state); }
+        }
+
+        /// <summary>IProgrammingData over settings read from the logger; other members give their type's default.</summary>
+        private class ProgrammingDataProxy : RealProxy
+        {
+            private readonly ProgramSettings _program;
+            private readonly GeneralSettings _general;
+
+            public ProgrammingDataProxy(ProgramSettings program, GeneralSettings general)
+                : base(typeof(IProgrammingData))
+            {
+                _program = program;
+                _general = general;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                var returnType = ((MethodInfo)call.MethodBase).ReturnType;
+                object result = returnType.IsValueType && returnType != typeof(void) ? Activator.CreateInstance(returnType) : null;
+                switch (call.MethodName)
+                {
+                    case "get_ProgramSettings": result = _program; break;
+                    case "get_GeneralSettings": result = _general; break;
+                    case "get_SiteId": result = _general.SiteId; break;
+                    case "get_TotalizerSettings": result = new TotalizerSettings(_program); break;
+                }
+
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
         }
 
         /// <summary>

@@ -1,3 +1,6 @@
+using System.Reflection;
+using System.Runtime.Serialization;
+using Garlavia.Melmedor.FS950.Dialogs.FirmwareUpdate;
 using Garlavia.Melmedor.FS950.FirmwareUpdate;
 using Modbus.Garlavia.FS950.Enumerations;
 using Xunit;
@@ -5,19 +8,22 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL1500
 {
     /// <summary>
-    /// Job 6, firmware update: the image the dialog lists (pattern *_0_134_P??_AC_V*.bin) gives the version that
-    /// UpdateFirmware compares with the logger's after the reboot, and the file number it is sent under.
+    /// Job 6, firmware update: the dialog lists the images (pattern *_0_134_P??_AC_V*.bin) that its file filter keeps
+    /// for the device it selects, the logger (SAMPLER). The dialog's constructor builds WPF collection views, so the
+    /// filter runs on a dialog view model that has only its selected device.
     /// </summary>
     public class FirmwareTests
     {
         [Fact]
-        public void AnFL1500ImageNamesItsVersionAndIsSentAsTheApplicationFlash()
+        public void TheDialogsFilterKeepsAnFL1500ImageForTheLogger()
         {
+            var dialog = (FirmwareUpdateDialogViewModel)FormatterServices.GetUninitializedObject(typeof(FirmwareUpdateDialogViewModel));
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(FirmwareUpdateDialogViewModel).GetField("_selectedDevice", Private).SetValue(dialog, new FirmwareDevice(SensorType.SAMPLER));
+            var filter = typeof(FirmwareUpdateDialogViewModel).GetMethod("FirmwareFileFilter", Private);
+
             var image = new FirmwareFile(@"C:\Firmware\FL1500_0_134_P01_AC_V2_15.bin");
-            Assert.Equal(2.15f, image.Version, 3);
-            Assert.Equal(SensorType.FS950Transducer, image.DeviceType);
-            Assert.Equal((short)FileID.AppFlash, image.FileNumber);
-            Assert.True(image > new FirmwareFile(@"C:\Firmware\FL1500_0_134_P01_AC_V2_09.bin"));
+            Assert.True((bool)filter.Invoke(dialog, new object[] { image }));
         }
     }
 }

@@ -6,8 +6,8 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL1500
 {
     /// <summary>
-    /// Job 3 as far as Mono lets it run: read the program from the logger and set its clock, on the connection's
-    /// queue. (Writing takes a ProgrammingData, whose constructor needs PresentationFramework.)
+    /// Job 3 on the connection's queue: read the program from the logger and set its clock; write a changed program
+    /// (through FL1500Fixture.WriteProgram, as ProgrammingData does not construct under Mono) and read it back.
     /// </summary>
     public class ProgramTests
     {
@@ -23,6 +23,22 @@ namespace FSDataDesktop.Tests.FL1500
             var set = FL1500Fixture.Run<FS950ConnectionPayloadBase>(done => connection.SendTimeToInstrument(time, done));
             Assert.Null(set.Exception);
             Assert.InRange(FL1500Fixture.Logger.Now, time, time.AddMinutes(1));
+        }
+
+        [Fact]
+        public void WritesAChangedSiteIdAndLocationThatReadBack()
+        {
+            var written = FL1500Fixture.WriteProgram((program, general) =>
+                {
+                    general.SiteId = "MAIN ST";
+                    general.Location = "Manhole 7";
+                });
+            Assert.Null(written.Exception);
+
+            var connection = FL1500Fixture.Connection;
+            var read = FL1500Fixture.Run<ReadGeneralSettingsPayload>(done => connection.ReadGeneralSettings(done));
+            Assert.Equal("MAIN ST", read.GeneralProgramSettings.SiteId);
+            Assert.Equal("Manhole 7", read.GeneralProgramSettings.Location);
         }
     }
 }

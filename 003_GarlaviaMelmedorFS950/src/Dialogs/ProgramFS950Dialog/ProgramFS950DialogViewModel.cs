@@ -640,7 +640,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramFS950Dialog
                     var completionStatus = new CompletionStatus<ClearDataPayload>(OnClearDataComplete);
                     FS950Connection.ClearData(ClearDataType.MeasurementData, completionStatus);
                 }
-                else
+                else if (!RebootIfRs232Modified())
                 {
                     // On this path the result is reported before the BL9000 sequences are started
                     // by the call below.
@@ -694,7 +694,41 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramFS950Dialog
             }
 
             // if we get this far, successful.
+            if (RebootIfRs232Modified())
+            {
+                return;
+            }
+
             ShowWriteSettingsResult("Write Settings Complete.", true);
+        }
+
+        /// <summary>
+        /// After a successful write that changed the RS-232 settings, reboots the logger so that it
+        /// takes them (the reboot RestoreFactoryDefaults ends with); the reboot handlers then report
+        /// and close the dialog. Returns false when the RS-232 settings were not changed.
+        /// </summary>
+        bool RebootIfRs232Modified()
+        {
+            if (ProgrammingData.Rs232PortSettings.ProgramSettingsModifiedFlags == SettingsModifiedType.NothingModified)
+            {
+                return false;
+            }
+
+            SettingsWrittenSuccessfully = true;
+            ProgrammingData.ClearProgramSettingsModifiedFlags();
+            OnRebootLoggerStarting(this, EventArgs.Empty);
+            FS950Connection.RebootLogger(new CompletionStatus<FS950ConnectionPayloadBase>(payload =>
+                {
+                    if (payload.Exception == null)
+                    {
+                        OnRebootLoggerSuccess(this, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        OnRebootLoggerFailed(this, new RebootLoggerFailedEventArgs(payload.Exception));
+                    }
+                }));
+            return true;
         }
 
         /// <summary>
