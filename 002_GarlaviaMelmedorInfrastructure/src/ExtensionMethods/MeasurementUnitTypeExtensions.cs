@@ -11,6 +11,9 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
     /// </summary>
     public static class MeasurementUnitTypeExtensions
     {
+        /// <summary>The unit of a value whose unit is not known.</summary>
+        public const MeasurementUnitType UnknownUnit = MeasurementUnitType.UnknownUnit;
+
         /// <summary>
         /// Returns the long, localized label for a unit, for use where space allows. The text is
         /// read from the resource file for the current UI culture, so the same unit can show

@@ -306,7 +306,7 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
         /// <value>The base unit AnalogTab.</value>
         public MeasurementUnitType BaseUnitAnalogInternal
         {
-            get { return SelectedInputSource != null ? MeasurementUnitConverter.GetUnitType(SelectedInputSource.BaseUnit) : MeasurementUnitType.UnknownUnit; }
+            get { return SelectedInputSource != null ? MeasurementUnitConverter.GetUnitType(SelectedInputSource.BaseUnit) : MeasurementUnitTypeExtensions.UnknownUnit; }
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace Garlavia.Melmedor.FS950.AnalogInputs
         /// <value>The display unit AnalogTab.</value>
         public MeasurementUnitType DisplayUnitAnalogInternal
         {
-            get { return SelectedInputSource != null ? MeasurementUnitConverter.GetUnitType(SelectedInputSource.UserUnit) : MeasurementUnitType.UnknownUnit; }
+            get { return SelectedInputSource != null ? MeasurementUnitConverter.GetUnitType(SelectedInputSource.UserUnit) : MeasurementUnitTypeExtensions.UnknownUnit; }
         }
 
         /// <summary>
