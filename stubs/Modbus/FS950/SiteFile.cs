@@ -233,8 +233,7 @@ namespace Modbus.Garlavia.FS950.SiteFile
                                   : UnitConverter.Convert((float)record.DataValue.Value, info.BaseUnit, info.UserUnit).ToString(culture));
                 }
 
-                // A cell that holds the delimiter (a long date-time) is quoted, doubling its quotes.
-                writer.Write(string.Join(delimiter, cells.Select(c => delimiter.Length > 0 && c.Contains(delimiter) ? "\"" + c.Replace("\"", "\"\"") + "\"" : c)) + newLine);
+                writer.Write(string.Join(delimiter, cells.Select(c => DelimitedText.Cell(c, delimiter))) + newLine);
             }
         }
     }

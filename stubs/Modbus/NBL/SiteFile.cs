@@ -243,14 +243,12 @@ namespace Modbus.Garlavia.NBL
                 writer.Write(string.Join(fieldDelimiter, (includeTime ? new[] { "Time" } : new string[0]).Concat(names)) + lineDelimiter);
             }
 
-            // A field that holds the delimiter (a date pattern with commas, a decimal comma) is quoted.
-            Func<string, string> field = f => f.Contains(fieldDelimiter) ? "\"" + f.Replace("\"", "\"\"") + "\"" : f;
             var times = selected.SelectMany(c => c.Points).Select(p => p.Time).Distinct();
             foreach (var time in sortByTime ? times.OrderBy(t => t) : times)
             {
                 var values = selected.Select(c => c.Points.Where(p => p.Time == time).Select(p => p.Data).FirstOrDefault())
                                      .Select(v => v.HasValue ? v.Value.ToString(culture) : string.Empty);
-                writer.Write(string.Join(fieldDelimiter, (includeTime ? new[] { time.ToString(dateTimeFormat, culture) } : new string[0]).Concat(values).Select(field)) + lineDelimiter);
+                writer.Write(string.Join(fieldDelimiter, (includeTime ? new[] { time.ToString(dateTimeFormat, culture) } : new string[0]).Concat(values).Select(f => DelimitedText.Cell(f, fieldDelimiter))) + lineDelimiter);
             }
 
             writer.Flush();
