@@ -226,9 +226,9 @@ namespace Modbus.Garlavia.NBL.RPTemplate
                 return Enumerable.Range(0, count).Select(i => new T()).ToArray();
             }
 
-            foreach (var item in current)
+            for (var i = 0; i < count; i++)
             {
-                Reset(item);
+                current[i] = Reset(current[i]);
             }
 
             return current;
