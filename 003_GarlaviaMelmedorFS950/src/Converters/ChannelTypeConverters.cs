@@ -428,15 +428,21 @@ namespace Garlavia.Melmedor.FS950.Converters
                         default:
                             throw new ArgumentOutOfRangeException("channelSource");
                     }
-                // A sensor's own channels on Port1..Port4, and the logger's supply voltage.
+                // A sensor's own channels on Port1..Port4, and the logger's own channels (source None).
                 case ChannelType.Level:
                     return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Level1, channelSource);
                 case ChannelType.Flow:
                     return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Flow1, channelSource);
                 case ChannelType.Temperature:
+                    if (channelSource == ChannelSourceType.None)
+                        return Garlavia.Melmedor.DataModel.ChannelType.InternalTemperature;
                     return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Temperature1, channelSource);
                 case ChannelType.PowerSupply:
                     return Garlavia.Melmedor.DataModel.ChannelType.PowerSupply;
+                case ChannelType.Battery:
+                    return Garlavia.Melmedor.DataModel.ChannelType.BatteryVoltage;
+                case ChannelType.Rain:
+                    return Garlavia.Melmedor.DataModel.ChannelType.Rain1;
                 // Any parameter without a case here, such as DirectionNE outside FlowN, is rejected.
                 default:
                     throw new ArgumentOutOfRangeException("value");

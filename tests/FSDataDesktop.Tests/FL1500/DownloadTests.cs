@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Garlavia.Melmedor.FS950.ClearData;
+using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Communications.Progress;
 using Garlavia.Melmedor.FS950.DownloadData;
 using Modbus.Garlavia.FS950.Enumerations;
 using Xunit;
+using DataModel = Garlavia.Melmedor.DataModel.ChannelType;
 
 namespace FSDataDesktop.Tests.FL1500
 {
@@ -28,6 +31,53 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Equal(new[] { 9.25, 9.5, 9.75, 10 }, LevelHours(connection, DownloadType.DownloadAll));
             logger.SetClock(new DateTime(2030, 3, 1, 10, 35, 0, DateTimeKind.Utc));
             Assert.Equal(new[] { 10.25, 10.5 }, LevelHours(connection, DownloadType.DownloadSinceLast));
+        }
+
+        /// <summary>
+        /// The logger's own battery, temperature and rain, programmed on port 0 (source None) as the program writes
+        /// them, are downloaded and mapped to the data model's channels by ChannelTypeConverters.GetChannelType, as
+        /// the CSV header, FS950DataFileLoader and the status poll map them (those three stop earlier under Mono).
+        /// </summary>
+        [Fact]
+        public void DownloadsTheLoggersOwnChannelsAsItsBatteryTemperatureAndRain()
+        {
+            var connection = FL1500Fixture.Connect();
+            var logger = FL1500Fixture.Logger;
+            var own = new[] { ChannelType.Battery, ChannelType.Temperature, ChannelType.Rain };
+            logger.SetClock(new DateTime(2030, 4, 1, 9, 0, 0, DateTimeKind.Utc));
+            try
+            {
+                Assert.Null(FL1500Fixture.WriteProgram((program, general) =>
+                    {
+                        for (var i = 0; i < own.Length; i++)
+                        {
+                            var channel = program.LogChannels[5 + i];
+                            channel.LogChannelParameter = own[i];
+                            channel.LogChannelSource = ChannelSourceType.None;
+                            channel.LogChannelSensor = SensorType.SINGLE_AI_MODULE;
+                            channel.LogChannelPrimaryInterval = LoggingIntervalType.FifteenMinutes;
+                            channel.LogChannelSecondaryInterval = LoggingIntervalType.FifteenMinutes;
+                        }
+                    }).Exception);
+                logger.SetClock(new DateTime(2030, 4, 1, 9, 35, 0, DateTimeKind.Utc));
+                Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> progress = null;
+                FL1500Fixture.Ui(() => progress = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => { }));
+                var download = FL1500Fixture.Run<DownloadDataPayload>(done => connection.DownloadData(DownloadType.DownloadAll, done, progress));
+                Assert.Null(download.Exception);
+
+                var loggers = download.SiteFileContents.GetLoggedChannelInformation().Where(c => c.ChannelSource == ChannelSourceType.None);
+                Assert.Equal(
+                    new List<DataModel> { DataModel.PowerSupply, DataModel.Rain1, DataModel.BatteryVoltage, DataModel.InternalTemperature },
+                    loggers.Select(c => c.GetChannelType()).OrderBy(c => c));
+            }
+            finally
+            {
+                FL1500Fixture.WriteProgram((program, general) =>
+                    {
+                        for (var i = 0; i < own.Length; i++)
+                            program.LogChannels[5 + i].Clear();
+                    });
+            }
         }
 
         private static double[] LevelHours(Garlavia.Melmedor.FS950.Communications.IFS950Connection connection, DownloadType type)

@@ -97,8 +97,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AddSystemAlarmDialog
 
             // Hook the AvailableAlarmTypes currently selected item CurrentChanged event.
             AvailableAlarmTypes.CurrentChanged += this.OnAvailableChannelsCurrentChanged;
-            // The view's current item is not copied into SelectedAlarmtype here. SelectedAlarmtype
-            // stays null until CurrentChanged fires, and OkExecute dereferences it.
+            // The view's current item is not copied into SelectedAlarmtype here. The view, synchronized
+            // with the current item, sets it when it opens, and OkExecute dereferences it.
             _logger.Log("AddSystemAlarmDialogViewModel created successfully.", Category.Debug, Priority.None);
         }
 
