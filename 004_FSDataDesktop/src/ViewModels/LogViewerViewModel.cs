@@ -736,7 +736,7 @@ namespace FSDataDesktop.ViewModels
             exportFields.Add(new ExportField() { Description = Properties.Resources.FSDataDesktop_Views_LogViewerView_AlarmsGrid_AlarmSource, PropertyNames = new List<string> { "AlarmAssociation", "AlarmSource" }, MultiValueConverter = new AlarmAssociationToStringConverter() });
             exportFields.Add(new ExportField() { Description = Properties.Resources.FSDataDesktop_Views_LogViewerView_AlarmsGrid_AlarmType, PropertyNames = new List<string> { ".this" }, ValueConverter = new AlarmTriggerTypeToStringConverter() });
             exportFields.Add(new ExportField() { Description = Properties.Resources.FSDataDesktop_Views_LogViewerView_AlarmsGrid_State, PropertyNames = new List<string> { "AlarmState" }, ValueConverter = new AlarmStateTypeToStringConverter() });
-            exportFields.Add(new ExportField() { Description = Properties.Resources.FSDataDesktop_Views_LogViewerView_AlarmsGrid_State, PropertyNames = new List<string> { "MeasurementValue", "BaseUnitId", "UserUnitId" }, MultiValueConverter = new MeasurementAndUnitToStringConverter() });
+            exportFields.Add(new ExportField() { Description = Properties.Resources.FSDataDesktop_Views_LogViewerView_AlarmsGrid_Data, PropertyNames = new List<string> { "MeasurementValue", "BaseUnitId", "UserUnitId" }, MultiValueConverter = new MeasurementAndUnitToStringConverter() });
             return exportFields;
         }
 

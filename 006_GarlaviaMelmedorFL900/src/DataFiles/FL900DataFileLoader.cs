@@ -389,7 +389,7 @@ namespace Garlavia.Melmedor.FL900.DataFiles
                                            : null,
                     BaseUnitId = (short)AlarmTypeConverters.GetAlarmBaseUnit(fl9Rec),
                     UserUnitId = (fl9Rec.AlarmType == TAlarmLogRec.eAlarmType.DataValue)
-                                     ? (short?)fl9Rec.LogChannel.Unit
+                                     ? (short?)MeasurementUnitConverter.GetUnitType(fl9Rec.LogChannel.Unit)
                                      : null,
                     Crc = (int)fl9Rec.CRC
                 }).ToList();
