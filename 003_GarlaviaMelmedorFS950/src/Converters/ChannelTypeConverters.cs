@@ -435,12 +435,12 @@ namespace Garlavia.Melmedor.FS950.Converters
                     return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Flow1, channelSource);
                 case ChannelType.Temperature:
                     if (channelSource == ChannelSourceType.None)
-                        return Garlavia.Melmedor.DataModel.ChannelType.InternalTemperature;
+                        return Garlavia.Melmedor.DataModel.ChannelType.CabinetTemperature;
                     return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Temperature1, channelSource);
                 case ChannelType.PowerSupply:
                     return Garlavia.Melmedor.DataModel.ChannelType.PowerSupply;
                 case ChannelType.Battery:
-                    return Garlavia.Melmedor.DataModel.ChannelType.BatteryVoltage;
+                    return Garlavia.Melmedor.DataModel.ChannelType.MemoryBattery;
                 case ChannelType.Rain:
                     return Garlavia.Melmedor.DataModel.ChannelType.Rain1;
                 // Any parameter without a case here, such as DirectionNE outside FlowN, is rejected.

@@ -67,7 +67,7 @@ namespace FSDataDesktop.Tests.FL1500
 
                 var loggers = download.SiteFileContents.GetLoggedChannelInformation().Where(c => c.ChannelSource == ChannelSourceType.None);
                 Assert.Equal(
-                    new List<DataModel> { DataModel.PowerSupply, DataModel.Rain1, DataModel.BatteryVoltage, DataModel.InternalTemperature },
+                    new List<DataModel> { DataModel.PowerSupply, DataModel.MemoryBattery, DataModel.Rain1, DataModel.CabinetTemperature },
                     loggers.Select(c => c.GetChannelType()).OrderBy(c => c));
             }
             finally
