@@ -517,7 +517,6 @@ namespace Garlavia.Melmedor.PrimaryDevice
                 case PrimaryDeviceType.HeadFlowTable:
                 case PrimaryDeviceType.HeadFlow3TableProfile:
                 case PrimaryDeviceType.HeadArea:
-                case PrimaryDeviceType.AVLevelArea:
                 case PrimaryDeviceType.Data_Defined_Based_on_Level:
                 case PrimaryDeviceType.Level_Velocity_Table:
                     return new TablePrimaryDevice();

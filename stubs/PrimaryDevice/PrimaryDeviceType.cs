@@ -4,7 +4,8 @@ namespace Garlavia.Melmedor.PrimaryDevice
 {
     /// <summary>
     /// The primary devices (flumes, weirs, pipes, channels, tables) the drivers know by name. None is
-    /// 0; the others are numbered in order and do not follow any device code.
+    /// 0; the others are numbered in order and do not follow any device code. AVLevelArea is another name of
+    /// Level_Velocity_Table (the level-area table that FlowSettings.IsTableRequired knows).
     /// </summary>
     public enum PrimaryDeviceType
     {
@@ -13,7 +14,7 @@ namespace Garlavia.Melmedor.PrimaryDevice
         ARBITRARY_RECTANGULAR = 2,
         ARBITRARY_ROUND_PIPE = 3,
         ARBITRARY_U_SHAPE = 4,
-        AVLevelArea = 5,
+        AVLevelArea = Level_Velocity_Table,
         AreaVelCirc = 6,
         AreaVelRect = 7,
         AreaVelocityCircular = 8,

@@ -7,9 +7,11 @@ namespace Modbus.Garlavia.NBL
 
     public static partial class TNBLDataParamTypes
     {
-        private static readonly TNBLUnits.eNBLUnitID[] LevelUnits = { TNBLUnits.eNBLUnitID.kNBL_UnitIDFtin, TNBLUnits.eNBLUnitID.kNBL_UnitIDT_Hg_mm };
-        private static readonly TNBLUnits.eNBLUnitID[] VelocityUnits = { TNBLUnits.eNBLUnitID.kNBL_UnitIDFH, TNBLUnits.eNBLUnitID.kNBL_UnitIDFAM };
-        private static readonly TNBLUnits.eNBLUnitID[] FlowUnits = { TNBLUnits.eNBLUnitID.kNBL_UnitIDgalUS, TNBLUnits.eNBLUnitID.kNBL_UnitIDl, TNBLUnits.eNBLUnitID.kNBL_UnitIDm3 };
+        // Level, velocity and flow rate stay in their channels' base units: of the units module 006 maps,
+        // only none leaves them so in the data model; the others it maps are volumes, pressures and lab units.
+        private static readonly TNBLUnits.eNBLUnitID[] LevelUnits = { TNBLUnits.eNBLUnitID.kNBL_UnitIDnone };
+        private static readonly TNBLUnits.eNBLUnitID[] VelocityUnits = { TNBLUnits.eNBLUnitID.kNBL_UnitIDnone };
+        private static readonly TNBLUnits.eNBLUnitID[] FlowUnits = { TNBLUnits.eNBLUnitID.kNBL_UnitIDnone };
         private static readonly TNBLUnits.eNBLUnitID[] NoUnits = { TNBLUnits.eNBLUnitID.kNBL_UnitIDnone };
 
         /// <summary>Units a totalized flow volume can be shown in.</summary>

@@ -558,6 +558,7 @@ namespace Modbus.Garlavia.NBL.RPTemplate
         }
     }
 
+    /// <summary>FloDar sensor settings; the velocity-check windows (NOS, PMR) take the simulated sensor's samples.</summary>
     public class TFloDarSettings
     {
         public float AutoCalRangeMax { get; set; }
@@ -577,14 +578,14 @@ namespace Modbus.Garlavia.NBL.RPTemplate
         public float MinVelocityCutout { get; set; } = 0.06f;
         public ushort NOH { get; set; }
         public byte NOL { get; set; }
-        public float NOS1Maximum { get; set; }
-        public float NOS1Minimum { get; set; }
-        public float NOS2Maximum { get; set; }
-        public float NOS2Minimum { get; set; }
-        public float PMR1Maximum { get; set; }
-        public float PMR1Minimum { get; set; }
-        public float PMR2Maximum { get; set; }
-        public float PMR2Minimum { get; set; }
+        public float NOS1Maximum { get; set; } = 99.99f;
+        public float NOS1Minimum { get; set; } = 10;
+        public float NOS2Maximum { get; set; } = 99.99f;
+        public float NOS2Minimum { get; set; } = 15;
+        public float PMR1Maximum { get; set; } = 99.99f;
+        public float PMR1Minimum { get; set; } = 5;
+        public float PMR2Maximum { get; set; } = 99.99f;
+        public float PMR2Minimum { get; set; } = 8;
         public bool SVSReversed { get; set; }
         public TNBLDataSource.eDataSourceID SVSSource { get; set; }
         public float Sediment { get; set; }

@@ -9,6 +9,7 @@ using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.FileLog;
 using Xunit;
+using FloDarSiteMultCalc = Garlavia.Melmedor.FL900.Dialogs.FloDar.SiteMultCalcDialogViewModel;
 
 namespace FSDataDesktop.Tests.FL900
 {
@@ -48,6 +49,34 @@ namespace FSDataDesktop.Tests.FL900
             instrument.WriteProgramSettings(template, null, string.Empty);
 
             Assert.Equal(calculator.SiteMultiplier, instrument.ReadProgramTemplate().AV9000Settings[2].SiteMultiplier);
+        }
+
+        /// <summary>
+        /// Issue 30: the FloDar calculator checks the sample's NOS and PMR against the velocity-check windows of the
+        /// logger's own program; the simulated FloDar's sample passes them, so the multiplier is the entered velocity / the sensor velocity.
+        /// </summary>
+        [Fact]
+        public void FloDarSampleIsAcceptedByTheLoggersOwnProgramAndGivesTheSiteMultiplier()
+        {
+            var instrument = FL900Fixture.Connect();
+            var port = new SensorPortManager(1);
+            port.LoadSettings(1, TNBLSensorTypes.eSensorTypeID.FloDar, instrument.ReadProgramTemplate(), false);
+            var calculator = (FloDarSiteMultCalc)FormatterServices.GetUninitializedObject(typeof(FloDarSiteMultCalc));
+            GC.SuppressFinalize(calculator);
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(CalcDialogViewModelBase).GetProperty("SensorPortMgr", hidden).SetValue(calculator, port);
+            typeof(CalcDialogViewModelBase).GetProperty("AppLogger", hidden).SetValue(calculator, ServiceLocator.Current.GetInstance<ILoggerFacade>());
+            typeof(CalcDialogViewModelBase).GetField("_statusTextLock", hidden).SetValue(calculator, new object());
+
+            // The worker's reading of port 1; the completion's velocity from it.
+            var body = (IFloDarBody)instrument.GetSensorData(1, false);
+            var velocity = typeof(FloDarSiteMultCalc).GetMethod("GetSensorVelocity", hidden).Invoke(calculator, new object[] { body });
+            typeof(FloDarSiteMultCalc).GetProperty("SensorVelocityFps").SetValue(calculator, velocity);
+            calculator.ActualVelocityFps = 1.4f;
+
+            Assert.Equal(body.Velocity, calculator.SensorVelocityFps);
+            Assert.Equal(1.4f / body.Velocity, calculator.SiteMultiplier, 4);
+            Assert.True(calculator.OkCommand.CanExecute(null));
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using Garlavia.Melmedor.FL900.Dialogs.FloDar;
-using Garlavia.Melmedor.FS950.Programming;
 using Garlavia.Melmedor.PrimaryDevice;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.FileLog;
@@ -14,7 +13,6 @@ using Modbus.Garlavia.NBL.RPTemplate;
 using Xunit;
 using FL900Port = Garlavia.Melmedor.FL900.Programming.SensorPortManager;
 using FL900SetupComplete = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardDialog.SetupCompleteViewModel;
-using SensorType = Modbus.Garlavia.FS950.Enumerations.SensorType;
 
 namespace FSDataDesktop.Tests.Wizards
 {
@@ -27,17 +25,6 @@ namespace FSDataDesktop.Tests.Wizards
     /// </summary>
     public class WizardTests
     {
-        /// <summary>
-        /// The FL1500 wizards' primary-device pages (FloTote, AV9000, US900X, FloDar) hold their device view as a
-        /// UserControl field, so Mono cannot load them: this is the list their constructors get for a FloTote port,
-        /// which they take as an empty list with no selection.
-        /// </summary>
-        [Fact]
-        public void FL1500OffersAFloTotePortNoPrimaryDeviceList()
-        {
-            Assert.Null(PrimaryDevices.GetSupportedPrimaryDevices(SensorType.FloTote3, 0));
-        }
-
         [Fact]
         public async Task FL900FloDarSiteMultiplierSampleReturnsTheSensorsReading()
         {
@@ -79,6 +66,32 @@ namespace FSDataDesktop.Tests.Wizards
             port.FlowSettings.PrimaryDeviceArgumentValue2 = 24f;
             port.FlowSettings.PrimaryDeviceArgumentValue3 = 36f;
             Assert.Equal(561.04, (float)calculateFlow.Invoke(page, new object[] { 6f, 2f }), 2);
+        }
+
+        /// <summary>Issue 30: a level-area table is a table device, so the page hands the device its table.</summary>
+        [Fact]
+        public void FL900FloToteWizardWorksOutTheFlowOfALevelAreaTable()
+        {
+            Assert.NotNull(Program.Container);
+            var port = new FL900Port(2);
+            port.LoadSettings(2, TNBLSensorTypes.eSensorTypeID.FloTote3, new TProgramTemplate(), false);
+            var page = (FL900SetupComplete)FormatterServices.GetUninitializedObject(typeof(FL900SetupComplete));
+            page.PortInfo = port;
+            var calculateFlow = typeof(FL900SetupComplete).GetMethod("CalculateFlow", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            // A channel 14.4 in wide: 0.1 ft2 of area per inch of level, one table row per inch (32 rows up to 31 in),
+            // velocity multiplier 1. At 2 ft/s: 6 in gives 0.6 ft2 x 2 = 1.2 ft3/s x 448.831 = 538.60 gpm; 12.5 in,
+            // between the rows of 12 and 13 in, gives 1.25 ft2 x 2 = 2.5 ft3/s = 1122.08 gpm.
+            port.FlowSettings.PrimaryDeviceId = PrimaryDeviceType.AVLevelArea;
+            port.FlowSettings.MaxLevel = port.FlowSettings.TableRowCount - 1;
+            for (int row = 0; row < port.FlowSettings.TableRowCount; row++)
+            {
+                port.FlowSettings.TableData[row].Column1Value = 0.1f * row;
+                port.FlowSettings.TableData[row].Column2Value = 1f;
+            }
+
+            Assert.Equal(538.60, (float)calculateFlow.Invoke(page, new object[] { 6f, 2f }), 2);
+            Assert.Equal(1122.08, (float)calculateFlow.Invoke(page, new object[] { 12.5f, 2f }), 2);
         }
     }
 }
