@@ -53,7 +53,8 @@ namespace FSDataDesktop.Tests.FL900
 
         /// <summary>
         /// Issue 30: the FloDar calculator checks the sample's NOS and PMR against the velocity-check windows of the
-        /// logger's own program; the simulated FloDar's sample passes them, so the multiplier is the entered velocity / the sensor velocity.
+        /// logger's own program; the simulated FloDar's sample passes them, so the multiplier is the entered velocity
+        /// over the sensor's.
         /// </summary>
         [Fact]
         public void FloDarSampleIsAcceptedByTheLoggersOwnProgramAndGivesTheSiteMultiplier()
