@@ -89,9 +89,10 @@ namespace Modbus.Garlavia.FS950.Enumerations
         None = 0,
     }
 
+    /// <summary>Each member is numbered by its rate: the program lists and sets rates by number.</summary>
     public enum BaudRateType
     {
-        Baud115200 = 0,
+        Baud115200 = 115200,
     }
 
     public enum BubblerRateType

@@ -320,8 +320,8 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
 
     public class PortSettings
     {
-        public BaudRateType BaudRate { get; set; }
-        public BaudRateType MaxBaudRate { get; set; }
+        public BaudRateType BaudRate { get; set; } = BaudRateType.Baud115200;
+        public BaudRateType MaxBaudRate { get; set; } = BaudRateType.Baud115200;
         public ushort MaxResponseTime { get; set; }
         public ushort MinResponseTime { get; set; }
         public ParityType Parity { get; set; }
@@ -456,13 +456,13 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
         public float MinimumVelocityCutout { get; set; } = 0.06f;
         public ushort Noh { get; set; }
         public byte Nol { get; set; }
-        public float Nos1Maximum { get; set; }
+        public float Nos1Maximum { get; set; } = 99.99f;
         public float Nos1Minimum { get; set; }
-        public float Nos2Maximum { get; set; }
+        public float Nos2Maximum { get; set; } = 99.99f;
         public float Nos2Minimum { get; set; }
-        public float Pmr1Maximum { get; set; }
+        public float Pmr1Maximum { get; set; } = 99.99f;
         public float Pmr1Minimum { get; set; }
-        public float Pmr2Maximum { get; set; }
+        public float Pmr2Maximum { get; set; } = 99.99f;
         public float Pmr2Minimum { get; set; }
         public float SedimentHeight { get; set; }
         public float SensorHeight { get; set; }

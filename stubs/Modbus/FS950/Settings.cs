@@ -85,12 +85,12 @@ namespace Modbus.Garlavia.FS950.GeneralSettings
         public byte SlideShowDisplayAlarms { get; set; }
         public byte SlideShowDisplayLoggedChannels { get; set; }
         public byte SlideShowDisplayTotalizers { get; set; }
-        public BaudRateType Rs485BaudRate { get; set; }
+        public BaudRateType Rs485BaudRate { get; set; } = BaudRateType.Baud115200;
         public ParityType Rs485Parity { get; set; }
         public EndianOrderType Rs485RegisterDataOrder { get; set; }
         public ushort Rs485MinimumTimeout { get; set; }
         public ushort Rs485MaximumTimeout { get; set; }
-        public BaudRateType ModemBaudRate { get; set; }
+        public BaudRateType ModemBaudRate { get; set; } = BaudRateType.Baud115200;
         public ParityType ModemParity { get; set; }
         public EndianOrderType ModemRegisterDataOrder { get; set; }
         public ushort ModemMinimumTimeout { get; set; }

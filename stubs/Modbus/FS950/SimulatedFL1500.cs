@@ -32,6 +32,7 @@ namespace Modbus.Garlavia.FS950
         private const ushort StartParameter = 44835;
         private const ushort RebootParameter = 50132;
         private const int MaximumRecordsPerChannel = 20000;
+        private const double GpmPerCfs = 448.831;
         private static readonly TimeSpan SequenceDuration = TimeSpan.FromSeconds(2);
         private static readonly TimeSpan RebootDuration = TimeSpan.FromSeconds(5);
         private static readonly TimeSpan DetectionDuration = TimeSpan.FromSeconds(3);
@@ -258,7 +259,8 @@ namespace Modbus.Garlavia.FS950
         /// <summary>
         /// The reading of a parameter at a time: a daily cycle of level and velocity in a 3 ft wide
         /// channel, flow from the two, volume as the flow accumulated since the last clear.
-        /// Values are in the parameter's base unit.
+        /// Values are in the parameter's base unit (FS950DataParamTypes.GetBaseUnit): level in inches,
+        /// velocity in ft/s, flow in US gpm, temperature in degrees C, volume in cubic feet, supply in volts.
         /// </summary>
         private static double Signal(ChannelType parameter, DateTime utc, DateTime clearedUtc)
         {
@@ -268,10 +270,10 @@ namespace Modbus.Garlavia.FS950
             double flow = 3.0 * level * velocity;
             switch (FS950DataParamTypes.QuantityOf(parameter))
             {
-                case Quantity.Length: return parameter.ToString().ToLowerInvariant().Contains("rain") ? 0 : level;
+                case Quantity.Length: return parameter.ToString().ToLowerInvariant().Contains("rain") ? 0 : level * 12;
                 case Quantity.Velocity: return velocity;
-                case Quantity.Flow: return flow;
-                case Quantity.Temperature: return 60 + 5 * Math.Sin(2 * Math.PI * (day - 0.25));
+                case Quantity.Flow: return flow * GpmPerCfs;
+                case Quantity.Temperature: return (60 + 5 * Math.Sin(2 * Math.PI * (day - 0.25)) - 32) / 1.8;
                 case Quantity.Volume: return 3.0 * 0.8 * 1.5 * (utc - clearedUtc).TotalSeconds;
             }
 
@@ -431,7 +433,7 @@ namespace Modbus.Garlavia.FS950
                     // The FFT peaks at the bin of the surface velocity, 0.05 ft/s a bin.
                     var fft = Enumerable.Range(0, 64)
                         .Select(i => (ushort)(60000 * Math.Exp(-Math.Pow(i - velocity / 0.05, 2) / 8))).ToArray();
-                    double sensorHeight = settings.SensorHeight > 0 ? settings.SensorHeight : 3.0;
+                    double sensorHeight = settings.SensorHeight > 0 ? settings.SensorHeight : 36.0;
                     body = new FloDarRecordBody
                     {
                         ApplicationFirmwareVersion = 1.20f,
@@ -475,7 +477,7 @@ namespace Modbus.Garlavia.FS950
             body.SerialNumber = string.Format(CultureInfo.InvariantCulture, "S{0}-{1:D6}", port + 1, 4711);
             body.Level = (float)level;
             body.Velocity = (float)(raw ? velocity : velocity * (settings.SiteMultiplier > 0 ? settings.SiteMultiplier : 1));
-            body.Flow = (float)(3.0 * level * body.Velocity);
+            body.Flow = (float)(3.0 * level / 12 * body.Velocity * GpmPerCfs);
             body.Temperature = (float)temperature;
             return new FileLogRecord { RecordType = type, DataSource = ChannelSourceType.Port1 + port, RecordTime = now, RecordBody = body };
         }

@@ -1,6 +1,7 @@
 // Replaces the unit catalogue and conversion of the maker's instrument library MELMEDORModbus
 // (Modbus.Garlavia.FS950.Units, FS950DataParamTypes and the ChannelType helpers), which is not
-// available. Conversions are real: each unit has a quantity and a factor to that quantity's base unit.
+// available. Conversions are real: each unit has a quantity and a factor to that quantity's reference unit
+// (ft, ft/s, cfs, cf, degrees F, psi); a parameter's base unit, which it is logged in, is GetBaseUnit's.
 namespace Modbus.Garlavia.FS950.Units
 {
     using System.Collections.Generic;
@@ -18,7 +19,7 @@ namespace Modbus.Garlavia.FS950.Units
         Pressure,
     }
 
-    /// <summary>One unit: its quantity, its factor to the quantity's base unit and its display precision.</summary>
+    /// <summary>One unit: its quantity, its factor to the quantity's reference unit and its display precision.</summary>
     public class Unit
     {
         private static readonly Dictionary<UnitType, Unit> units = new Dictionary<UnitType, Unit>();
@@ -130,15 +131,16 @@ namespace Modbus.Garlavia.FS950
             get { return UnitsOf(Quantity.Volume); }
         }
 
+        /// <summary>The unit a parameter is logged and read in: the data model's base unit of its channel.</summary>
         public static UnitType GetBaseUnit(ChannelType channelType)
         {
             switch (QuantityOf(channelType))
             {
-                case Quantity.Length: return UnitType.Ft;
+                case Quantity.Length: return UnitType.In;
                 case Quantity.Velocity: return UnitType.Fps;
-                case Quantity.Flow: return UnitType.Cfs;
+                case Quantity.Flow: return UnitType.Gpm;
                 case Quantity.Volume: return UnitType.Cf2;
-                case Quantity.Temperature: return UnitType.Degf;
+                case Quantity.Temperature: return UnitType.Degc;
                 default: return channelType.ToString().StartsWith("pH") || channelType.ToString().StartsWith("PH") ? UnitType.pH : UnitType.None;
             }
         }

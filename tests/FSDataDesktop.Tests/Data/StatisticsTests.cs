@@ -1,13 +1,23 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text;
 using FSDataDesktop.Reports.DataReports;
 using Garlavia.Melmedor.DataModel;
+using Garlavia.Melmedor.FS950.ClearData;
+using Garlavia.Melmedor.FS950.Communications.Payloads;
+using Garlavia.Melmedor.FS950.Communications.Progress;
 using Garlavia.Melmedor.Infrastructure.Data;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.MeasurementsManager;
 using Garlavia.Melmedor.Infrastructure.Units;
+using Modbus.Garlavia.FS950.DataLog;
+using Modbus.Garlavia.FS950.Enumerations;
 using Xunit;
+using ChannelType = Garlavia.Melmedor.DataModel.ChannelType;
+using FS950Channels = Garlavia.Melmedor.FS950.Converters.ChannelTypeConverters;
 using Summary = FSDataDesktop.Reports.DataReports.DataSummaryRptHelper.Summary;
 
 namespace FSDataDesktop.Tests.Data
@@ -42,6 +52,44 @@ namespace FSDataDesktop.Tests.Data
             Assert.Equal(1.7 * 25.4, summary.OverallMaximum.Data, 6);
             Assert.Equal(start.AddMinutes(105), summary.OverallMaximum.TimeStamp);
             Assert.Null(DataSummaryRptHelper.GetReportData(start.AddDays(1), start.AddDays(2), records, Summary.eSummaryType.None, new[] { channel }).Channels.Single().OverallMinimum);
+        }
+
+        [Fact]
+        public void ADownloadedFl1500LevelShowsInItsDisplayUnitAsTheDownloadsExportShowsIt()
+        {
+            Program.Get<UnitSettings>();
+            var connection = FL1500.FL1500Fixture.Connect();
+            FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2032, 7, 1, 9, 0, 0, DateTimeKind.Utc));
+            Assert.Null(FL1500.FL1500Fixture.Run<ClearDataPayload>(done => connection.ClearData(ClearDataType.MeasurementData, done)).Exception);
+            FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2032, 7, 1, 15, 5, 0, DateTimeKind.Utc));
+            Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> progress = null;
+            FL1500.FL1500Fixture.Ui(() => progress = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => { }));
+            var download = FL1500.FL1500Fixture.Run<DownloadDataPayload>(done => connection.DownloadData(Garlavia.Melmedor.FS950.DownloadData.DownloadType.DownloadAll, done, progress));
+            Assert.Null(download.Exception);
+            var file = download.SiteFileContents;
+
+            // The download dialog's export: a column for each channel with records, headed with its user unit (the
+            // program's level unit, feet), and the rows ExportData writes under that header.
+            var channels = file.GetLoggedChannelInformation().Where(c => c.DataChannel.DataRecords.Count > 0).ToList();
+            var level = channels.Single(c => FS950Channels.GetChannelType(c) == ChannelType.Level1);
+            Assert.Equal(UnitType.Ft, level.UserUnit);
+            var export = new MemoryStream();
+            var writer = new StreamWriter(export);
+            ((IDataLogExporter)file).ExportData(writer, ";", "\n", null, DataUnitType.Excel, CultureInfo.InvariantCulture, "o", false, true);
+            writer.Flush();
+            var exported = Encoding.UTF8.GetString(export.ToArray()).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(row => double.Parse(row.Split(';')[1 + channels.IndexOf(level)], CultureInfo.InvariantCulture)).ToList();
+
+            // FS950DataFileLoader stores each value as read under the channel's type, shown in the user unit
+            // (MeasurementUnitConverter gives Ft as Feet); the statistics over the six hours in that unit.
+            var key = "SIM.Level1";
+            var records = level.DataChannel.DataRecords.Select(r => new MeasurementsRecord(r.RecordTime, new[] { key }, new Dictionary<string, double?> { { key, r.DataValue } })).ToList();
+            var channel = new DataSummaryRptHelper.ChannelInfo { FieldName = key, ChannelType = ChannelType.Level1, DataUnits = MeasurementUnitType.Feet };
+            var summary = DataSummaryRptHelper.GetReportData(records.First().InstrumentTime, records.Last().InstrumentTime, records, Summary.eSummaryType.None, new[] { channel }, false, MeasurementUnitType.Both).Channels.Single();
+
+            Assert.Equal(24, exported.Count);
+            Assert.Equal(exported.Min(), summary.OverallMinimum.Data, 3);
+            Assert.Equal(exported.Max(), summary.OverallMaximum.Data, 3);
         }
     }
 }

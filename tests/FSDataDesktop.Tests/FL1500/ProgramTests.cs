@@ -1,5 +1,6 @@
 using System;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
+using Garlavia.Melmedor.FS950.Comparables;
 using Modbus.Garlavia.FS950.Enumerations;
 using Xunit;
 
@@ -28,10 +29,14 @@ namespace FSDataDesktop.Tests.FL1500
         [Fact]
         public void WritesAChangedSiteIdAndLocationThatReadBack()
         {
+            // The baud rate as restore defaults and a new program leave it: ProgrammingData.Clear sets SelectedBaudRate
+            // to new BaudRateComparable(115200), whose setter stores that number as the BaudRateType.
+            var baudRate = new BaudRateComparable(115200);
             var written = FL1500Fixture.WriteProgram((program, general) =>
                 {
                     general.SiteId = "MAIN ST";
                     general.Location = "Manhole 7";
+                    general.Rs485BaudRate = (BaudRateType)baudRate.BaudRate;
                 });
             Assert.Null(written.Exception);
 
@@ -39,6 +44,7 @@ namespace FSDataDesktop.Tests.FL1500
             var read = FL1500Fixture.Run<ReadGeneralSettingsPayload>(done => connection.ReadGeneralSettings(done));
             Assert.Equal("MAIN ST", read.GeneralProgramSettings.SiteId);
             Assert.Equal("Manhole 7", read.GeneralProgramSettings.Location);
+            Assert.Equal(baudRate.BaudRate, (int)read.GeneralProgramSettings.Rs485BaudRate);
         }
     }
 }
