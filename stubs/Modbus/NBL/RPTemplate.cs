@@ -579,13 +579,13 @@ namespace Modbus.Garlavia.NBL.RPTemplate
         public ushort NOH { get; set; }
         public byte NOL { get; set; }
         public float NOS1Maximum { get; set; } = 99.99f;
-        public float NOS1Minimum { get; set; } = 10;
+        public float NOS1Minimum { get; set; }
         public float NOS2Maximum { get; set; } = 99.99f;
-        public float NOS2Minimum { get; set; } = 15;
+        public float NOS2Minimum { get; set; }
         public float PMR1Maximum { get; set; } = 99.99f;
-        public float PMR1Minimum { get; set; } = 5;
+        public float PMR1Minimum { get; set; }
         public float PMR2Maximum { get; set; } = 99.99f;
-        public float PMR2Minimum { get; set; } = 8;
+        public float PMR2Minimum { get; set; }
         public bool SVSReversed { get; set; }
         public TNBLDataSource.eDataSourceID SVSSource { get; set; }
         public float Sediment { get; set; }

@@ -44,7 +44,7 @@ namespace FSDataDesktop.Tests.Wizards
         }
 
         [Fact]
-        public void FL900FloToteWizardWorksOutTheFlowOfAVNotchWeirAndATrapezoidalChannel()
+        public void FL900FloToteWizardWorksOutTheFlowOfAVNotchWeirATrapezoidalChannelAndALevelAreaTable()
         {
             Assert.NotNull(Program.Container);
             var port = new FL900Port(2);
@@ -66,19 +66,8 @@ namespace FSDataDesktop.Tests.Wizards
             port.FlowSettings.PrimaryDeviceArgumentValue2 = 24f;
             port.FlowSettings.PrimaryDeviceArgumentValue3 = 36f;
             Assert.Equal(561.04, (float)calculateFlow.Invoke(page, new object[] { 6f, 2f }), 2);
-        }
 
-        /// <summary>Issue 30: a level-area table is a table device, so the page hands the device its table.</summary>
-        [Fact]
-        public void FL900FloToteWizardWorksOutTheFlowOfALevelAreaTable()
-        {
-            Assert.NotNull(Program.Container);
-            var port = new FL900Port(2);
-            port.LoadSettings(2, TNBLSensorTypes.eSensorTypeID.FloTote3, new TProgramTemplate(), false);
-            var page = (FL900SetupComplete)FormatterServices.GetUninitializedObject(typeof(FL900SetupComplete));
-            page.PortInfo = port;
-            var calculateFlow = typeof(FL900SetupComplete).GetMethod("CalculateFlow", BindingFlags.Instance | BindingFlags.NonPublic);
-
+            // Issue 30: a level-area table is a table device, so the page hands the device its table.
             // A channel 14.4 in wide: 0.1 ft2 of area per inch of level, one table row per inch (32 rows up to 31 in),
             // velocity multiplier 1. At 2 ft/s: 6 in gives 0.6 ft2 x 2 = 1.2 ft3/s x 448.831 = 538.60 gpm; 12.5 in,
             // between the rows of 12 and 13 in, gives 1.25 ft2 x 2 = 2.5 ft3/s = 1122.08 gpm.
