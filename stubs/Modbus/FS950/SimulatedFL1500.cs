@@ -32,7 +32,6 @@ namespace Modbus.Garlavia.FS950
         private const ushort StartParameter = 44835;
         private const ushort RebootParameter = 50132;
         private const int MaximumRecordsPerChannel = 20000;
-        private const double GpmPerCfs = 448.831;
         private static readonly TimeSpan SequenceDuration = TimeSpan.FromSeconds(2);
         private static readonly TimeSpan RebootDuration = TimeSpan.FromSeconds(5);
         private static readonly TimeSpan DetectionDuration = TimeSpan.FromSeconds(3);
@@ -272,8 +271,8 @@ namespace Modbus.Garlavia.FS950
             {
                 case Quantity.Length: return parameter.ToString().ToLowerInvariant().Contains("rain") ? 0 : level * 12;
                 case Quantity.Velocity: return velocity;
-                case Quantity.Flow: return flow * GpmPerCfs;
-                case Quantity.Temperature: return (60 + 5 * Math.Sin(2 * Math.PI * (day - 0.25)) - 32) / 1.8;
+                case Quantity.Flow: return UnitConverter.Convert((float)flow, UnitType.Cfs, UnitType.Gpm);
+                case Quantity.Temperature: return UnitConverter.Convert((float)(60 + 5 * Math.Sin(2 * Math.PI * (day - 0.25))), UnitType.Degf, UnitType.Degc);
                 case Quantity.Volume: return 3.0 * 0.8 * 1.5 * (utc - clearedUtc).TotalSeconds;
             }
 
@@ -477,7 +476,7 @@ namespace Modbus.Garlavia.FS950
             body.SerialNumber = string.Format(CultureInfo.InvariantCulture, "S{0}-{1:D6}", port + 1, 4711);
             body.Level = (float)level;
             body.Velocity = (float)(raw ? velocity : velocity * (settings.SiteMultiplier > 0 ? settings.SiteMultiplier : 1));
-            body.Flow = (float)(3.0 * level / 12 * body.Velocity * GpmPerCfs);
+            body.Flow = UnitConverter.Convert((float)(3.0 * level / 12 * body.Velocity), UnitType.Cfs, UnitType.Gpm);
             body.Temperature = (float)temperature;
             return new FileLogRecord { RecordType = type, DataSource = ChannelSourceType.Port1 + port, RecordTime = now, RecordBody = body };
         }
