@@ -7,7 +7,6 @@ using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.FL900.DataFiles;
 using Garlavia.Melmedor.FS950.ClearData;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
-using Garlavia.Melmedor.FS950.Communications.Progress;
 using Garlavia.Melmedor.FS950.DataFiles;
 using Garlavia.Melmedor.Infrastructure.Exceptions;
 using Garlavia.Melmedor.Infrastructure.Services;
@@ -63,9 +62,7 @@ namespace FSDataDesktop.Tests.Data
             FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2031, 5, 1, 9, 0, 0, DateTimeKind.Utc));
             Assert.Null(FL1500.FL1500Fixture.Run<ClearDataPayload>(done => connection.ClearData(ClearDataType.MeasurementData, done)).Exception);
             FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2031, 5, 1, 10, 5, 0, DateTimeKind.Utc));
-            Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> progress = null;
-            FL1500.FL1500Fixture.Ui(() => progress = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => { }));
-            var download = FL1500.FL1500Fixture.Run<DownloadDataPayload>(done => connection.DownloadData(Garlavia.Melmedor.FS950.DownloadData.DownloadType.DownloadAll, done, progress));
+            var download = FL1500.FL1500Fixture.Download(Garlavia.Melmedor.FS950.DownloadData.DownloadType.DownloadAll);
             Assert.Null(download.Exception);
             // As the download dialog's SaveDownloadedData writes it, and as FS950DataFileLoader.LoadFile reads it.
             var fl1 = Path.Combine(Program.Home, "FL1500_SIM.fl1");

@@ -8,7 +8,6 @@ using FSDataDesktop.Reports.DataReports;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.FS950.ClearData;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
-using Garlavia.Melmedor.FS950.Communications.Progress;
 using Garlavia.Melmedor.Infrastructure.Data;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.MeasurementsManager;
@@ -62,9 +61,7 @@ namespace FSDataDesktop.Tests.Data
             FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2032, 7, 1, 9, 0, 0, DateTimeKind.Utc));
             Assert.Null(FL1500.FL1500Fixture.Run<ClearDataPayload>(done => connection.ClearData(ClearDataType.MeasurementData, done)).Exception);
             FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2032, 7, 1, 15, 5, 0, DateTimeKind.Utc));
-            Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> progress = null;
-            FL1500.FL1500Fixture.Ui(() => progress = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => { }));
-            var download = FL1500.FL1500Fixture.Run<DownloadDataPayload>(done => connection.DownloadData(Garlavia.Melmedor.FS950.DownloadData.DownloadType.DownloadAll, done, progress));
+            var download = FL1500.FL1500Fixture.Download(Garlavia.Melmedor.FS950.DownloadData.DownloadType.DownloadAll);
             Assert.Null(download.Exception);
             var file = download.SiteFileContents;
 

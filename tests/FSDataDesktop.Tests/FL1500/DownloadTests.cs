@@ -4,7 +4,6 @@ using System.Linq;
 using Garlavia.Melmedor.FS950.ClearData;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
-using Garlavia.Melmedor.FS950.Communications.Progress;
 using Garlavia.Melmedor.FS950.DownloadData;
 using Modbus.Garlavia.FS950.Enumerations;
 using Xunit;
@@ -28,9 +27,9 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Null(cleared.Exception);
 
             logger.SetClock(new DateTime(2030, 3, 1, 10, 5, 0, DateTimeKind.Utc));
-            Assert.Equal(new[] { 9.25, 9.5, 9.75, 10 }, LevelHours(connection, DownloadType.DownloadAll));
+            Assert.Equal(new[] { 9.25, 9.5, 9.75, 10 }, LevelHours(DownloadType.DownloadAll));
             logger.SetClock(new DateTime(2030, 3, 1, 10, 35, 0, DateTimeKind.Utc));
-            Assert.Equal(new[] { 10.25, 10.5 }, LevelHours(connection, DownloadType.DownloadSinceLast));
+            Assert.Equal(new[] { 10.25, 10.5 }, LevelHours(DownloadType.DownloadSinceLast));
         }
 
         /// <summary>
@@ -41,7 +40,7 @@ namespace FSDataDesktop.Tests.FL1500
         [Fact]
         public void DownloadsTheLoggersOwnChannelsAsItsBatteryTemperatureAndRain()
         {
-            var connection = FL1500Fixture.Connect();
+            FL1500Fixture.Connect();
             var logger = FL1500Fixture.Logger;
             var own = new[] { ChannelType.Battery, ChannelType.Temperature, ChannelType.Rain };
             logger.SetClock(new DateTime(2030, 4, 1, 9, 0, 0, DateTimeKind.Utc));
@@ -60,9 +59,7 @@ namespace FSDataDesktop.Tests.FL1500
                         }
                     }).Exception);
                 logger.SetClock(new DateTime(2030, 4, 1, 9, 35, 0, DateTimeKind.Utc));
-                Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> progress = null;
-                FL1500Fixture.Ui(() => progress = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => { }));
-                var download = FL1500Fixture.Run<DownloadDataPayload>(done => connection.DownloadData(DownloadType.DownloadAll, done, progress));
+                var download = FL1500Fixture.Download(DownloadType.DownloadAll);
                 Assert.Null(download.Exception);
 
                 var loggers = download.SiteFileContents.GetLoggedChannelInformation().Where(c => c.ChannelSource == ChannelSourceType.None);
@@ -80,11 +77,9 @@ namespace FSDataDesktop.Tests.FL1500
             }
         }
 
-        private static double[] LevelHours(Garlavia.Melmedor.FS950.Communications.IFS950Connection connection, DownloadType type)
+        private static double[] LevelHours(DownloadType type)
         {
-            Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> progress = null;
-            FL1500Fixture.Ui(() => progress = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => { }));
-            var download = FL1500Fixture.Run<DownloadDataPayload>(done => connection.DownloadData(type, done, progress));
+            var download = FL1500Fixture.Download(type);
             Assert.Null(download.Exception);
             return download.SiteFileContents.DataLog.Channels.Single(c => c.ChannelParameter == ChannelType.Level)
                 .DataRecords.Select(r => r.RecordTime.TimeOfDay.TotalHours).ToArray();

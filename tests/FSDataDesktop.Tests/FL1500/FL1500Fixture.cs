@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Threading;
 using Garlavia.Melmedor.FS950.Communications;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
+using Garlavia.Melmedor.FS950.Communications.Progress;
 using Garlavia.Melmedor.FS950.Dialogs.ConnectDialog;
 using Garlavia.Melmedor.FS950.Programming;
 using Garlavia.Melmedor.Infrastructure.Communications;
@@ -74,6 +75,15 @@ namespace FSDataDesktop.Tests.FL1500
             if (!done.Wait(TimeSpan.FromMinutes(3))) throw new TimeoutException();
             Ui(() => { });
             return result;
+        }
+
+        /// <summary>Downloads the data log as the download dialog starts it, with a progress made on the UI thread.</summary>
+        public static DownloadDataPayload Download(Garlavia.Melmedor.FS950.DownloadData.DownloadType type)
+        {
+            var connection = Connect();
+            Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> progress = null;
+            Ui(() => progress = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => { }));
+            return Run<DownloadDataPayload>(done => connection.DownloadData(type, done, progress));
         }
 
         /// <summary>

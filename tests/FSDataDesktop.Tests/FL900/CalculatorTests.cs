@@ -23,6 +23,8 @@ namespace FSDataDesktop.Tests.FL900
     /// </summary>
     public class CalculatorTests
     {
+        private const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
         [Fact]
         public void SiteMultiplierFromTheSensorsVelocityGoesIntoTheProgram()
         {
@@ -30,11 +32,7 @@ namespace FSDataDesktop.Tests.FL900
             var template = instrument.ReadProgramTemplate();
             var port = new SensorPortManager(3);
             port.LoadSettings(3, TNBLSensorTypes.eSensorTypeID.AV9000, template, false);
-            var calculator = (SiteMultCalcDialogViewModel)FormatterServices.GetUninitializedObject(typeof(SiteMultCalcDialogViewModel));
-            GC.SuppressFinalize(calculator);
-            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-            typeof(CalcDialogViewModelBase).GetProperty("SensorPortMgr", hidden).SetValue(calculator, port);
-            typeof(CalcDialogViewModelBase).GetProperty("AppLogger", hidden).SetValue(calculator, ServiceLocator.Current.GetInstance<ILoggerFacade>());
+            var calculator = Calculator<SiteMultCalcDialogViewModel>(port);
 
             // The worker's check of the port's sensor type, then one reading of it; the completion's velocity.
             Assert.Equal(TNBLSensorTypes.eSensorTypeID.SENSTYPE_AV9000, instrument.ReadInstrumentDescriptor().GetSensorType(3));
@@ -62,12 +60,7 @@ namespace FSDataDesktop.Tests.FL900
             var instrument = FL900Fixture.Connect();
             var port = new SensorPortManager(1);
             port.LoadSettings(1, TNBLSensorTypes.eSensorTypeID.FloDar, instrument.ReadProgramTemplate(), false);
-            var calculator = (FloDarSiteMultCalc)FormatterServices.GetUninitializedObject(typeof(FloDarSiteMultCalc));
-            GC.SuppressFinalize(calculator);
-            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-            typeof(CalcDialogViewModelBase).GetProperty("SensorPortMgr", hidden).SetValue(calculator, port);
-            typeof(CalcDialogViewModelBase).GetProperty("AppLogger", hidden).SetValue(calculator, ServiceLocator.Current.GetInstance<ILoggerFacade>());
-            typeof(CalcDialogViewModelBase).GetField("_statusTextLock", hidden).SetValue(calculator, new object());
+            var calculator = Calculator<FloDarSiteMultCalc>(port);
 
             // The worker's reading of port 1; the completion's velocity from it.
             var body = (IFloDarBody)instrument.GetSensorData(1, false);
@@ -78,6 +71,17 @@ namespace FSDataDesktop.Tests.FL900
             Assert.Equal(body.Velocity, calculator.SensorVelocityFps);
             Assert.Equal(1.4f / body.Velocity, calculator.SiteMultiplier, 4);
             Assert.True(calculator.OkCommand.CanExecute(null));
+        }
+
+        /// <summary>A calculator made without its constructor, given the port, logger and status lock that it gives.</summary>
+        private static T Calculator<T>(SensorPortManager port) where T : CalcDialogViewModelBase
+        {
+            var calculator = (T)FormatterServices.GetUninitializedObject(typeof(T));
+            GC.SuppressFinalize(calculator);
+            typeof(CalcDialogViewModelBase).GetProperty("SensorPortMgr", hidden).SetValue(calculator, port);
+            typeof(CalcDialogViewModelBase).GetProperty("AppLogger", hidden).SetValue(calculator, ServiceLocator.Current.GetInstance<ILoggerFacade>());
+            typeof(CalcDialogViewModelBase).GetField("_statusTextLock", hidden).SetValue(calculator, new object());
+            return calculator;
         }
     }
 }
