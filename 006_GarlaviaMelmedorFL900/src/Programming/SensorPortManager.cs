@@ -229,13 +229,14 @@ namespace Garlavia.Melmedor.FL900.Programming
         }
 
         /// <summary>
-        /// Sets the level, velocity and flow units to the user's preferred display units.
+        /// Sets the level, velocity and flow units to their base units, the first of their unit lists: the user's
+        /// preferred display units (inches, ft/s, gpm) have no logger code (MeasurementUnitConverter gives kNBL_UnitIDerror).
         /// </summary>
         public void SetDisplayUnitsToPreferredUnits()
         {
-            LevelUnit = MeasurementUnitConverter.GetUnitType(UnitSettings.PreferredDisplayUnitsForLength.MeasurementUnitType);
-            VelocityUnit = MeasurementUnitConverter.GetUnitType(UnitSettings.PreferredDisplayUnitsForVelocity.MeasurementUnitType);
-            FlowUnit = MeasurementUnitConverter.GetUnitType(UnitSettings.PreferredDisplayUnitsForFlow.MeasurementUnitType);
+            LevelUnit = TNBLDataParamTypes.GetBaseUnit(eDataParamID.dptLevel);
+            VelocityUnit = TNBLDataParamTypes.GetBaseUnit(eDataParamID.dptVelocity);
+            FlowUnit = TNBLDataParamTypes.GetBaseUnit(eDataParamID.dptFlow);
         }
 
         /// <summary>

@@ -184,10 +184,14 @@ namespace Modbus.Garlavia.NBL.AlarmLog
 
     public class TAlarmLogRec
     {
+        /// <summary>
+        /// Numbered as the data model's AlarmSourceType, to which module 006 casts them: a channel alarm is a
+        /// ChannelAlarm (1); digital-input and system alarms are SystemAlarms (2), named by their AlarmID.
+        /// </summary>
         public enum eAlarmType
         {
-            atChannel = 0, DataValue = 0,
-            atDigitalIn = 1,
+            atChannel = 1, DataValue = 1,
+            atDigitalIn = 2,
             atSystem = 2,
         }
 
@@ -211,7 +215,7 @@ namespace Modbus.Garlavia.NBL.AlarmLog
         public DateTime AlarmTime { get; set; }
         public eAlarmType AlarmType { get; set; }
 
-        /// <summary>1 when the alarm was set, 0 when it cleared.</summary>
+        /// <summary>2 when the alarm was set, 3 when it cleared (the data model's AlarmStateType).</summary>
         public byte AlarmState { get; set; }
         public short AlarmID { get; set; }
         public float MeasurementValue { get; set; }

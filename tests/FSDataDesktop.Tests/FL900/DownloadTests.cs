@@ -1,7 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Garlavia.Melmedor.DataModel;
+using Garlavia.Melmedor.FL900.Converters;
 using Garlavia.Melmedor.FL900.DownloadData;
+using Garlavia.Melmedor.FL900.Programming;
 using Microsoft.Practices.ServiceLocation;
+using Modbus.Garlavia.NBL;
+using Modbus.Garlavia.NBL.AlarmLog;
+using Modbus.Garlavia.NBL.RPTemplate;
 using Xunit;
 
 namespace FSDataDesktop.Tests.FL900
@@ -38,6 +46,51 @@ namespace FSDataDesktop.Tests.FL900
 
             Assert.Equal(new[] { "Clock set", "Program changed" }, since.EventLog.Records.Select(r => r.RecTypeStr));
             Assert.Equal(20, since.DataLog.GetChannel(0).DataCount);
+        }
+
+        /// <summary>
+        /// Restore defaults (ProgrammingData.Clear(true), which cannot be built under Mono) clears the template and loads
+        /// each port with the preferred units; the level channel it builds on an AV9000 port 3 is logged in its UserUnit,
+        /// as SaveChannels writes it.
+        /// </summary>
+        [Fact]
+        public void ALevelLoggedAfterRestoreDefaultsDownloadsInAUnitItsListOffers()
+        {
+            var instrument = FL900Fixture.Connect();
+            var template = instrument.ReadProgramTemplate();
+            template.Clear();
+            var port = new SensorPortManager(3);
+            port.LoadSettings(3, TNBLSensorTypes.eSensorTypeID.AV9000, template, true);
+            var level = port.Channels.Single(c => c.ChannelType == TNBLDataParamTypes.eDataParamID.Level);
+            FL900Fixture.LogTenMinutes(instrument, "DEFAULTS", new DateTime(2033, 3, 1), level.UserUnit);
+
+            var site = FL900Fixture.Download(instrument, DownloadType.DownloadAll);
+
+            Assert.Equal(10, site.DataLog.GetChannel(0).DataCount);
+            Assert.Contains(site.GetChannelInfo(0).UserUnit, level.UnitList);
+        }
+
+        /// <summary>
+        /// FL900DataFileLoader reads each alarm record of an opened .fl9 through AlarmTypeConverters (the loader names
+        /// MeasurementUnitConverter, a WPF IValueConverter, and cannot run under Mono). The simulated logger logs no
+        /// alarms: a channel alarm on the port 3 level that set and a digital-input alarm that cleared are added.
+        /// </summary>
+        [Fact]
+        public void AnFl9OpensWithItsAlarmsSourcesAndStates()
+        {
+            var site = FL900Fixture.Download(FL900Fixture.Connect(), DownloadType.DownloadAll);
+            var level = new TLogChannel { DataSource = TNBLDataSource.eDataSourceID.srcPort3, ParameterType = TNBLDataParamTypes.eDataParamID.Level };
+            site.AlarmLog.AlarmRecords.Add(new TAlarmLogRec { AlarmType = TAlarmLogRec.eAlarmType.atChannel, AlarmState = 2, LogChannel = level });
+            site.AlarmLog.AlarmRecords.Add(new TAlarmLogRec { AlarmType = TAlarmLogRec.eAlarmType.atDigitalIn, AlarmState = 3, AlarmID = (short)SystemAlarmType.InternalDigitalInput1 });
+            var file = Path.Combine(Program.Home, "alarms.fl9");
+            site.SaveToSiteFile(file);
+            var opened = new TNBLSiteData();
+            opened.LoadFromSiteFile(file);
+
+            var alarms = opened.AlarmLog.AlarmRecords;
+            Assert.Equal(new List<AlarmSourceType> { AlarmSourceType.ChannelAlarm, AlarmSourceType.SystemAlarm }, alarms.Select(AlarmTypeConverters.GetAlarmSource));
+            Assert.Equal(new List<AlarmStateType> { AlarmStateType.AlarmSet, AlarmStateType.AlarmClear }, alarms.Select(AlarmTypeConverters.GetAlarmState));
+            Assert.Equal(new short?[] { (short)ChannelType.Level3, (short)SystemAlarmType.InternalDigitalInput1 }, alarms.Select(AlarmTypeConverters.GetAlarmAssociation));
         }
     }
 }

@@ -73,16 +73,16 @@ namespace FSDataDesktop.Tests.FL900
 
         /// <summary>
         /// Programs the site and a level reading each minute on port 3, starting at the given time, and sets the
-        /// logger's clock ten minutes on: the logger then holds ten readings.
+        /// logger's clock ten minutes on: the logger then holds ten readings, in the given unit.
         /// </summary>
-        public static void LogTenMinutes(IFL900Connection instrument, string siteId, DateTime start)
+        public static void LogTenMinutes(IFL900Connection instrument, string siteId, DateTime start, TNBLUnits.eNBLUnitID unit = TNBLUnits.eNBLUnitID.kNBL_UnitIDnone)
         {
             var template = instrument.ReadProgramTemplate();
             template.SiteID = siteId;
             template.LogChannels[0] = new TLogChannel();
             instrument.WriteProgramSettings(template, null, string.Empty);
             // A new logging program starts a new data log.
-            template.LogChannels[0] = new TLogChannel { DataSource = TNBLDataSource.eDataSourceID.srcPort3, SensorType = TNBLSensorTypes.eSensorTypeID.AV9000, ParameterType = TNBLDataParamTypes.eDataParamID.Level, PrimaryInterval = eLoggingInterval.eLOGINT_1MIN };
+            template.LogChannels[0] = new TLogChannel { DataSource = TNBLDataSource.eDataSourceID.srcPort3, SensorType = TNBLSensorTypes.eSensorTypeID.AV9000, ParameterType = TNBLDataParamTypes.eDataParamID.Level, Unit = unit, PrimaryInterval = eLoggingInterval.eLOGINT_1MIN };
             instrument.WriteProgramSettings(template, start, string.Empty);
             instrument.WriteProgramSettings(template, start.AddMinutes(10), string.Empty);
         }
