@@ -98,7 +98,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             // The explicit adds above fix the order at the top of the list. This loop appends
             // every remaining enum value above 3 and skips the ones already added and WS10, so no
             // type appears twice and the Single() calls in the port getters never see a duplicate.
-            foreach (SensorType item in Enum.GetValues(typeof(SensorType)))
+            foreach (SensorType item in Enum.GetValues(typeof(SensorType)).Cast<SensorType>().Distinct())
             {
                 if ((int)item <= 3) continue;
                 switch (item)

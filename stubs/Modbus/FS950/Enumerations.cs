@@ -748,13 +748,17 @@ namespace Modbus.Garlavia.FS950.Enumerations
         US900X = 96,
     }
 
+    /// <summary>
+    /// The add-system-alarm dialog and the alarms tab spell some sources two ways; the second name of
+    /// each pair is the same source (SensorTimeOut, InternalDigitalInput1/2, IO9000DigitalInput1-4).
+    /// </summary>
     public enum SystemAlarmSourceType
     {
         NotInstalled = 0,
         InternalDiginput1 = 1,
         InternalDiginput2 = 2,
-        InternalDigitalInput1 = 3,
-        InternalDigitalInput2 = 4,
+        InternalDigitalInput1 = InternalDiginput1,
+        InternalDigitalInput2 = InternalDiginput2,
         InternalDigitalInputAlarm1 = 5,
         InternalDigitalInputAlarm2 = 6,
         Invalid = 7,
@@ -762,10 +766,10 @@ namespace Modbus.Garlavia.FS950.Enumerations
         Io9000Diginput2 = 9,
         Io9000Diginput3 = 10,
         Io9000Diginput4 = 11,
-        IO9000DigitalInput1 = 12,
-        IO9000DigitalInput2 = 13,
-        IO9000DigitalInput3 = 14,
-        IO9000DigitalInput4 = 15,
+        IO9000DigitalInput1 = Io9000Diginput1,
+        IO9000DigitalInput2 = Io9000Diginput2,
+        IO9000DigitalInput3 = Io9000Diginput3,
+        IO9000DigitalInput4 = Io9000Diginput4,
         IO9000DigitalInputAlarm1 = 16,
         IO9000DigitalInputAlarm2 = 17,
         IO9000DigitalInputAlarm3 = 18,
@@ -779,7 +783,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         SensorLowPower = 26,
         SensorSerialCoomError = 27,
         SensorTimeout = 28,
-        SensorTimeOut = 29,
+        SensorTimeOut = SensorTimeout,
         SensorTimeoutAlarm = 30,
     }
 

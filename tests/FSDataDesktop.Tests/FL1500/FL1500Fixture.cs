@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Reflection;
@@ -112,17 +113,27 @@ namespace FSDataDesktop.Tests.FL1500
         /// Reads the program and general settings from the logger, changes them and writes them back as the program
         /// dialog's write does (WriteProgramSettingsToInstrument). The program passes its ProgrammingData, which does
         /// not construct under Mono (its constructor calls PropertyChangedEventManager.AddListener), so the write
-        /// gets the settings through IProgrammingData: those read, the module's TotalizerSettings over the program,
-        /// no active system alarm.
+        /// gets the settings through IProgrammingData (ReadProgram).
         /// </summary>
         public static FS950ConnectionPayloadBase WriteProgram(Action<ProgramSettings, GeneralSettings> change)
+        {
+            var data = ReadProgram();
+            change(data.ProgramSettings, data.GeneralSettings);
+            var connection = Connection;
+            return Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done));
+        }
+
+        /// <summary>
+        /// The program and general settings read from the logger, as IProgrammingData: those read, the module's
+        /// TotalizerSettings and digital input and output settings over the program, an active system alarm list
+        /// (empty until a test adds to it).
+        /// </summary>
+        public static IProgrammingData ReadProgram()
         {
             var connection = Connect();
             var program = (ProgramSettings)Run<ReadProgramTemplatePayload>(done => connection.ReadProgramTemplate(done)).InstProgramSettings;
             var general = (GeneralSettings)Run<ReadGeneralSettingsPayload>(done => connection.ReadGeneralSettings(done)).GeneralProgramSettings;
-            change(program, general);
-            var data = (IProgrammingData)new ProgrammingDataProxy(program, general).GetTransparentProxy();
-            return Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done));
+            return (IProgrammingData)new ProgrammingDataProxy(program, general).GetTransparentProxy();
         }
 
         /// <summary>Waits for a condition the UI thread sees, as the shell waits for the connection's posts.</summary>
@@ -176,6 +187,7 @@ namespace FSDataDesktop.Tests.FL1500
         {
             private readonly ProgramSettings _program;
             private readonly GeneralSettings _general;
+            private readonly ObservableCollection<ActiveSystemAlarm> _alarms = new ObservableCollection<ActiveSystemAlarm>();
 
             public ProgrammingDataProxy(ProgramSettings program, GeneralSettings general)
                 : base(typeof(IProgrammingData))
@@ -195,6 +207,9 @@ namespace FSDataDesktop.Tests.FL1500
                     case "get_GeneralSettings": result = _general; break;
                     case "get_SiteId": result = _general.SiteId; break;
                     case "get_TotalizerSettings": result = new TotalizerSettings(_program); break;
+                    case "get_DigitalInputSettings": result = new DigitalInputSettings(_program); break;
+                    case "get_DigitalOutputSettings": result = new DigitalOutputSettings(_program); break;
+                    case "get_ActiveSystemAlarms": result = _alarms; break;
                 }
 
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);

@@ -1,6 +1,14 @@
 using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Comparables;
+using Garlavia.Melmedor.FS950.Dialogs.AddSystemAlarmDialog;
+using Garlavia.Melmedor.FS950.ViewModels;
+using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.FS950.Enumerations;
 using Xunit;
 
@@ -9,6 +17,11 @@ namespace FSDataDesktop.Tests.FL1500
     /// <summary>
     /// Job 3 on the connection's queue: read the program from the logger and set its clock; write a changed program
     /// (through FL1500Fixture.WriteProgram, as ProgrammingData does not construct under Mono) and read it back.
+    /// The program-settings view models below don't construct under Mono either: the alarms tab's and the
+    /// add-system-alarm dialog's constructors name CollectionViewSource (PresentationFramework), so they are made
+    /// without them and given what their constructors give (the settings, the lists that AddSystemAlarms fills, the
+    /// logger); the general tab's constructor runs on an object made without it and stops, after its sensor list,
+    /// at the analog-input channel managers (SensorChannelManager needs PresentationFramework) before AddListener.
     /// </summary>
     public class ProgramTests
     {
@@ -45,6 +58,52 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Equal("MAIN ST", read.GeneralProgramSettings.SiteId);
             Assert.Equal("Manhole 7", read.GeneralProgramSettings.Location);
             Assert.Equal(baudRate.BaudRate, (int)read.GeneralProgramSettings.Rs485BaudRate);
+        }
+
+        [Fact]
+        public void SystemAlarmsChosenInTheAddDialogAreWrittenAndReadBack()
+        {
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            var data = FL1500Fixture.ReadProgram();
+            data.DigitalInputSettings.InternalDigitalInputSettings[0].IsEnabled = true;
+            var alarmsTab = (ProgramAlarmsViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramAlarmsViewModel));
+            typeof(ProgramAlarmsViewModel).GetProperty("ProgrammingData").SetValue(alarmsTab, data);
+            alarmsTab.SystemAlarmList = new ObservableCollection<SystemAlarm>();
+            typeof(ProgramAlarmsViewModel).GetMethod("AddSystemAlarms", hidden).Invoke(alarmsTab, null);
+
+            var dialog = (AddSystemAlarmDialogViewModel)FormatterServices.GetUninitializedObject(typeof(AddSystemAlarmDialogViewModel));
+            var choices = new ObservableCollection<SystemAlarm>();
+            typeof(AddSystemAlarmDialogViewModel).GetField("_logger", hidden).SetValue(dialog, ServiceLocator.Current.GetInstance<ILoggerFacade>());
+            typeof(AddSystemAlarmDialogViewModel).GetProperty("ProgrammingData", hidden).SetValue(dialog, data);
+            typeof(AddSystemAlarmDialogViewModel).GetProperty("ProgramAlarmsViewModel", hidden).SetValue(dialog, alarmsTab);
+            typeof(AddSystemAlarmDialogViewModel).GetField("SystemAlarmList", hidden).SetValue(dialog, choices);
+            typeof(AddSystemAlarmDialogViewModel).GetMethod("AddSystemAlarms", hidden).Invoke(dialog, null);
+            // The dialog's second and third choices: sensor timeout, internal digital input 1 (enabled above).
+            foreach (var choice in choices.Skip(1).Take(2))
+            {
+                dialog.SelectedAlarmtype = choice;
+                dialog.SelectedAlarmActionType = new AlarmActionTypeComparable(AlarmActionType.Normal);
+                dialog.OkCommand.Execute(null);
+            }
+
+            var connection = FL1500Fixture.Connection;
+            Assert.Null(FL1500Fixture.Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done)).Exception);
+            var read = (Modbus.Garlavia.FS950.ProgramSettings.ProgramSettings)FL1500Fixture.Run<ReadProgramTemplatePayload>(done => connection.ReadProgramTemplate(done)).InstProgramSettings;
+            Assert.Equal(SystemAlarmSourceType.SensorTimeOut, read.SystemAlarms[0].AlarmSource);
+            Assert.Equal(SystemAlarmSourceType.InternalDigitalInput1, read.SystemAlarms[1].AlarmSource);
+            Assert.All(read.SystemAlarms.Take(2), a => Assert.Equal(AlarmActionType.Normal, a.AlarmAction));
+        }
+
+        [Fact]
+        public void TheGeneralTabListsEachSensorTypeOnce()
+        {
+            var data = FL1500Fixture.ReadProgram();
+            var general = (ProgramGeneralSettingsViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramGeneralSettingsViewModel));
+            Assert.ThrowsAny<Exception>(() => typeof(ProgramGeneralSettingsViewModel).GetConstructors().Single().Invoke(general, new object[] { data, null }));
+            var types = general.SensorTypeList.Select(s => s.SensorType).ToList();
+            Assert.Equal(types.Distinct(), types);
+            Assert.Contains(SensorType.pH, types);
+            Assert.DoesNotContain(SensorType.FloDar, types);
         }
     }
 }
