@@ -3277,7 +3277,8 @@ namespace Garlavia.Melmedor.FS950.Communications
         }
 
         /// <summary>
-        /// Runs sequence 0x8018 for one bubbler port; only a final result of 1 counts as success.
+        /// Runs sequence 0x8018 for one bubbler port; only a final result of 1 counts as success. Success and
+        /// failure are both reported through completionStatus.
         /// </summary>
         public void BubblerManualPurge(int portNumber, CompletionStatus<ReadSensorDiagnosticPayload> completionStatus, out string message1)
         {
@@ -3338,6 +3339,7 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                                          this.Logger.Log("FS950 reading Bubbler Program Code Sequence", Category.Debug,
                                                     Priority.Medium);
+                                         completionStatus.Report(new ReadSensorDiagnosticPayload { PortNumber = (byte) portNumber });
 
                                      }
                                      catch (FS950Exception exception)

@@ -37,7 +37,7 @@ namespace Modbus.Garlavia.FS950
         private static readonly TimeSpan DetectionDuration = TimeSpan.FromSeconds(3);
 
         /// <summary>The sensors wired to ports 1..4.</summary>
-        private readonly SensorType[] attachedSensors = { SensorType.FloDar, SensorType.None, SensorType.None, SensorType.None };
+        private readonly SensorType[] attachedSensors = { SensorType.FloDar, SensorType.BL9000, SensorType.None, SensorType.None };
 
         private ProgramSettingsType program;
         private GeneralSettingsType general;
@@ -170,7 +170,8 @@ namespace Modbus.Garlavia.FS950
 
         /// <summary>
         /// Starts a sequence (any parameter but 0) or asks for its status (0). A running sequence answers
-        /// 2 until it is done, then 1; a sequence for a port with no sensor answers 3.
+        /// 2 until it is done, then 1; a sequence for a port with no sensor, or a purge (0x8018) for a port without a
+        /// BL9000, answers 3.
         /// </summary>
         public override ErrorCodes RunProgramSequence(ushort code, ushort parameter, out ushort result)
         {
@@ -346,7 +347,8 @@ namespace Modbus.Garlavia.FS950
             {
                 int port = (parameter & 0xFF) - 1;
                 bool portSequence = code == 0x800A || code == 0x8017 || code == 0x8018 || code == 0x8019 || code == 0x801A;
-                if (portSequence && (port < 0 || port > 3 || this.attachedSensors[port] == SensorType.None))
+                if (portSequence && (port < 0 || port > 3 || this.attachedSensors[port] == SensorType.None ||
+                                     (code == 0x8018 && this.attachedSensors[port] != SensorType.BL9000)))
                 {
                     return 3;
                 }
@@ -487,11 +489,14 @@ namespace Modbus.Garlavia.FS950
             this.program = new ProgramSettingsType
             {
                 Port1SensorType = SensorType.FloDar,
+                Port2SensorType = SensorType.BL9000,
                 LevelUnit = UnitType.Ft,
                 VelocityUnit = UnitType.Fps,
                 FlowUnit = UnitType.Cfs,
                 TemperatureUnit = UnitType.Degf,
             };
+            // The bubbler keeps its sensor in the port's US9000 settings, one of the two the purge dialog lists.
+            this.program.Us9000Settings[1].SensorType = Us9000SensorType.Q45;
             this.Program(0, ChannelType.Level, ChannelSourceType.Port1, UnitType.Ft);
             this.Program(1, ChannelType.Velocity, ChannelSourceType.Port1, UnitType.Fps);
             this.Program(2, ChannelType.Flow, ChannelSourceType.Port1, UnitType.Cfs);

@@ -1,12 +1,12 @@
 using System;
 using System.Reflection;
-using System.Runtime.Serialization;
+using System.Threading.Tasks;
+using Garlavia.Melmedor.FS950.Exceptions;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Dialogs;
+using Garlavia.Melmedor.FS950.Dialogs.BL9000;
 using Garlavia.Melmedor.FS950.Dialogs.FloDar;
 using Garlavia.Melmedor.FS950.Programming;
-using Microsoft.Practices.Prism.Logging;
-using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.FS950.Enumerations;
 using Modbus.Garlavia.FS950.FileLog;
 using Xunit;
@@ -28,20 +28,17 @@ namespace FSDataDesktop.Tests.FL1500
     /// </summary>
     public class CalculatorTests
     {
+        private const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
         [Fact]
         public void SiteMultiplierFromTheFloDarsVelocityGoesIntoTheProgram()
         {
-            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
             SiteMultCalcDialogViewModel calculator = null;
             var written = FL1500Fixture.WriteProgram((program, general) =>
                 {
                     var port = new SensorPortManager(1, null);
                     typeof(SensorPortManager).GetProperty("FloDarSettings").SetValue(port, new FloDarSettings(program.FloDarSettings[0]));
-                    calculator = (SiteMultCalcDialogViewModel)FormatterServices.GetUninitializedObject(typeof(SiteMultCalcDialogViewModel));
-                    GC.SuppressFinalize(calculator);
-                    typeof(CalcDialogViewModelBase).GetProperty("SensorPortMgr", hidden).SetValue(calculator, port);
-                    typeof(CalcDialogViewModelBase).GetProperty("AppLogger", hidden).SetValue(calculator, ServiceLocator.Current.GetInstance<ILoggerFacade>());
-                    typeof(CalcDialogViewModelBase).GetField("_statusTextLock", hidden).SetValue(calculator, new object());
+                    calculator = Calculator<SiteMultCalcDialogViewModel>(port);
 
                     var connection = FL1500Fixture.Connection;
                     var sample = FL1500Fixture.Run<ReadSensorDiagnosticPayload>(done => connection.GetSensorData(1, true, SensorType.FloDar, false, done));
@@ -60,6 +57,33 @@ namespace FSDataDesktop.Tests.FL1500
             var reader = FL1500Fixture.Connection;
             var read = FL1500Fixture.Run<ReadProgramTemplatePayload>(done => reader.ReadProgramTemplate(done));
             Assert.Equal(calculator.SiteMultiplier, ((ProgramSettings)read.InstProgramSettings).FloDarSettings[0].SiteMultiplier);
+        }
+
+        /// <summary>
+        /// Issue 35: Start Purge on the simulated logger's bubbler (port 2). The dialog's Take Sample worker runs Purge
+        /// with the connection it is handed (DoTakeSample sets Mouse.OverrideCursor, so Purge is called on a pool
+        /// thread as the worker calls it): the logger runs the purge on the BL9000's port and refuses it on the
+        /// FloDar's, whose failure is the worker's Result, the error the completion shows.
+        /// </summary>
+        [Fact]
+        public void StartPurgeRunsOnTheBubblersPortAndIsRefusedOnAnother()
+        {
+            var connection = FL1500Fixture.Connect();
+            Func<int, object> purge = port =>
+                {
+                    var dialog = Calculator<PurgeRateCalcDialogViewModel>(new SensorPortManager(port, null));
+                    var worker = Task.Run(() => typeof(PurgeRateCalcDialogViewModel).GetMethod("Purge", hidden).Invoke(dialog, new object[] { connection }));
+                    Assert.True(worker.Wait(TimeSpan.FromMinutes(1)));
+                    return worker.Result;
+                };
+
+            Assert.Null(purge(2));
+            Assert.IsType<FS950Exception>(purge(1));
+        }
+
+        private static T Calculator<T>(SensorPortManager port) where T : CalcDialogViewModelBase
+        {
+            return Calculators.Make<CalcDialogViewModelBase, T>(port);
         }
     }
 }

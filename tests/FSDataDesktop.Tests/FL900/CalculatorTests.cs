@@ -1,11 +1,7 @@
-using System;
 using System.Reflection;
-using System.Runtime.Serialization;
 using Garlavia.Melmedor.FL900.Dialogs;
 using Garlavia.Melmedor.FL900.Dialogs.AV9000;
 using Garlavia.Melmedor.FL900.Programming;
-using Microsoft.Practices.Prism.Logging;
-using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.FileLog;
 using Xunit;
@@ -73,15 +69,9 @@ namespace FSDataDesktop.Tests.FL900
             Assert.True(calculator.OkCommand.CanExecute(null));
         }
 
-        /// <summary>A calculator made without its constructor, given the port, logger and status lock that it gives.</summary>
         private static T Calculator<T>(SensorPortManager port) where T : CalcDialogViewModelBase
         {
-            var calculator = (T)FormatterServices.GetUninitializedObject(typeof(T));
-            GC.SuppressFinalize(calculator);
-            typeof(CalcDialogViewModelBase).GetProperty("SensorPortMgr", hidden).SetValue(calculator, port);
-            typeof(CalcDialogViewModelBase).GetProperty("AppLogger", hidden).SetValue(calculator, ServiceLocator.Current.GetInstance<ILoggerFacade>());
-            typeof(CalcDialogViewModelBase).GetField("_statusTextLock", hidden).SetValue(calculator, new object());
-            return calculator;
+            return Calculators.Make<CalcDialogViewModelBase, T>(port);
         }
     }
 }

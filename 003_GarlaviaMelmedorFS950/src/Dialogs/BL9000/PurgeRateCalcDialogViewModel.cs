@@ -2,6 +2,8 @@ using Garlavia.Melmedor.FS950.SensorDiagnostics;
 using Garlavia.Melmedor.FS950.ExtensionMethods;
 using System;
 using System.Diagnostics;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Linq;
 using Microsoft.Practices.Prism.Commands;
 using System.Windows.Input;
@@ -17,7 +19,9 @@ using System.Collections.Generic;
 using Garlavia.Melmedor.FS950.Comparables;
 using System.Windows;
 using Garlavia.Melmedor.DataModel;
+using Garlavia.Melmedor.FS950.Communications;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
+using Garlavia.Melmedor.Infrastructure.Communications;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 
 namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
@@ -289,9 +293,10 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
         {
             var backgroundWorker = new BackgroundWorker();
 
-            // The work body is empty, so SensorDistance is not updated by this sample.
+            // The worker starts the purge on the dialog's port through the connection it is handed.
             backgroundWorker.DoWork += (sender, args) =>
             {
+                args.Result = Purge((IFS950Connection)((List<object>)args.Argument)[0]);
             };
 
             // Called when the background worker has completed
@@ -340,6 +345,21 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
             var parameters = new List<object>() { this.FS950Connection };
             backgroundWorker.RunWorkerAsync(parameters);
         }
+
+        /// <summary>
+        /// Starts the purge on the dialog's port and waits for the logger's answer, posted to the thread pool
+        /// (the worker's thread has no synchronization context). Returns the failure, or null.
+        /// </summary>
+        private Exception Purge(IFS950Connection connection)
+        {
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            var answer = new TaskCompletionSource<Exception>();
+            string message;
+            connection.BubblerManualPurge(SensorPortMgr.PortNumber,
+                new CompletionStatus<ReadSensorDiagnosticPayload>(payload => answer.SetResult(payload.Exception)), out message);
+            return answer.Task.Result;
+        }
+
         private void CalcLevelCal()
         {
             // Worked example: an actual level of 2 and a sensor distance of 5 give a zero-level
