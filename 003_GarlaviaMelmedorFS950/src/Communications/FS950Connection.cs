@@ -3277,8 +3277,8 @@ namespace Garlavia.Melmedor.FS950.Communications
         }
 
         /// <summary>
-        /// Runs sequence 0x8018 for one bubbler port; only a final result of 1 counts as success. Success and
-        /// failure are both reported through completionStatus.
+        /// Runs sequence 0x8018 for one bubbler port; only a final result of 1 counts as success.
+        /// Success and failure are both reported through completionStatus.
         /// </summary>
         public void BubblerManualPurge(int portNumber, CompletionStatus<ReadSensorDiagnosticPayload> completionStatus, out string message1)
         {

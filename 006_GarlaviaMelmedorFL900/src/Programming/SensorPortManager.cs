@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
-using Garlavia.Melmedor.FL900.Converters;
-using Garlavia.Melmedor.Infrastructure.Units;
-using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.AlarmLog;
 using Modbus.Garlavia.NBL.RPTemplate;
@@ -35,7 +32,6 @@ namespace Garlavia.Melmedor.FL900.Programming
         public SensorPortManager(int portNumber)
         {
             PortNumber = portNumber;
-            UnitSettings = ServiceLocator.Current.GetInstance<UnitSettings>();
             Channels = new ObservableCollection<SensorChannelManager>();
         }
 
@@ -49,8 +45,6 @@ namespace Garlavia.Melmedor.FL900.Programming
                 handler(this, new PropertyChangedEventArgs(propertyName));
             }
         }
-
-        private UnitSettings UnitSettings { get; set; }
 
         public int PortNumber { get; private set; }
 

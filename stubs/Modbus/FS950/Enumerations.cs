@@ -751,6 +751,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
     /// <summary>
     /// The add-system-alarm dialog and the alarms tab spell some sources two ways; the second name of
     /// each pair is the same source (SensorTimeOut, InternalDigitalInput1/2, IO9000DigitalInput1-4).
+    /// NotConfigured (255) marks an unused slot on the logger, the value a program read skips.
     /// </summary>
     public enum SystemAlarmSourceType
     {
@@ -778,7 +779,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         LowMainPowerAlarm = 21,
         MainPower = 22,
         NONE = 23,
-        NotConfigured = 24,
+        NotConfigured = 255,
         SensorIDError = 25,
         SensorLowPower = 26,
         SensorSerialCoomError = 27,

@@ -295,7 +295,7 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
     public class SystemAlarm : ISystemAlarm
     {
         private AlarmActionType alarmAction;
-        private SystemAlarmSourceType alarmSource;
+        private SystemAlarmSourceType alarmSource = SystemAlarmSourceType.NotConfigured;
 
         public AlarmActionType AlarmAction
         {

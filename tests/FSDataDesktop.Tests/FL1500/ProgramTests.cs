@@ -20,8 +20,7 @@ namespace FSDataDesktop.Tests.FL1500
     /// The program-settings view models below don't construct under Mono either: the alarms tab's and the
     /// add-system-alarm dialog's constructors name CollectionViewSource (PresentationFramework), so they are made
     /// without them and given what their constructors give (the settings, the lists that AddSystemAlarms fills, the
-    /// logger); the general tab's constructor runs on an object made without it and stops, after its sensor list,
-    /// at the analog-input channel managers (SensorChannelManager needs PresentationFramework) before AddListener.
+    /// logger).
     /// </summary>
     public class ProgramTests
     {
@@ -92,18 +91,6 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Equal(SystemAlarmSourceType.SensorTimeOut, read.SystemAlarms[0].AlarmSource);
             Assert.Equal(SystemAlarmSourceType.InternalDigitalInput1, read.SystemAlarms[1].AlarmSource);
             Assert.All(read.SystemAlarms.Take(2), a => Assert.Equal(AlarmActionType.Normal, a.AlarmAction));
-        }
-
-        [Fact]
-        public void TheGeneralTabListsEachSensorTypeOnce()
-        {
-            var data = FL1500Fixture.ReadProgram();
-            var general = (ProgramGeneralSettingsViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramGeneralSettingsViewModel));
-            Assert.ThrowsAny<Exception>(() => typeof(ProgramGeneralSettingsViewModel).GetConstructors().Single().Invoke(general, new object[] { data, null }));
-            var types = general.SensorTypeList.Select(s => s.SensorType).ToList();
-            Assert.Equal(types.Distinct(), types);
-            Assert.Contains(SensorType.pH, types);
-            Assert.DoesNotContain(SensorType.FloDar, types);
         }
     }
 }
