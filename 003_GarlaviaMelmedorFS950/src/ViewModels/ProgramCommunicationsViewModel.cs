@@ -38,7 +38,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             _setCurrentStatusPolling = setCurrentStatusPolling;
             ProgrammingData = programmingData;
             TimeZoneList = new List<TimeZoneComparable>();
-            foreach (TimeZoneType timeZoneType in Enum.GetValues(typeof(TimeZoneType)))
+            foreach (TimeZoneType timeZoneType in Enum.GetValues(typeof(TimeZoneType)).Cast<TimeZoneType>().Distinct())
             {
                 TimeZoneList.Add(new TimeZoneComparable(timeZoneType));
             }

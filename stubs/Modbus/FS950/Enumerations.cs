@@ -4,7 +4,7 @@ namespace Modbus.Garlavia.FS950
 {
     public enum FS950InstrumentSensorIds
     {
-        FloDarId = 0,
+        FloDarId = 134,
     }
 
     public enum FS950SensorIds
@@ -424,20 +424,21 @@ namespace Modbus.Garlavia.FS950.Enumerations
 
     public enum FloDarSvsSourceType
     {
+        // Port1-Port4 are the port numbers: the FloDar settings dialog leaves out its own port by number.
         None = 0,
-        AutodetedOrigin = 1,
-        eNone = 2,
-        eSvs1 = 3,
-        eSvs2 = 4,
+        AutodetedOrigin = 10,
+        eNone = 11,
+        eSvs1 = 12,
+        eSvs2 = 13,
         eSvs3 = 5,
         eSvs4 = 6,
         Invalid = 7,
         Logger = 8,
         NoValue = 9,
-        Port1 = 10,
-        Port2 = 11,
-        Port3 = 12,
-        Port4 = 13,
+        Port1 = 1,
+        Port2 = 2,
+        Port3 = 3,
+        Port4 = 4,
     }
 
     public enum FloDarUltrasonicSensorType
@@ -461,7 +462,15 @@ namespace Modbus.Garlavia.FS950.Enumerations
 
     public enum FlowSourceType
     {
+        // The sampler's pacing source codes 1-7 (SamplerPacingFlowSourceComparable).
         None = 0,
+        Flow1 = 1,
+        Flow2 = 2,
+        Flow3 = 3,
+        Flow4 = 4,
+        FlowInternal = 5,
+        FlowA = 6,
+        FlowB = 7,
     }
 
     public enum InstrumentId
@@ -592,9 +601,10 @@ namespace Modbus.Garlavia.FS950.Enumerations
 
     public enum ModemType
     {
+        // NotInstalled is 2: the descriptor's ModelType is its modem type cast, and 2 is Basic.
         None = 0,
         AirLinkGsm = 1,
-        AirLinkMc55 = 2,
+        AirLinkMc55 = 10,
         Detecting = 3,
         Dialup = 4,
         Disabled = 5,
@@ -602,7 +612,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         GPRS = 7,
         H5GPRS = 8,
         NotDetected = 9,
-        NotInstalled = 10,
+        NotInstalled = 2,
         NotSupported = 11,
         Sprint = 12,
         Verizon = 13,
@@ -644,7 +654,8 @@ namespace Modbus.Garlavia.FS950.Enumerations
     /// <summary>
     /// Values 0-2 are the states that are no sensor (the program editor lists every value above 3
     /// and adds NotDetected itself). The sensors whose numbers the module compares follow the data
-    /// model's SensorType: FloDar 3, SVS 5, US9000 8, pH 9, BL9000 10 (the diagnostic views' codes);
+    /// model's SensorType: FloDar 3, SVS 5, US9000 8, pH 9, BL9000 10 (the diagnostic views' codes;
+    /// BL900 and Bl900 are other names of BL9000);
     /// the firmware dialog's logger (SAMPLER) is the device of an FL1500 image (FS950Transducer).
     /// </summary>
     public enum SensorType
@@ -655,8 +666,8 @@ namespace Modbus.Garlavia.FS950.Enumerations
         Av9000 = 11,
         Av9000SmartSensor = 4,
         BL = 59,
-        BL900 = 6,
-        Bl900 = 7,
+        BL900 = BL9000,
+        Bl900 = BL9000,
         BL9000 = 10,
         bubbler = 41,
         CO = 69,
@@ -749,8 +760,11 @@ namespace Modbus.Garlavia.FS950.Enumerations
     }
 
     /// <summary>
-    /// The add-system-alarm dialog and the alarms tab spell some sources two ways; the second name of
-    /// each pair is the same source (SensorTimeOut, InternalDigitalInput1/2, IO9000DigitalInput1-4).
+    /// The add-system-alarm dialog, the alarms tab and the converters name some sources several ways,
+    /// each one member: LowMainPower (LowMainPowerAlarm, MainPower), SensorTimeout (SensorLowPower,
+    /// SensorTimeOut, SensorTimeoutAlarm), SensorIDError (SensorSerialCoomError), InternalDiginput1/2
+    /// (InternalDigitalInput1/2, InternalDigitalInputAlarm1/2), Io9000Diginput1-4 (IO9000DigitalInput1-4,
+    /// IO9000DigitalInputAlarm1-4).
     /// NotConfigured (255) marks an unused slot on the logger, the value a program read skips.
     /// </summary>
     public enum SystemAlarmSourceType
@@ -760,8 +774,8 @@ namespace Modbus.Garlavia.FS950.Enumerations
         InternalDiginput2 = 2,
         InternalDigitalInput1 = InternalDiginput1,
         InternalDigitalInput2 = InternalDiginput2,
-        InternalDigitalInputAlarm1 = 5,
-        InternalDigitalInputAlarm2 = 6,
+        InternalDigitalInputAlarm1 = InternalDiginput1,
+        InternalDigitalInputAlarm2 = InternalDiginput2,
         Invalid = 7,
         Io9000Diginput1 = 8,
         Io9000Diginput2 = 9,
@@ -771,21 +785,21 @@ namespace Modbus.Garlavia.FS950.Enumerations
         IO9000DigitalInput2 = Io9000Diginput2,
         IO9000DigitalInput3 = Io9000Diginput3,
         IO9000DigitalInput4 = Io9000Diginput4,
-        IO9000DigitalInputAlarm1 = 16,
-        IO9000DigitalInputAlarm2 = 17,
-        IO9000DigitalInputAlarm3 = 18,
-        IO9000DigitalInputAlarm4 = 19,
+        IO9000DigitalInputAlarm1 = Io9000Diginput1,
+        IO9000DigitalInputAlarm2 = Io9000Diginput2,
+        IO9000DigitalInputAlarm3 = Io9000Diginput3,
+        IO9000DigitalInputAlarm4 = Io9000Diginput4,
         LowMainPower = 20,
-        LowMainPowerAlarm = 21,
-        MainPower = 22,
+        LowMainPowerAlarm = LowMainPower,
+        MainPower = LowMainPower,
         NONE = 23,
         NotConfigured = 255,
         SensorIDError = 25,
-        SensorLowPower = 26,
-        SensorSerialCoomError = 27,
+        SensorLowPower = SensorTimeout,
+        SensorSerialCoomError = SensorIDError,
         SensorTimeout = 28,
         SensorTimeOut = SensorTimeout,
-        SensorTimeoutAlarm = 30,
+        SensorTimeoutAlarm = SensorTimeout,
     }
 
     public enum TimeFormatType
@@ -1002,23 +1016,24 @@ namespace Modbus.Garlavia.FS950.Enumerations
 
     public enum VelocityInputSourceType
     {
+        // Port1-Port4 are the port numbers the velocity lists leave out; 5-7 analog inputs A, B, on board.
         None = 0,
-        A0Internal = 1,
-        A1__Ai1 = 2,
-        A4__Ai4 = 3,
-        AnalogInputA = 4,
-        AnalogInputB = 5,
-        AnalogInputOnBoard = 6,
-        AnalogPort1 = 7,
-        AnalogPort4 = 8,
-        NotInstalled = 9,
-        Port1 = 10,
-        Port2 = 11,
-        Port3 = 12,
-        Port4 = 13,
-        Port5 = 14,
-        Port6 = 15,
-        Port7 = 16,
+        A0Internal = Port7,
+        A1__Ai1 = Port1,
+        A4__Ai4 = Port4,
+        AnalogInputA = Port5,
+        AnalogInputB = Port6,
+        AnalogInputOnBoard = Port7,
+        AnalogPort1 = Port1,
+        AnalogPort4 = Port4,
+        NotInstalled = None,
+        Port1 = 1,
+        Port2 = 2,
+        Port3 = 3,
+        Port4 = 4,
+        Port5 = 5,
+        Port6 = 6,
+        Port7 = 7,
     }
 
     public enum pHAcFrequencyType

@@ -182,7 +182,10 @@ namespace FSDataDesktop.Tests.FL1500
             public override void Post(SendOrPostCallback d, object state) { _ui.BeginInvoke(DispatcherPriority.Normal, d, state); }
         }
 
-        /// <summary>IProgrammingData over settings read from the logger; other members give their type's default.</summary>
+        /// <summary>
+        /// IProgrammingData over settings read from the logger (the sampler pacing source set into the program, as
+        /// ProgrammingData sets it); other members give their type's default.
+        /// </summary>
         private class ProgrammingDataProxy : RealProxy
         {
             private readonly ProgramSettings _program;
@@ -210,6 +213,7 @@ namespace FSDataDesktop.Tests.FL1500
                     case "get_DigitalInputSettings": result = new DigitalInputSettings(_program); break;
                     case "get_DigitalOutputSettings": result = new DigitalOutputSettings(_program); break;
                     case "get_ActiveSystemAlarms": result = _alarms; break;
+                    case "set_SamplerPacingFlowSource": _program.FlowPaceSource = (Modbus.Garlavia.FS950.Enumerations.FlowSourceType)call.Args[0]; break;
                 }
 
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);

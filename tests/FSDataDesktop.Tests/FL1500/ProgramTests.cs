@@ -92,5 +92,19 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Equal(SystemAlarmSourceType.InternalDigitalInput1, read.SystemAlarms[1].AlarmSource);
             Assert.All(read.SystemAlarms.Take(2), a => Assert.Equal(AlarmActionType.Normal, a.AlarmAction));
         }
+
+        [Fact]
+        public void ASamplerPacingFlowSourceChosenOnTheSamplerTabIsWrittenAndReadBack()
+        {
+            var data = FL1500Fixture.ReadProgram();
+            var samplerTab = (ProgramSamplerViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramSamplerViewModel));
+            typeof(ProgramSamplerViewModel).GetProperty("ProgrammingData").SetValue(samplerTab, data);
+            samplerTab.SelectedSamplerPacingFlowSource = new SamplerPacingFlowSourceComparable(1);
+
+            var connection = FL1500Fixture.Connection;
+            Assert.Null(FL1500Fixture.Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done)).Exception);
+            var read = (Modbus.Garlavia.FS950.ProgramSettings.ProgramSettings)FL1500Fixture.Run<ReadProgramTemplatePayload>(done => connection.ReadProgramTemplate(done)).InstProgramSettings;
+            Assert.Equal(1, (int)read.FlowPaceSource);
+        }
     }
 }
