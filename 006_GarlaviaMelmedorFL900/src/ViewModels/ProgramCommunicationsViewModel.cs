@@ -57,7 +57,7 @@ namespace Garlavia.Melmedor.FL900.ViewModels
       }
 
       ParityList = new List<ParityComparable>();
-      foreach (eCommParity item in Enum.GetValues(typeof(eCommParity)))
+      foreach (eCommParity item in Enum.GetValues(typeof(eCommParity)).Cast<eCommParity>().Distinct())
       {
         ParityList.Add(new ParityComparable(item));
       }
@@ -77,7 +77,7 @@ namespace Garlavia.Melmedor.FL900.ViewModels
         // This item won't show up in Enum.Values, so add it separately (first).
         // Set the UseNoneForNotDetected flag so this item shows as *None* rather than *Not Detected*.
         ModemTypeList.Add(new ModemTypeComparable(eModemType.NOT_DETECTED) { UseNoneForNotDetected = true } );  
-        foreach (eModemType item in Enum.GetValues(typeof(eModemType)).Cast<eModemType>().Where(x => x != eModemType.NC && x != eModemType.NOT_DETECTED && x != eModemType.CFUN_NOT_ACCEPTED))
+        foreach (eModemType item in Enum.GetValues(typeof(eModemType)).Cast<eModemType>().Distinct().Where(x => x != eModemType.NC && x != eModemType.NOT_DETECTED && x != eModemType.CFUN_NOT_ACCEPTED))
         {
           ModemTypeList.Add(new ModemTypeComparable(item));
         }        
@@ -86,7 +86,7 @@ namespace Garlavia.Melmedor.FL900.ViewModels
       {
         // Outside the editor every reported state can appear, including NOT_DETECTED and NC,
         // because the value comes from the instrument. CFUN_NOT_ACCEPTED is always excluded.
-        foreach (eModemType item in Enum.GetValues(typeof(eModemType)).Cast<eModemType>().Where(x => x != eModemType.CFUN_NOT_ACCEPTED))
+        foreach (eModemType item in Enum.GetValues(typeof(eModemType)).Cast<eModemType>().Distinct().Where(x => x != eModemType.CFUN_NOT_ACCEPTED))
         {
           ModemTypeList.Add(new ModemTypeComparable(item));
         }

@@ -80,7 +80,7 @@ namespace Garlavia.Melmedor.FL900.ViewModels
             // six already added by hand so that none appears twice and the hand-picked ones stay
             // first in the combo box. Ids at or below MaxNonSensorTypeId are skipped, so the only
             // one of them in the list is the NotDetected entry added above.
-            foreach (TNBLSensorTypes.eSensorTypeID dsId in Enum.GetValues(typeof(TNBLSensorTypes.eSensorTypeID)))
+            foreach (TNBLSensorTypes.eSensorTypeID dsId in Enum.GetValues(typeof(TNBLSensorTypes.eSensorTypeID)).Cast<TNBLSensorTypes.eSensorTypeID>().Distinct())
             {
                 if ((int)dsId <= MaxNonSensorTypeId)
                     continue;
@@ -102,7 +102,7 @@ namespace Garlavia.Melmedor.FL900.ViewModels
 
             LoggingIntervalList = new List<LoggingIntervalComparable>();
 
-            foreach (eLoggingInterval tmpLI in Enum.GetValues(typeof(eLoggingInterval)))
+            foreach (eLoggingInterval tmpLI in Enum.GetValues(typeof(eLoggingInterval)).Cast<eLoggingInterval>().Distinct())
                 LoggingIntervalList.Add(new LoggingIntervalComparable(tmpLI));
 
             // listen for property changes of the programming data

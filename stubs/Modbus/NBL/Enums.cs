@@ -320,24 +320,26 @@ namespace Modbus.Garlavia.NBL
 
     public static class TNBLDefinitions
     {
+        /// <summary>The instrument id of a diagnostic record: the FL900's (38), under which its diagnostics view is exported.</summary>
         public enum eInstrumentTypeID
         {
-            FLSeriesInstrument = 900,
+            FLSeriesInstrument = 38,
         }
 
-        /// <summary>The sensor types by their ids in TNBLSensorTypes.</summary>
+        /// <summary>The sensor codes of a diagnostic record, as the FL900 diagnostics view takes them (the data model's SensorType).</summary>
         public enum eSensorTypeID
         {
-            PROTOTYPE_DAR_ANALOG = TNBLSensorTypes.eSensorTypeID.FloDar,
-            FLO_TOTE_3 = TNBLSensorTypes.eSensorTypeID.FloTote3,
+            PROTOTYPE_DAR_ANALOG = 3,
+            FLO_TOTE_3 = 4,
         }
     }
 
     public static class TNBLInstrumentDescriptor
     {
+        /// <summary>The instrument id of a FloTote diagnostic record: the FL900's (38).</summary>
         public enum eInstrumentType
         {
-            FloTote3 = TNBLSensorTypes.eSensorTypeID.FloTote3,
+            FloTote3 = 38,
         }
     }
 

@@ -1,10 +1,12 @@
 using System.Reflection;
+using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.FL900.Dialogs;
 using Garlavia.Melmedor.FL900.Dialogs.AV9000;
 using Garlavia.Melmedor.FL900.Programming;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.FileLog;
 using Xunit;
+using FloDarLevelCalc = Garlavia.Melmedor.FL900.Dialogs.FloDar.LevelCalCalcDialogViewModel;
 using FloDarSiteMultCalc = Garlavia.Melmedor.FL900.Dialogs.FloDar.SiteMultCalcDialogViewModel;
 
 namespace FSDataDesktop.Tests.FL900
@@ -67,6 +69,24 @@ namespace FSDataDesktop.Tests.FL900
             Assert.Equal(body.Velocity, calculator.SensorVelocityFps);
             Assert.Equal(1.4f / body.Velocity, calculator.SiteMultiplier, 4);
             Assert.True(calculator.OkCommand.CanExecute(null));
+        }
+
+        /// <summary>
+        /// Audit item 9: the FloDar level calculator's record of the sample (its completion's HandleDiagnosticRecord on the
+        /// reading DoTakeSample takes) opens "View full sensor diagnostic": SensorDiagnosticDialogViewModel looks the view up
+        /// by the record's InstrumentId, under which FL900SensorDiagnosticsView is exported (InstrumentType.FL900, "38"), and
+        /// that view shows FloDar under SensorType.FloDar (3). The views need PresentationFramework (followed in code only).
+        /// </summary>
+        [Fact]
+        public void FloDarLevelCalibrationSampleOpensTheFL900DiagnosticsView()
+        {
+            var instrument = FL900Fixture.Connect();
+            var calculator = Calculator<FloDarLevelCalc>(new SensorPortManager(1));
+
+            typeof(FloDarLevelCalc).GetMethod("HandleDiagnosticRecord", hidden).Invoke(calculator, new object[] { instrument.GetSensorData(1, false) });
+
+            Assert.Equal((short)InstrumentType.FL900, calculator.CurrentDiagnosticRecord.InstrumentId);
+            Assert.Equal((short)SensorType.FloDar, calculator.CurrentDiagnosticRecord.Sensor);
         }
 
         private static T Calculator<T>(SensorPortManager port) where T : CalcDialogViewModelBase

@@ -444,7 +444,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
             SvsPortList = new List<SVSPortComparable>();
 
             // Populate the list of ports for the SVS port selection
-            foreach (TNBLDataSource.eDataSourceID svsPort in Enum.GetValues(typeof(TNBLDataSource.eDataSourceID)))
+            foreach (TNBLDataSource.eDataSourceID svsPort in Enum.GetValues(typeof(TNBLDataSource.eDataSourceID)).Cast<TNBLDataSource.eDataSourceID>().Distinct())
             {
                 // Skip self and port 5 and unknown, only show 1 - 4
                 if (svsPort != (TNBLDataSource.eDataSourceID)SetupWizardData.PortNumber && svsPort >= TNBLDataSource.eDataSourceID.DataSource1 && svsPort <= TNBLDataSource.eDataSourceID.DataSource4)
