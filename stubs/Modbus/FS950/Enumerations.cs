@@ -9,7 +9,7 @@ namespace Modbus.Garlavia.FS950
 
     public enum FS950SensorIds
     {
-        UltraSonicId = 0,
+        UltraSonicId = (int)Enumerations.SensorType.FloDar,
     }
 }
 
@@ -655,7 +655,8 @@ namespace Modbus.Garlavia.FS950.Enumerations
     /// Values 0-2 are the states that are no sensor (the program editor lists every value above 3
     /// and adds NotDetected itself). The sensors whose numbers the module compares follow the data
     /// model's SensorType: FloDar 3, SVS 5, US9000 8, pH 9, BL9000 10 (the diagnostic views' codes;
-    /// BL900 and Bl900 are other names of BL9000);
+    /// Svs, Us9000, PH and Ph, BL900 and Bl900 are other names of SVS, US9000, pH, BL9000; Av9000 is
+    /// AV9000, and FloTote3 and flo_tote_3 are Tote3);
     /// the firmware dialog's logger (SAMPLER) is the device of an FL1500 image (FS950Transducer).
     /// </summary>
     public enum SensorType
@@ -663,7 +664,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         None = 0,
         Area_Velocity = 36,
         AV9000 = 23,
-        Av9000 = 11,
+        Av9000 = AV9000,
         Av9000SmartSensor = 4,
         BL = 59,
         BL900 = BL9000,
@@ -673,11 +674,11 @@ namespace Modbus.Garlavia.FS950.Enumerations
         CO = 69,
         DetectInProgress = InProcessOfDetecting,
         FL900Controller = 12,
-        flo_tote_3 = 13,
+        flo_tote_3 = Tote3,
         FloDar = 3,
         FloDarPro = 15,
         FloTote = 16,
-        FloTote3 = 17,
+        FloTote3 = Tote3,
         FloTote_ID = 18,
         FlowStick = 19,
         FS950 = 20,
@@ -703,7 +704,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         PC = 40,
         pH = 9,
         PH = pH,
-        Ph = 43,
+        Ph = pH,
         ph_orp = 44,
         PortableSmall = 45,
         pulse_area_velocity = 46,
@@ -720,7 +721,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         Simulator = 57,
         SINGLE_AI_MODULE = 58,
         SVS = 5,
-        Svs = 60,
+        Svs = SVS,
         Tote3 = 61,
         tri_beam = 62,
         TU = 63,
@@ -730,7 +731,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         UnknownSensor = 67,
         Unsupported = 68,
         US9000 = 8,
-        Us9000 = 70,
+        Us9000 = US9000,
         us9000_pulse = 71,
         VE = 72,
         WAs = 73,
