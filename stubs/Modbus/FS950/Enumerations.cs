@@ -656,7 +656,9 @@ namespace Modbus.Garlavia.FS950.Enumerations
     /// and adds NotDetected itself). The sensors whose numbers the module compares follow the data
     /// model's SensorType: FloDar 3, SVS 5, US9000 8, pH 9, BL9000 10 (the diagnostic views' codes;
     /// Svs, Us9000, PH and Ph, BL900 and Bl900 are other names of SVS, US9000, pH, BL9000; Av9000 is
-    /// AV9000, and FloTote3 and flo_tote_3 are Tote3);
+    /// AV9000, and FloTote3 and flo_tote_3 are Tote3; the names the program write keeps each sensor's
+    /// settings by, tri_beam, pulse_area_velocity, us9000_pulse, bubbler and ph_orp, are FloDar, AV9000,
+    /// US9000, BL9000 and pH);
     /// the firmware dialog's logger (SAMPLER) is the device of an FL1500 image (FS950Transducer).
     /// </summary>
     public enum SensorType
@@ -670,7 +672,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         BL900 = BL9000,
         Bl900 = BL9000,
         BL9000 = 10,
-        bubbler = 41,
+        bubbler = BL9000,
         CO = 69,
         DetectInProgress = InProcessOfDetecting,
         FL900Controller = 12,
@@ -705,9 +707,9 @@ namespace Modbus.Garlavia.FS950.Enumerations
         pH = 9,
         PH = pH,
         Ph = pH,
-        ph_orp = 44,
+        ph_orp = pH,
         PortableSmall = 45,
-        pulse_area_velocity = 46,
+        pulse_area_velocity = AV9000,
         Reserved = 47,
         SAMPLER = FS950Transducer,
         Sensor12Inch = 49,
@@ -723,7 +725,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         SVS = 5,
         Svs = SVS,
         Tote3 = 61,
-        tri_beam = 62,
+        tri_beam = FloDar,
         TU = 63,
         UBand = 64,
         Ultrasonic2 = 65,
@@ -732,7 +734,7 @@ namespace Modbus.Garlavia.FS950.Enumerations
         Unsupported = 68,
         US9000 = 8,
         Us9000 = US9000,
-        us9000_pulse = 71,
+        us9000_pulse = US9000,
         VE = 72,
         WAs = 73,
         WS10 = 74,
