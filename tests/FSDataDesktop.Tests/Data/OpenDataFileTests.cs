@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.FL900.DataFiles;
-using Garlavia.Melmedor.FS950.ClearData;
-using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.DataFiles;
 using Garlavia.Melmedor.Infrastructure.Exceptions;
 using Garlavia.Melmedor.Infrastructure.Services;
@@ -58,11 +56,7 @@ namespace FSDataDesktop.Tests.Data
         public void FilesDownloadedFromEachLoggerHoldTheLoggedChannelsAsLevel1AndVelocity1()
         {
             // FL1500: the logger's program logs level, velocity, flow and temperature on port 1, and its supply voltage.
-            var connection = FL1500.FL1500Fixture.Connect();
-            FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2031, 5, 1, 9, 0, 0, DateTimeKind.Utc));
-            Assert.Null(FL1500.FL1500Fixture.Run<ClearDataPayload>(done => connection.ClearData(ClearDataType.MeasurementData, done)).Exception);
-            FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2031, 5, 1, 10, 5, 0, DateTimeKind.Utc));
-            var download = FL1500.FL1500Fixture.Download(Garlavia.Melmedor.FS950.DownloadData.DownloadType.DownloadAll);
+            var download = FL1500.FL1500Fixture.DownloadLoggedBetween(new DateTime(2031, 5, 1, 9, 0, 0, DateTimeKind.Utc), new DateTime(2031, 5, 1, 10, 5, 0, DateTimeKind.Utc));
             Assert.Null(download.Exception);
             // As the download dialog's SaveDownloadedData writes it, and as FS950DataFileLoader.LoadFile reads it.
             var fl1 = Path.Combine(Program.Home, "FL1500_SIM.fl1");

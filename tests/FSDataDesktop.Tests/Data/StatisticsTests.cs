@@ -6,8 +6,6 @@ using System.Linq;
 using System.Text;
 using FSDataDesktop.Reports.DataReports;
 using Garlavia.Melmedor.DataModel;
-using Garlavia.Melmedor.FS950.ClearData;
-using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.Infrastructure.Data;
 using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
 using Garlavia.Melmedor.Infrastructure.MeasurementsManager;
@@ -57,11 +55,7 @@ namespace FSDataDesktop.Tests.Data
         public void ADownloadedFl1500LevelShowsInItsDisplayUnitAsTheDownloadsExportShowsIt()
         {
             Program.Get<UnitSettings>();
-            var connection = FL1500.FL1500Fixture.Connect();
-            FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2032, 7, 1, 9, 0, 0, DateTimeKind.Utc));
-            Assert.Null(FL1500.FL1500Fixture.Run<ClearDataPayload>(done => connection.ClearData(ClearDataType.MeasurementData, done)).Exception);
-            FL1500.FL1500Fixture.Logger.SetClock(new DateTime(2032, 7, 1, 15, 5, 0, DateTimeKind.Utc));
-            var download = FL1500.FL1500Fixture.Download(Garlavia.Melmedor.FS950.DownloadData.DownloadType.DownloadAll);
+            var download = FL1500.FL1500Fixture.DownloadLoggedBetween(new DateTime(2032, 7, 1, 9, 0, 0, DateTimeKind.Utc), new DateTime(2032, 7, 1, 15, 5, 0, DateTimeKind.Utc));
             Assert.Null(download.Exception);
             var file = download.SiteFileContents;
 

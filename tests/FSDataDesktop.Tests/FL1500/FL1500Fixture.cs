@@ -78,6 +78,19 @@ namespace FSDataDesktop.Tests.FL1500
             return result;
         }
 
+        /// <summary>
+        /// The readings the logger takes from one time to another, downloaded: its measurement data cleared at the
+        /// first time, its clock set to the second, and the whole data log downloaded.
+        /// </summary>
+        public static DownloadDataPayload DownloadLoggedBetween(DateTime start, DateTime end)
+        {
+            var connection = Connect();
+            Logger.SetClock(start);
+            Xunit.Assert.Null(Run<ClearDataPayload>(done => connection.ClearData(Garlavia.Melmedor.FS950.ClearData.ClearDataType.MeasurementData, done)).Exception);
+            Logger.SetClock(end);
+            return Download(Garlavia.Melmedor.FS950.DownloadData.DownloadType.DownloadAll);
+        }
+
         /// <summary>Downloads the data log as the download dialog starts it, with a progress made on the UI thread.</summary>
         public static DownloadDataPayload Download(Garlavia.Melmedor.FS950.DownloadData.DownloadType type)
         {
