@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
+using Garlavia.Melmedor.FS950.Comparables;
 using Garlavia.Melmedor.FS950.Exceptions;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Dialogs;
@@ -79,6 +81,26 @@ namespace FSDataDesktop.Tests.FL1500
 
             Assert.Null(purge(2));
             Assert.IsType<FS950Exception>(purge(1));
+        }
+
+        /// <summary>
+        /// Issue 40: Start Purge's OK on a port whose stored US9000 sensor is neither of the two the dialog lists (port
+        /// 1's template sensor, DownLooking, which a port changed to BL9000 keeps) stores the zero-level distance and
+        /// leaves the sensor as it is. The dialog, made without its constructor, gets the two sensors that constructor lists.
+        /// </summary>
+        [Fact]
+        public void StartPurgeOkOnAPortWithAnUnlistedSensorStoresTheZeroLevelDistance()
+        {
+            var port = new SensorPortManager(1, null);
+            typeof(SensorPortManager).GetProperty("US9000Settings").SetValue(port, new US9000Settings(FL1500Fixture.ReadProgram().ProgramSettings.Us9000Settings[0]));
+            var dialog = Calculator<PurgeRateCalcDialogViewModel>(port);
+            typeof(PurgeRateCalcDialogViewModel).GetProperty("USSensorTypeList").SetValue(dialog, new List<US9000SensorTypeComparable>
+                { new US9000SensorTypeComparable(Us9000SensorType.Q45), new US9000SensorTypeComparable(Us9000SensorType.Q70) });
+            dialog.ActualLevel = 7f;
+            dialog.OkCommand.Execute(null);
+
+            Assert.Equal(7f, port.US9000Settings.ZeroLevelDistance);
+            Assert.Equal(Us9000SensorType.DownLooking, port.US9000Settings.Sensor);
         }
 
         private static T Calculator<T>(SensorPortManager port) where T : CalcDialogViewModelBase

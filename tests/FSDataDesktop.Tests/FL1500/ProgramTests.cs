@@ -91,6 +91,19 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Equal(SystemAlarmSourceType.SensorTimeOut, read.SystemAlarms[0].AlarmSource);
             Assert.Equal(SystemAlarmSourceType.InternalDigitalInput1, read.SystemAlarms[1].AlarmSource);
             Assert.All(read.SystemAlarms.Take(2), a => Assert.Equal(AlarmActionType.Normal, a.AlarmAction));
+
+            // IO9000 digital input 4's alarm is offered by input 4's setting (index 3), not by input 3's.
+            var io9000 = data.DigitalInputSettings.Io9000DigitalInputSettings;
+            Func<int, bool> offersInput4WithOnly = index =>
+                {
+                    for (int i = 0; i < io9000.Length; i++)
+                        io9000[i].IsEnabled = i == index;
+                    choices.Clear();
+                    typeof(AddSystemAlarmDialogViewModel).GetMethod("AddSystemAlarms", hidden).Invoke(dialog, null);
+                    return choices.Any(c => c.SystemAlarmInfo.AlarmSource == SystemAlarmSourceType.Io9000Diginput4);
+                };
+            Assert.True(offersInput4WithOnly(3));
+            Assert.False(offersInput4WithOnly(2));
         }
 
         [Fact]

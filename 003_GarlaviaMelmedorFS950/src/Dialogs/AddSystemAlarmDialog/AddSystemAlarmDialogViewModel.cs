@@ -269,8 +269,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AddSystemAlarmDialog
                     }
                 });
             }
-            // This indexes Io9000DigitalInputSettings at 0 to 2, so that collection must hold at
-            // least three entries.
+            // This indexes Io9000DigitalInputSettings at 0 to 3, so that collection must hold at
+            // least four entries.
             if (ProgrammingData.DigitalInputSettings.Io9000DigitalInputSettings[0].IsEnabled)
             {
                 SystemAlarmList.Add(new SystemAlarm(ProgramAlarmsViewModel, Resources.FS950_Views_ProgramInputsIO9000View_DigitalLabel1)
@@ -308,9 +308,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AddSystemAlarmDialog
                 });
             }
 
-            // The fourth IO9000 input is gated on the setting at index 2, the same setting that
-            // gates the third input.
-            if (ProgrammingData.DigitalInputSettings.Io9000DigitalInputSettings[2].IsEnabled)
+            // The fourth IO9000 input is gated on its own setting, at index 3.
+            if (ProgrammingData.DigitalInputSettings.Io9000DigitalInputSettings[3].IsEnabled)
             {
                 SystemAlarmList.Add(new SystemAlarm(ProgramAlarmsViewModel, Resources.FS950_Views_ProgramInputsIO9000View_DigitalLabel4)
                 {

@@ -232,9 +232,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
         private void OkExecute()
         {
             SensorPortMgr.US9000Settings.ZeroLevelDistance = ZeroLevelDistance;
-            // This throws if SelectedSensorType is null, that is, if the stored sensor is not in
-            // the list.
-            SensorPortMgr.US9000Settings.Sensor = this.SelectedSensorType.SensorType;
+            if (this.SelectedSensorType != null)
+                SensorPortMgr.US9000Settings.Sensor = this.SelectedSensorType.SensorType;
             AppLogger.Log(String.Format(EnUsCulture, "LevelCalCalcDialogViewModel.OkExecute(). Sensor Distance: {0}", ZeroLevelDistance), Category.Debug, Priority.None);
             DoCloseWindow();
         }
