@@ -49,8 +49,9 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             this.ProgrammingData = programmingData;
 
             // The source list has to exist before the listener is attached, because a flow-related
-            // change event rebuilds this list in place. The constructor only seeds entry 0;
-            // sources 1 to 7 appear only after a Flow1 to Flow4 or analog change event arrives.
+            // change event rebuilds this list in place. The constructor seeds entry 0 and adds
+            // each source that logs velocity now; a program read or load (a change of every
+            // property) and a Flow1 to Flow4 or analog change event bring the list up to date.
             this.LoadSamplerPacingFlowSourceList();
 
             // Fill the flow unit list
@@ -209,10 +210,12 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
             switch (args.PropertyName)
             {
-                // A null or empty name means every property changed, so the event is forwarded as
-                // is and all bindings refresh.
+                // A null or empty name means every property changed, as after a program read, so
+                // the source list is brought up to date, then the event is forwarded as is and all
+                // bindings refresh.
                 case null:
                 case "":
+                    this.UpdateSamplerPacingFlowSourceList();
                     this.OnPropertyChanged(args.PropertyName);
                     break;
                 case "SamplerPacingFlowSource":
@@ -483,6 +486,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             this.SamplerPacingFlowSourceList = new ObservableCollection<SamplerPacingFlowSourceComparable>();
             // Code 0 is always the first entry and is never removed, so the list is never empty.
             this.SamplerPacingFlowSourceList.Add(new SamplerPacingFlowSourceComparable(0));
+            this.UpdateSamplerPacingFlowSourceList();
         }
         #endregion Methods
     }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Comparables;
 using Garlavia.Melmedor.FS950.Dialogs.AddSystemAlarmDialog;
+using Garlavia.Melmedor.FS950.Programming;
 using Garlavia.Melmedor.FS950.ViewModels;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.ServiceLocation;
@@ -105,6 +107,41 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Null(FL1500Fixture.Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done)).Exception);
             var read = (Modbus.Garlavia.FS950.ProgramSettings.ProgramSettings)FL1500Fixture.Run<ReadProgramTemplatePayload>(done => connection.ReadProgramTemplate(done)).InstProgramSettings;
             Assert.Equal(1, (int)read.FlowPaceSource);
+        }
+
+        /// <summary>
+        /// Issue 40: a program paced by port 1 written and read back; the sampler tab, open during the read or built
+        /// after it, lists port 1 (whose FloDar logs velocity) and shows it. The tab is made without its constructor
+        /// (AddListener) and builds its list as the constructor does; port 1 gets what LoadSettings gives it, its
+        /// sensor and its logged velocity channel made without the channel's constructor (which names WPF types),
+        /// and the read's change of every property (FromXml) reaches the open tab as the event manager passes it.
+        /// </summary>
+        [Fact]
+        public void TheSamplerTabShowsThePacingSourceReadBack()
+        {
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            Assert.Null(FL1500Fixture.WriteProgram((program, general) => program.FlowPaceSource = FlowSourceType.Flow1).Exception);
+            var data = FL1500Fixture.ReadProgram();
+            Func<ProgramSamplerViewModel> samplerTab = () =>
+                {
+                    var tab = (ProgramSamplerViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramSamplerViewModel));
+                    typeof(ProgramSamplerViewModel).GetProperty("ProgrammingData").SetValue(tab, data);
+                    typeof(ProgramSamplerViewModel).GetMethod("LoadSamplerPacingFlowSourceList", hidden).Invoke(tab, null);
+                    return tab;
+                };
+            var openDuringRead = samplerTab();
+            typeof(SensorPortManager).GetField("_sensorType", hidden).SetValue(data.Port1Sensor, SensorType.FloDar);
+            var velocity = (SensorChannelManager)FormatterServices.GetUninitializedObject(typeof(SensorChannelManager));
+            velocity.ChannelType = ChannelType.Velocity;
+            velocity.IsLogged = true;
+            data.Port1Sensor.Channels.Add(velocity);
+            openDuringRead.ReceiveWeakEvent(typeof(PropertyChangedEventManager), data, new PropertyChangedEventArgs(null));
+
+            foreach (var tab in new[] { openDuringRead, samplerTab() })
+            {
+                Assert.Equal(new byte[] { 0, 1 }, tab.SamplerPacingFlowSourceList.Select(source => source.FlowSource));
+                Assert.Equal(1, tab.SelectedSamplerPacingFlowSource.FlowSource);
+            }
         }
     }
 }
