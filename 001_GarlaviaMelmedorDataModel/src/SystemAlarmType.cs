@@ -38,11 +38,11 @@ namespace Garlavia.Melmedor.DataModel
         /// offset to the value.
         /// </summary>
         Io9000DigitalInput4 = 24,
-        StartSample = 25,
-        ChangeBottle = 26,
-        NextSample = 27,
-        ChangeNextBottle = 28,
-        StartNewProgram = 29,
-        FlowPulse = 30,
+        StartSample = InternalDigitalInput1,
+        ChangeBottle = InternalDigitalInput2,
+        NextSample = Io9000DigitalInput1,
+        ChangeNextBottle = Io9000DigitalInput2,
+        StartNewProgram = Io9000DigitalInput3,
+        FlowPulse = Io9000DigitalInput4,
     }
 }

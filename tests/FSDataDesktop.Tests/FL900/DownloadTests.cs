@@ -73,7 +73,9 @@ namespace FSDataDesktop.Tests.FL900
         /// <summary>
         /// FL900DataFileLoader reads each alarm record of an opened .fl9 through AlarmTypeConverters (the loader names
         /// MeasurementUnitConverter, a WPF IValueConverter, and cannot run under Mono). The simulated logger logs no
-        /// alarms: a channel alarm on the port 3 level that set and a digital-input alarm that cleared are added.
+        /// alarms: a channel alarm on the port 3 level that set and a digital-input alarm that cleared are added. The log
+        /// viewer's export names a system alarm's source through SystemAlarmTypeToStringConverter (a WPF IValueConverter that
+        /// cannot load under Mono), whose case for "Internal Digital Input 1" is StartSample.
         /// </summary>
         [Fact]
         public void AnFl9OpensWithItsAlarmsSourcesAndStates()
@@ -91,6 +93,7 @@ namespace FSDataDesktop.Tests.FL900
             Assert.Equal(new List<AlarmSourceType> { AlarmSourceType.ChannelAlarm, AlarmSourceType.SystemAlarm }, alarms.Select(AlarmTypeConverters.GetAlarmSource));
             Assert.Equal(new List<AlarmStateType> { AlarmStateType.AlarmSet, AlarmStateType.AlarmClear }, alarms.Select(AlarmTypeConverters.GetAlarmState));
             Assert.Equal(new short?[] { (short)ChannelType.Level3, (short)SystemAlarmType.InternalDigitalInput1 }, alarms.Select(AlarmTypeConverters.GetAlarmAssociation));
+            Assert.Equal(SystemAlarmType.StartSample, (SystemAlarmType)AlarmTypeConverters.GetAlarmAssociation(alarms[1]));
         }
     }
 }
