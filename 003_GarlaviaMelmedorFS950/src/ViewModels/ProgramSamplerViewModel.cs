@@ -241,8 +241,13 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 case "AnalogInputsAvailable":
                 case "AnalogsClear":
                     // Any change to a port sensor or to an analog input can change which sources
-                    // log velocity.
-                    this.UpdateSamplerPacingFlowSourceList();
+                    // log velocity. A read from the logger reloads the ports a channel at a time,
+                    // which would drop the stored source from the list (and the selector would store
+                    // None); its change of every property brings the list up to date instead.
+                    if (!this.ProgrammingData.IsFromConnectOrReadFromLogger)
+                    {
+                        this.UpdateSamplerPacingFlowSourceList();
+                    }
                     break;
             }
 
