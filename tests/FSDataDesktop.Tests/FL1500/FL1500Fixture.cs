@@ -132,6 +132,12 @@ namespace FSDataDesktop.Tests.FL1500
         {
             var data = ReadProgram();
             change(data.ProgramSettings, data.GeneralSettings);
+            return WriteProgram(data);
+        }
+
+        /// <summary>Writes the program settings to the logger as the program dialog's write does.</summary>
+        public static FS950ConnectionPayloadBase WriteProgram(IProgrammingData data)
+        {
             var connection = Connection;
             return Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done));
         }

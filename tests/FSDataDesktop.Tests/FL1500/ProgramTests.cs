@@ -26,6 +26,8 @@ namespace FSDataDesktop.Tests.FL1500
     /// </summary>
     public class ProgramTests
     {
+        private const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
         [Fact]
         public void ReadsTheLoggersProgramAndSetsItsClock()
         {
@@ -64,7 +66,6 @@ namespace FSDataDesktop.Tests.FL1500
         [Fact]
         public void SystemAlarmsChosenInTheAddDialogAreWrittenAndReadBack()
         {
-            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
             var data = FL1500Fixture.ReadProgram();
             data.DigitalInputSettings.InternalDigitalInputSettings[0].IsEnabled = true;
             var alarmsTab = (ProgramAlarmsViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramAlarmsViewModel));
@@ -87,9 +88,8 @@ namespace FSDataDesktop.Tests.FL1500
                 dialog.OkCommand.Execute(null);
             }
 
-            var connection = FL1500Fixture.Connection;
-            Assert.Null(FL1500Fixture.Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done)).Exception);
-            var read = (Modbus.Garlavia.FS950.ProgramSettings.ProgramSettings)FL1500Fixture.Run<ReadProgramTemplatePayload>(done => connection.ReadProgramTemplate(done)).InstProgramSettings;
+            Assert.Null(FL1500Fixture.WriteProgram(data).Exception);
+            var read = FL1500Fixture.ReadProgram().ProgramSettings;
             Assert.Equal(SystemAlarmSourceType.SensorTimeOut, read.SystemAlarms[0].AlarmSource);
             Assert.Equal(SystemAlarmSourceType.InternalDigitalInput1, read.SystemAlarms[1].AlarmSource);
             Assert.All(read.SystemAlarms.Take(2), a => Assert.Equal(AlarmActionType.Normal, a.AlarmAction));
@@ -112,13 +112,11 @@ namespace FSDataDesktop.Tests.FL1500
         public void ASamplerPacingFlowSourceChosenOnTheSamplerTabIsWrittenAndReadBack()
         {
             var data = FL1500Fixture.ReadProgram();
-            var samplerTab = (ProgramSamplerViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramSamplerViewModel));
-            typeof(ProgramSamplerViewModel).GetProperty("ProgrammingData").SetValue(samplerTab, data);
+            var samplerTab = SamplerTab(data);
             samplerTab.SelectedSamplerPacingFlowSource = new SamplerPacingFlowSourceComparable(1);
 
-            var connection = FL1500Fixture.Connection;
-            Assert.Null(FL1500Fixture.Run<FS950ConnectionPayloadBase>(done => connection.WriteProgramSettingsToInstrument(data, done)).Exception);
-            var read = (Modbus.Garlavia.FS950.ProgramSettings.ProgramSettings)FL1500Fixture.Run<ReadProgramTemplatePayload>(done => connection.ReadProgramTemplate(done)).InstProgramSettings;
+            Assert.Null(FL1500Fixture.WriteProgram(data).Exception);
+            var read = FL1500Fixture.ReadProgram().ProgramSettings;
             Assert.Equal(1, (int)read.FlowPaceSource);
         }
 
@@ -132,17 +130,9 @@ namespace FSDataDesktop.Tests.FL1500
         [Fact]
         public void TheSamplerTabShowsThePacingSourceReadBack()
         {
-            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
             Assert.Null(FL1500Fixture.WriteProgram((program, general) => program.FlowPaceSource = FlowSourceType.Flow1).Exception);
             var data = FL1500Fixture.ReadProgram();
-            Func<ProgramSamplerViewModel> samplerTab = () =>
-                {
-                    var tab = (ProgramSamplerViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramSamplerViewModel));
-                    typeof(ProgramSamplerViewModel).GetProperty("ProgrammingData").SetValue(tab, data);
-                    typeof(ProgramSamplerViewModel).GetMethod("LoadSamplerPacingFlowSourceList", hidden).Invoke(tab, null);
-                    return tab;
-                };
-            var openDuringRead = samplerTab();
+            var openDuringRead = SamplerTab(data);
             typeof(SensorPortManager).GetField("_sensorType", hidden).SetValue(data.Port1Sensor, SensorType.FloDar);
             var velocity = (SensorChannelManager)FormatterServices.GetUninitializedObject(typeof(SensorChannelManager));
             velocity.ChannelType = ChannelType.Velocity;
@@ -150,11 +140,20 @@ namespace FSDataDesktop.Tests.FL1500
             data.Port1Sensor.Channels.Add(velocity);
             openDuringRead.ReceiveWeakEvent(typeof(PropertyChangedEventManager), data, new PropertyChangedEventArgs(null));
 
-            foreach (var tab in new[] { openDuringRead, samplerTab() })
+            foreach (var tab in new[] { openDuringRead, SamplerTab(data) })
             {
                 Assert.Equal(new byte[] { 0, 1 }, tab.SamplerPacingFlowSourceList.Select(source => source.FlowSource));
                 Assert.Equal(1, tab.SelectedSamplerPacingFlowSource.FlowSource);
             }
+        }
+
+        /// <summary>The sampler tab over the program, made without its constructor and given its list as that constructor builds it.</summary>
+        private static ProgramSamplerViewModel SamplerTab(IProgrammingData data)
+        {
+            var tab = (ProgramSamplerViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramSamplerViewModel));
+            typeof(ProgramSamplerViewModel).GetProperty("ProgrammingData").SetValue(tab, data);
+            typeof(ProgramSamplerViewModel).GetMethod("LoadSamplerPacingFlowSourceList", hidden).Invoke(tab, null);
+            return tab;
         }
     }
 }
