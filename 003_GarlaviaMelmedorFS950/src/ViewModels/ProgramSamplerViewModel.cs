@@ -51,7 +51,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             // The source list has to exist before the listener is attached, because a flow-related
             // change event rebuilds this list in place. The constructor seeds entry 0 and adds
             // each source that logs velocity now; a program read or load (a change of every
-            // property) and a Flow1 to Flow4 or analog change event bring the list up to date.
+            // property) and a sensor, totalizer or analog change event bring the list up to date.
             this.LoadSamplerPacingFlowSourceList();
 
             // Fill the flow unit list
@@ -238,6 +238,13 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 case "Flow2":
                 case "Flow3":
                 case "Flow4":
+                case "AnalogAI":
+                case "IO90001":
+                case "IO90002":
+                case "Port1Sensor":
+                case "Port2Sensor":
+                case "Port3Sensor":
+                case "Port4Sensor":
                 case "AnalogInputsAvailable":
                 case "AnalogsClear":
                     // Any change to a port sensor or to an analog input can change which sources

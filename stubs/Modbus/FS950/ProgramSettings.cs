@@ -338,7 +338,8 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
     {
         public bool IsEnabled { get; set; }
         public bool Type { get; set; }
-        public ChannelType ParameterType { get; set; }
+        /// <summary>Level, the general tab's first analog-input type, until a program sets another.</summary>
+        public ChannelType ParameterType { get; set; } = ChannelType.LevelMain;
         public float LowProcessValue { get; set; }
         public float HighProcessValue { get; set; }
         public LoopScaleType LoopScale { get; set; }

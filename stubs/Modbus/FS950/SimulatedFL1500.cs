@@ -270,7 +270,7 @@ namespace Modbus.Garlavia.FS950
             double flow = 3.0 * level * velocity;
             switch (FS950DataParamTypes.QuantityOf(parameter))
             {
-                case Quantity.Length: return parameter.ToString().ToLowerInvariant().Contains("rain") ? 0 : level * 12;
+                case Quantity.Length: return FS950DataParamTypes.NamesOf(parameter).Any(n => n.ToLowerInvariant().Contains("rain")) ? 0 : level * 12;
                 case Quantity.Velocity: return velocity;
                 case Quantity.Flow: return UnitConverter.Convert((float)flow, UnitType.Cfs, UnitType.Gpm);
                 case Quantity.Temperature: return UnitConverter.Convert((float)(60 + 5 * Math.Sin(2 * Math.PI * (day - 0.25))), UnitType.Degf, UnitType.Degc);

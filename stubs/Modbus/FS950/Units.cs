@@ -118,6 +118,7 @@ namespace Modbus.Garlavia.FS950.Units
 
 namespace Modbus.Garlavia.FS950
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
     using Modbus.Garlavia.FS950.Enumerations;
@@ -141,7 +142,7 @@ namespace Modbus.Garlavia.FS950
                 case Quantity.Flow: return UnitType.Gpm;
                 case Quantity.Volume: return UnitType.Cf2;
                 case Quantity.Temperature: return UnitType.Degc;
-                default: return channelType.ToString().StartsWith("pH") || channelType.ToString().StartsWith("PH") ? UnitType.pH : UnitType.None;
+                default: return NamesOf(channelType).Any(n => n.StartsWith("pH") || n.StartsWith("PH")) ? UnitType.pH : UnitType.None;
             }
         }
 
@@ -151,10 +152,21 @@ namespace Modbus.Garlavia.FS950
             return quantity == Quantity.None ? new List<UnitType> { GetBaseUnit(channelType) } : UnitsOf(quantity);
         }
 
-        /// <summary>The quantity a parameter measures, from its name.</summary>
+        /// <summary>The quantity a parameter measures, from the first of its names that tells one.</summary>
         internal static Quantity QuantityOf(ChannelType channelType)
         {
-            string name = channelType.ToString().ToLowerInvariant();
+            return NamesOf(channelType).Select(QuantityOf).FirstOrDefault(q => q != Quantity.None);
+        }
+
+        /// <summary>Every name of a parameter: an aliased value has several, and ToString gives any one.</summary>
+        internal static IEnumerable<string> NamesOf(ChannelType channelType)
+        {
+            return Enum.GetNames(typeof(ChannelType)).Where(n => (ChannelType)Enum.Parse(typeof(ChannelType), n) == channelType);
+        }
+
+        private static Quantity QuantityOf(string channelName)
+        {
+            string name = channelName.ToLowerInvariant();
             if (name.Contains("direction") || name.Contains("count") || name.Contains("bins") || name.Contains("gain") ||
                 name.Contains("signal") || name.Contains("nos") || name.Contains("pmr") || name.Contains("indicator"))
             {

@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Comparables;
 using Garlavia.Melmedor.FS950.Dialogs.AddSystemAlarmDialog;
+using Garlavia.Melmedor.FS950.ExtensionMethods;
 using Garlavia.Melmedor.FS950.Programming;
 using Garlavia.Melmedor.FS950.ViewModels;
 using Microsoft.Practices.Prism.Logging;
@@ -144,6 +145,42 @@ namespace FSDataDesktop.Tests.FL1500
             {
                 Assert.Equal(new byte[] { 0, 1 }, tab.SamplerPacingFlowSourceList.Select(source => source.FlowSource));
                 Assert.Equal(1, tab.SelectedSamplerPacingFlowSource.FlowSource);
+            }
+
+            // Port 1 changed to a sensor that logs no velocity: the open tab no longer offers it.
+            data.Port1Sensor.Channels.Clear();
+            openDuringRead.ReceiveWeakEvent(typeof(PropertyChangedEventManager), data, new PropertyChangedEventArgs("Port1Sensor"));
+            Assert.Equal(new byte[] { 0 }, openDuringRead.SamplerPacingFlowSourceList.Select(source => source.FlowSource));
+        }
+
+        /// <summary>
+        /// Issue 45: after a read, port 1's channels have names (a channel's ChannelName is its type's GetName); the
+        /// internal analog input, logged as a program write stores it (SaveChannels), reads back as the channel a
+        /// program read looks for to mark it logged (ProgrammingDataInstallation: InternalAnalogInput).
+        /// </summary>
+        [Fact]
+        public void PortChannelsAreNamedAndTheInternalAnalogInputReadsBackLogged()
+        {
+            var program = FL1500Fixture.ReadProgram().ProgramSettings;
+            var names = program.LogChannels.Where(c => c.LogChannelSource == ChannelSourceType.Port1).Select(c => c.LogChannelParameter.GetName()).ToList();
+            Assert.Equal(4, names.Distinct().Count());
+            Assert.DoesNotContain(string.Empty, names);
+
+            try
+            {
+                Assert.Null(FL1500Fixture.WriteProgram((written, general) =>
+                    {
+                        var slot = written.LogChannels[5];
+                        slot.LogChannelParameter = ChannelType.AnalogInput0_20Milliamps;
+                        slot.LogChannelSource = ChannelSourceType.Internal;
+                        slot.LogChannelSensor = SensorType.SINGLE_AI_MODULE;
+                    }).Exception);
+                var read = FL1500Fixture.ReadProgram().ProgramSettings;
+                Assert.Equal(ChannelType.InternalAnalogInput, read.LogChannels[5].LogChannelParameter);
+            }
+            finally
+            {
+                FL1500Fixture.WriteProgram((written, general) => written.LogChannels[5].Clear());
             }
         }
 
