@@ -127,6 +127,10 @@ namespace Modbus.Garlavia.FS950
     /// <summary>The units each logged parameter can be shown in.</summary>
     public static class FS950DataParamTypes
     {
+        /// <summary>The names of each parameter value, read once: the simulator asks for them at every reading.</summary>
+        private static readonly ILookup<ChannelType, string> ChannelTypeNames =
+            Enum.GetNames(typeof(ChannelType)).ToLookup(n => (ChannelType)Enum.Parse(typeof(ChannelType), n));
+
         public static List<UnitType> FlowVolumeUnitList
         {
             get { return UnitsOf(Quantity.Volume); }
@@ -161,7 +165,7 @@ namespace Modbus.Garlavia.FS950
         /// <summary>Every name of a parameter: an aliased value has several, and ToString gives any one.</summary>
         internal static IEnumerable<string> NamesOf(ChannelType channelType)
         {
-            return Enum.GetNames(typeof(ChannelType)).Where(n => (ChannelType)Enum.Parse(typeof(ChannelType), n) == channelType);
+            return ChannelTypeNames[channelType];
         }
 
         private static Quantity QuantityOf(string channelName)
