@@ -82,6 +82,11 @@ namespace Garlavia.Melmedor.FS950.Converters
             }
             else
             {
+                // An analog input's channel is the data model's channel of that input for the
+                // measurement the input is set to, whatever the source. Rain takes its case below.
+                Garlavia.Melmedor.DataModel.ChannelType? analogChannel = AnalogInputChannel(channelParameter, channelParameterOriginal);
+                if (analogChannel.HasValue)
+                    return analogChannel.Value;
                 // For a non-Algorithm source whose original channel is FlowN, direction parameters
                 // map to the same "OnNin" codes as Algorithm data, whatever the source is. For
                 // example, DirectionSW from Raw with original FlowN gives FLOWDirAlgSOnNin, not
@@ -112,7 +117,7 @@ namespace Garlavia.Melmedor.FS950.Converters
                     }
                 }
             }
-            // This switch is reached only when the source is not Algorithm and the FlowN branch
+            // This switch is reached only when the source is not Algorithm and the analog-input and FlowN branches
             // above did not return. Most parameters map by processing stage: Raw to "OnRaw",
             // LowPass to "OnCorr", ZeroOffset to "OnZero" and Calibration to "OnCal". Any other
             // source throws, apart from the exceptions noted at ChannelOff, FlowComp and Velocity.
@@ -437,6 +442,8 @@ namespace Garlavia.Melmedor.FS950.Converters
                     if (channelSource == ChannelSourceType.None)
                         return Garlavia.Melmedor.DataModel.ChannelType.CabinetTemperature;
                     return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.Temperature1, channelSource);
+                case ChannelType.pH:
+                    return PortChannel(Garlavia.Melmedor.DataModel.ChannelType.PH1, channelSource);
                 case ChannelType.PowerSupply:
                     return Garlavia.Melmedor.DataModel.ChannelType.PowerSupply;
                 case ChannelType.Battery:
@@ -457,6 +464,49 @@ namespace Garlavia.Melmedor.FS950.Converters
             if (port < ChannelSourceType.Port1 || port > ChannelSourceType.Port4)
                 throw new ArgumentOutOfRangeException("channelSource");
             return first + (port - ChannelSourceType.Port1);
+        }
+
+        /// <summary>
+        /// The channel of an analog input (the original channel) for the measurement it is set to: the internal
+        /// input's Internal* channels, IO9000 input A's and B's lettered channels; null for any other pair.
+        /// </summary>
+        private static Garlavia.Melmedor.DataModel.ChannelType? AnalogInputChannel(ChannelType channelParameter, ChannelType analogInput)
+        {
+            switch (analogInput)
+            {
+                case ChannelType.InternalAnalogInput:
+                    switch (channelParameter)
+                    {
+                        case ChannelType.Level:
+                            return Garlavia.Melmedor.DataModel.ChannelType.InternalLevel;
+                        case ChannelType.Velocity:
+                            return Garlavia.Melmedor.DataModel.ChannelType.InternalVelocity;
+                        case ChannelType.Flow:
+                            return Garlavia.Melmedor.DataModel.ChannelType.InternalFlow;
+                        case ChannelType.Temperature:
+                            return Garlavia.Melmedor.DataModel.ChannelType.InternalTemperature;
+                        case ChannelType.VolumeCalc:
+                            return Garlavia.Melmedor.DataModel.ChannelType.InternalVolume;
+                    }
+                    break;
+                case ChannelType.GpIoAnalogInput0:
+                case ChannelType.GpIoAnalogInput1:
+                    // Input B's channel is the member after input A's (LevelA, LevelB, VelocityA, ...).
+                    var inputB = analogInput == ChannelType.GpIoAnalogInput1 ? 1 : 0;
+                    switch (channelParameter)
+                    {
+                        case ChannelType.Level:
+                            return Garlavia.Melmedor.DataModel.ChannelType.LevelA + inputB;
+                        case ChannelType.Velocity:
+                            return Garlavia.Melmedor.DataModel.ChannelType.VelocityA + inputB;
+                        case ChannelType.Flow:
+                            return Garlavia.Melmedor.DataModel.ChannelType.FlowA + inputB;
+                        case ChannelType.Temperature:
+                            return Garlavia.Melmedor.DataModel.ChannelType.TemperatureA + inputB;
+                    }
+                    break;
+            }
+            return null;
         }
 
         /// <summary>

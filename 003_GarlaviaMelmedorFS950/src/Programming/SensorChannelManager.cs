@@ -7,6 +7,7 @@ namespace Garlavia.Melmedor.FS950.Programming
     using System.Linq;
     using Garlavia.Melmedor.FS950.Converters;
     using Garlavia.Melmedor.FS950.ExtensionMethods;
+    using Garlavia.Melmedor.Infrastructure.ExtensionMethods;
     using Garlavia.Melmedor.Infrastructure.Units;
     using Microsoft.Practices.ServiceLocation;
     using Modbus.Garlavia.FS950;
@@ -124,9 +125,33 @@ namespace Garlavia.Melmedor.FS950.Programming
             }
         }
 
+        /// <summary>
+        /// The channel's name as the alarms tab names it (ChannelAlarm.ChannelName): the data model's channel of this
+        /// port, or of this analog input, for a type the converter maps; GetName for any other.
+        /// </summary>
         public string ChannelName
         {
-            get { return ChannelType.GetName(); }
+            get
+            {
+                // The internal analog input in pulse mode is a VolumeCalc channel.
+                var mapped = ChannelType == ChannelType.VolumeCalc && OriginalChannelType == ChannelType.InternalAnalogInput;
+                switch (ChannelType)
+                {
+                    case ChannelType.Level:
+                    case ChannelType.Velocity:
+                    case ChannelType.Flow:
+                    case ChannelType.Temperature:
+                    case ChannelType.pH:
+                    case ChannelType.Battery:
+                    case ChannelType.PowerSupply:
+                    case ChannelType.Rain:
+                        mapped = true;
+                        break;
+                }
+                return mapped
+                    ? ChannelTypeConverters.GetChannelType(ChannelType, (ChannelSourceType)(byte)PortNumber, OriginalChannelType).GetFullName()
+                    : ChannelType.GetName();
+            }
         }
 
         public bool IsLogged

@@ -191,11 +191,17 @@ namespace Modbus.Garlavia.FS950.SiteFile
                 var logChannel = channel.LogChannel < this.ProgramSettings.LogChannels.Count
                                      ? this.ProgramSettings.LogChannels[channel.LogChannel]
                                      : null;
-                var baseUnit = FS950DataParamTypes.GetBaseUnit(channel.ChannelParameter);
+                // An analog input's channel is the measurement the program sets the input to, as the status gives it.
+                var analogInput = channel.ChannelParameter == ChannelType.InternalAnalogInput ? this.ProgramSettings.InternalAnalogInputSettings
+                                  : channel.ChannelParameter == ChannelType.GpIoAnalogInput0 ? this.ProgramSettings.Io9000AnalogInputSettings[0]
+                                  : channel.ChannelParameter == ChannelType.GpIoAnalogInput1 ? this.ProgramSettings.Io9000AnalogInputSettings[1]
+                                  : null;
+                var parameter = analogInput != null ? analogInput.ParameterType : channel.ChannelParameter;
+                var baseUnit = FS950DataParamTypes.GetBaseUnit(parameter);
                 result.Add(new LoggedChannelInformation
                 {
                     ChannelSource = channel.ChannelSource,
-                    ChannelParameter = channel.ChannelParameter,
+                    ChannelParameter = parameter,
                     ChannelParameterOriginal = channel.ChannelParameter,
                     BaseUnit = baseUnit,
                     UserUnit = logChannel != null && logChannel.LogChannelParameter == channel.ChannelParameter ? logChannel.Unit : baseUnit,

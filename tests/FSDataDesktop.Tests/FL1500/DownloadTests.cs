@@ -36,23 +36,27 @@ namespace FSDataDesktop.Tests.FL1500
         /// The logger's own battery, temperature and rain, programmed on port 0 (source None) as the program writes
         /// them, are downloaded and mapped to the data model's channels by ChannelTypeConverters.GetChannelType, as
         /// the CSV header, FS950DataFileLoader and the status poll map them (those three stop earlier under Mono).
+        /// Issue 48: so is the internal analog input, set to Flow and logged as the program write stores it
+        /// (the data model's InternalFlow, in the flow base unit).
         /// </summary>
         [Fact]
-        public void DownloadsTheLoggersOwnChannelsAsItsBatteryTemperatureAndRain()
+        public void DownloadsTheLoggersOwnChannelsAndItsInternalAnalogInputAsWhatTheyMeasure()
         {
             FL1500Fixture.Connect();
             var logger = FL1500Fixture.Logger;
-            var own = new[] { ChannelType.Battery, ChannelType.Temperature, ChannelType.Rain };
+            var own = new[] { ChannelType.Battery, ChannelType.Temperature, ChannelType.Rain, ChannelType.AnalogInput0_20Milliamps };
             logger.SetClock(new DateTime(2030, 4, 1, 9, 0, 0, DateTimeKind.Utc));
             try
             {
                 Assert.Null(FL1500Fixture.WriteProgram((program, general) =>
                     {
+                        program.InternalAnalogInputSettings.IsEnabled = true;
+                        program.InternalAnalogInputSettings.ParameterType = ChannelType.Flow;
                         for (var i = 0; i < own.Length; i++)
                         {
                             var channel = program.LogChannels[5 + i];
                             channel.LogChannelParameter = own[i];
-                            channel.LogChannelSource = ChannelSourceType.None;
+                            channel.LogChannelSource = own[i] == ChannelType.AnalogInput0_20Milliamps ? ChannelSourceType.Internal : ChannelSourceType.None;
                             channel.LogChannelSensor = SensorType.SINGLE_AI_MODULE;
                             channel.LogChannelPrimaryInterval = LoggingIntervalType.FifteenMinutes;
                             channel.LogChannelSecondaryInterval = LoggingIntervalType.FifteenMinutes;
@@ -62,15 +66,20 @@ namespace FSDataDesktop.Tests.FL1500
                 var download = FL1500Fixture.Download(DownloadType.DownloadAll);
                 Assert.Null(download.Exception);
 
-                var loggers = download.SiteFileContents.GetLoggedChannelInformation().Where(c => c.ChannelSource == ChannelSourceType.None);
+                var channels = download.SiteFileContents.GetLoggedChannelInformation();
                 Assert.Equal(
                     new List<DataModel> { DataModel.PowerSupply, DataModel.MemoryBattery, DataModel.Rain1, DataModel.CabinetTemperature },
-                    loggers.Select(c => c.GetChannelType()).OrderBy(c => c));
+                    channels.Where(c => c.ChannelSource == ChannelSourceType.None).Select(c => c.GetChannelType()).OrderBy(c => c));
+                var analog = channels.Single(c => c.ChannelSource == ChannelSourceType.Internal);
+                Assert.Equal(DataModel.InternalFlow, analog.GetChannelType());
+                Assert.Equal(UnitType.Gpm, analog.BaseUnit);
             }
             finally
             {
                 FL1500Fixture.WriteProgram((program, general) =>
                     {
+                        program.InternalAnalogInputSettings.IsEnabled = false;
+                        program.InternalAnalogInputSettings.ParameterType = ChannelType.LevelMain;
                         for (var i = 0; i < own.Length; i++)
                             program.LogChannels[5 + i].Clear();
                     });

@@ -165,6 +165,8 @@ namespace FSDataDesktop.Tests.FL1500
             var names = program.LogChannels.Where(c => c.LogChannelSource == ChannelSourceType.Port1).Select(c => c.LogChannelParameter.GetName()).ToList();
             Assert.Equal(4, names.Distinct().Count());
             Assert.DoesNotContain(string.Empty, names);
+            // Issue 48: a port's channel is named as that port's (the add-channel-alarm dialog and the output tab list ChannelName).
+            Assert.NotEqual(PortChannel(1, ChannelType.Level).ChannelName, PortChannel(2, ChannelType.Level).ChannelName);
 
             try
             {
@@ -182,6 +184,19 @@ namespace FSDataDesktop.Tests.FL1500
             {
                 FL1500Fixture.WriteProgram((written, general) => written.LogChannels[5].Clear());
             }
+        }
+
+        /// <summary>
+        /// A port's channel as BuildChannels makes it, without its constructor (its alarms name PresentationFramework):
+        /// its type, its original type and its port's number.
+        /// </summary>
+        private static SensorChannelManager PortChannel(int port, ChannelType type)
+        {
+            var channel = (SensorChannelManager)FormatterServices.GetUninitializedObject(typeof(SensorChannelManager));
+            typeof(SensorChannelManager).GetField("_channelType", hidden).SetValue(channel, type);
+            typeof(SensorChannelManager).GetProperty("OriginalChannelType").SetValue(channel, type);
+            typeof(SensorChannelManager).GetProperty("PortNumber").SetValue(channel, port);
+            return channel;
         }
 
         /// <summary>The sampler tab over the program, made without its constructor and given its list as that constructor builds it.</summary>
