@@ -135,8 +135,7 @@ namespace FSDataDesktop.Tests.FL1500
             var data = FL1500Fixture.ReadProgram();
             var openDuringRead = SamplerTab(data);
             typeof(SensorPortManager).GetField("_sensorType", hidden).SetValue(data.Port1Sensor, SensorType.FloDar);
-            var velocity = (SensorChannelManager)FormatterServices.GetUninitializedObject(typeof(SensorChannelManager));
-            velocity.ChannelType = ChannelType.Velocity;
+            var velocity = PortChannel(1, ChannelType.Velocity);
             velocity.IsLogged = true;
             data.Port1Sensor.Channels.Add(velocity);
             openDuringRead.ReceiveWeakEvent(typeof(PropertyChangedEventManager), data, new PropertyChangedEventArgs(null));
@@ -154,7 +153,7 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// Issue 45: after a read, port 1's channels have names (a channel's ChannelName is its type's GetName); the
+        /// Issue 45: after a read, port 1's channels have names (their types' GetName); the
         /// internal analog input, logged as a program write stores it (SaveChannels), reads back as the channel a
         /// program read looks for to mark it logged (ProgrammingDataInstallation: InternalAnalogInput).
         /// </summary>
