@@ -43,6 +43,7 @@ namespace Garlavia.Melmedor.DataModel.Converters
 				// LevelIn, FlowIn, VelocityIn and TemperatureIn get units here but no port:
 				// GetMeasurementPortNumber returns -1 for them.
 				case ChannelType.VelocityIn:
+				case ChannelType.InternalVelocity:
 				return MeasurementUnitType.FeetPerSecond;
                 case ChannelType.Level1:
                 case ChannelType.Level2:
@@ -76,6 +77,7 @@ namespace Garlavia.Melmedor.DataModel.Converters
                 case ChannelType.LevelA:
                 case ChannelType.LevelB:
                 case ChannelType.LevelIn:
+                case ChannelType.InternalLevel:
 					return MeasurementUnitType.Inches;
                 case ChannelType.Flow1:
                 case ChannelType.Flow2:
@@ -84,6 +86,7 @@ namespace Garlavia.Melmedor.DataModel.Converters
                 case ChannelType.FlowA:
                 case ChannelType.FlowB:
 				case ChannelType.FlowIn:
+				case ChannelType.InternalFlow:
 				return MeasurementUnitType.GallonsPerMinute;
                 case ChannelType.PowerSupply:
                 case ChannelType.MemoryBattery:
@@ -115,6 +118,7 @@ namespace Garlavia.Melmedor.DataModel.Converters
                 case ChannelType.TemperatureA:
                 case ChannelType.TemperatureB:
 				case ChannelType.TemperatureIn:
+				case ChannelType.InternalTemperature:
 				return MeasurementUnitType.Celsius;
                 case ChannelType.PH1:
                 case ChannelType.PH2:

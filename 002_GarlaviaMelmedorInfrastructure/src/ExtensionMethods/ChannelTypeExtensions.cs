@@ -770,6 +770,7 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
             case ChannelType.Flow4:
             case ChannelType.FlowA:
             case ChannelType.FlowB:
+            case ChannelType.InternalFlow:
                 unitList.Add(MeasurementUnitType.Ls);
                 unitList.Add(MeasurementUnitType.CMS);
                 unitList.Add(MeasurementUnitType.MGD);
@@ -819,6 +820,7 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
             case ChannelType.RawVelocity4:
             case ChannelType.VelocityA:
             case ChannelType.VelocityB:
+            case ChannelType.InternalVelocity:
                 unitList.Add(MeasurementUnitType.MPS);
                 unitList.Add(MeasurementUnitType.FPS);
                 break;
@@ -851,6 +853,7 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
             case ChannelType.RawLevel4:
             case ChannelType.LevelA:
             case ChannelType.LevelB:
+            case ChannelType.InternalLevel:
                 unitList.Add(MeasurementUnitType.MM);
                 unitList.Add(MeasurementUnitType.CM);
                 unitList.Add(MeasurementUnitType.IN);
@@ -880,6 +883,7 @@ namespace Garlavia.Melmedor.Infrastructure.ExtensionMethods
             case ChannelType.CabinetTemperature:
             case ChannelType.TemperatureA:
             case ChannelType.TemperatureB:
+            case ChannelType.InternalTemperature:
                 unitList.Add(MeasurementUnitType.Celsius);
                 unitList.Add(MeasurementUnitType.Fahrenheit);
                 break;

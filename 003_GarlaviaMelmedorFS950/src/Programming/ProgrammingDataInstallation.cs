@@ -59,10 +59,14 @@ namespace Garlavia.Melmedor.FS950.Programming
             Port4Sensor.LoadSettings(4, port4Type, _programTemplate, usePreferredUnits || port4Type == SensorType.NoSensorPresent);
 
             // Channels default to unlogged, so only a channel that has a matching log entry in the
-            // template ends up logged.
+            // template ends up logged. Their alarms start as a new channel's, as the ports' do, so
+            // the alarm passes below hold only the template's alarms.
             AnalogInputInternalChannelManager.IsLogged = false;
             AnalogInputAChannelManager.IsLogged = false;
             AnalogInputBChannelManager.IsLogged = false;
+            AnalogInputInternalChannelManager.ResetAlarms();
+            AnalogInputAChannelManager.ResetAlarms();
+            AnalogInputBChannelManager.ResetAlarms();
 
             // Read once so that all three cases use the same settings object.
             var aiSettings = AnalogInputSettings;

@@ -60,13 +60,7 @@ namespace Garlavia.Melmedor.FS950.Programming
                 PortNumber = 7;
             }
 
-            // One alarm per trigger type; loading a program fills the one with the stored trigger.
             ChannelAlarms = new ObservableCollection<ChannelAlarmManager>();
-            foreach (var trigger in Enum.GetValues(typeof(ChannelAlarmTriggerType)).Cast<ChannelAlarmTriggerType>()
-                                        .Where(t => t != ChannelAlarmTriggerType.None).Distinct())
-            {
-                AddAlarm(new ChannelAlarmManager(this, trigger));
-            }
             ChannelAlarms.CollectionChanged += (sender, args) =>
             {
                 if (args.NewItems != null)
@@ -77,6 +71,7 @@ namespace Garlavia.Melmedor.FS950.Programming
                     }
                 }
             };
+            ResetAlarms();
             ClearProgramSettingsModifiedFlags();
         }
 
@@ -300,10 +295,20 @@ namespace Garlavia.Melmedor.FS950.Programming
             OnPropertyChanged("ProgramSettingsModifiedFlags");
         }
 
-        private void AddAlarm(ChannelAlarmManager alarm)
+        /// <summary>
+        /// Gives the channel the alarms a new channel has: one disabled alarm per trigger type.
+        /// Loading a program fills the one with the stored trigger.
+        /// </summary>
+        public void ResetAlarms()
         {
-            alarm.PropertyChanged += OnAlarmPropertyChanged;
-            ChannelAlarms.Add(alarm);
+            ChannelAlarms.Clear();
+            foreach (var trigger in Enum.GetValues(typeof(ChannelAlarmTriggerType)).Cast<ChannelAlarmTriggerType>()
+                                        .Where(t => t != ChannelAlarmTriggerType.None).Distinct())
+            {
+                var alarm = new ChannelAlarmManager(this, trigger);
+                alarm.ClearProgramSettingsModifiedFlags();
+                ChannelAlarms.Add(alarm);
+            }
         }
 
         private void OnAlarmPropertyChanged(object sender, PropertyChangedEventArgs e)

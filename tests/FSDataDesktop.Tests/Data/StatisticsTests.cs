@@ -51,6 +51,29 @@ namespace FSDataDesktop.Tests.Data
             Assert.Null(DataSummaryRptHelper.GetReportData(start.AddDays(1), start.AddDays(2), records, Summary.eSummaryType.None, new[] { channel }).Channels.Single().OverallMinimum);
         }
 
+        /// <summary>
+        /// Issue 51: the FL1500's internal analog input set to Flow downloads as InternalFlow in gpm. The units dialog
+        /// offers it cfs as it offers a port's flow, and its readings show in cfs as Flow1's do.
+        /// </summary>
+        [Fact]
+        public void AnInternalInputsFlowIsOfferedAndShownInCfsAsAPortsFlowIs()
+        {
+            Program.Get<UnitSettings>();
+            var start = new DateTime(2021, 6, 1, 10, 0, 0);
+            var maxima = new[] { ChannelType.InternalFlow, ChannelType.Flow1 }.Select(type =>
+                {
+                    var flow = new NativeDataChannel(new Site(), NativeDataChannelType.AllNativeDataChannelTypes[type]);
+                    flow.DisplayUnits = flow.ChannelType.GetAvailableUnits().Single(u => u.MeasurementUnitType == MeasurementUnitType.CubicFeetPerSecond).MeasurementUnitType;
+                    var key = type.ToString();
+                    var records = new[] { 1657.16, 1385.17 }.Select((v, i) => new MeasurementsRecord(start.AddMinutes(15 * i), new[] { key }, new Dictionary<string, double?> { { key, v } })).ToList();
+                    var channel = new DataSummaryRptHelper.ChannelInfo { FieldName = key, ChannelType = type, DataUnits = flow.DisplayUnits };
+                    return DataSummaryRptHelper.GetReportData(start, start.AddMinutes(15), records, Summary.eSummaryType.None, new[] { channel }, false, MeasurementUnitType.Both).Channels.Single().OverallMaximum.Data;
+                }).ToList();
+
+            Assert.Equal(3.692, maxima[0], 3);
+            Assert.Equal(maxima[1], maxima[0], 6);
+        }
+
         [Fact]
         public void ADownloadedFl1500LevelShowsInItsDisplayUnitAsTheDownloadsExportShowsIt()
         {

@@ -194,10 +194,15 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ModbusMap
                     ? Localizer.FS950_Dialogs_ModbusMap_ModbusMapViewModel_Source_NotUsed
                     : FS950SensorTypes.GetName(logChannel.LogChannelSensor);
 
-                //  Name str
+                //  Name str: an analog input's row is named by the measurement the program sets it to, as the status names it
+                var analogInput = logChannel.LogChannelParameter == ChannelType.InternalAnalogInput ? prog.InternalAnalogInputSettings
+                                  : logChannel.LogChannelParameter == ChannelType.GpIoAnalogInput0 ? prog.Io9000AnalogInputSettings[0]
+                                  : logChannel.LogChannelParameter == ChannelType.GpIoAnalogInput1 ? prog.Io9000AnalogInputSettings[1]
+                                  : null;
+                var parameter = analogInput != null ? analogInput.ParameterType : logChannel.LogChannelParameter;
                 var nameStr = notUsed
                     ? Localizer.FS950_Dialogs_ModbusMap_ModbusMapViewModel_Source_NotUsed
-                    : ChannelTypeConverters.GetChannelType(logChannel.LogChannelParameter, logChannel.LogChannelSource, logChannel.LogChannelParameter).GetShortName();
+                    : ChannelTypeConverters.GetChannelType(parameter, logChannel.LogChannelSource, logChannel.LogChannelParameter).GetShortName();
 
                 //  Unit str
                 string unitStr;
