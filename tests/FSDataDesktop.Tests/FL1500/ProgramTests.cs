@@ -186,7 +186,7 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// A port's channel as BuildChannels makes it, without its constructor (its alarms name PresentationFramework):
+        /// A port's channel as BuildChannels makes it, without its constructor (it reaches the WPF MeasurementUnitConverter):
         /// its type, its original type and its port's number.
         /// </summary>
         private static SensorChannelManager PortChannel(int port, ChannelType type)
