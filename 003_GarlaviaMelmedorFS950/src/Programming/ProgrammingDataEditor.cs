@@ -44,10 +44,14 @@ namespace Garlavia.Melmedor.FS950.Programming
             Port3Sensor.LoadSettings(3, port3SensorType, _programTemplate, usePreferredUnits || port3SensorType == SensorType.NONE);
             Port4Sensor.LoadSettings(4, port4SensorType, _programTemplate, usePreferredUnits || port4SensorType == SensorType.NONE);
             // All three channels start as not logged; only a matching log channel in the template
-            // turns a channel back on, so a channel missing from the template stays off.
+            // turns a channel back on, so a channel missing from the template stays off. Their
+            // alarms start as a new channel's, so a second open does not add the template's again.
             AnalogInputInternalChannelManager.IsLogged = false;
             AnalogInputAChannelManager.IsLogged = false;
             AnalogInputBChannelManager.IsLogged = false;
+            AnalogInputInternalChannelManager.ResetAlarms();
+            AnalogInputAChannelManager.ResetAlarms();
+            AnalogInputBChannelManager.ResetAlarms();
 
             var ais = AnalogInputSettings;
             foreach (var logChannel in _programTemplate.LogChannels.Where(logChannel => logChannel != null))

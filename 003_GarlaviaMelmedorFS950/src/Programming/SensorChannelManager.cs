@@ -114,6 +114,7 @@ namespace Garlavia.Melmedor.FS950.Programming
             {
                 if (_channelType == value) return;
                 _channelType = value;
+                UnitList = value.GetUnitList();
                 OnPropertyChanged("ChannelType");
                 OnPropertyChanged("ChannelName");
                 SetModified(SettingsModifiedType.DestructiveModified);

@@ -343,7 +343,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
                     // A null or empty property name means every property may have changed, so the
                     // channel alarm list is fully rebuilt, as it is for the sensor and channel
-                    // properties.
+                    // properties and for the logged channel list (an analog input ticked or unticked).
                     case null:
                     case "":
                     case "Port0Sensor":
@@ -352,6 +352,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     case "Port3Sensor":
                     case "Port4Sensor":
                     case "Channels":
+                    case "LoggedChannelListChanged":
                     case "ChannelAlarms":
                     case "PulseModeEnabled":
                         this.UpdateChannelAlarmList();

@@ -203,7 +203,7 @@ namespace FSDataDesktop.Tests.FL1500
 
         /// <summary>
         /// IProgrammingData over settings read from the logger (the sampler pacing source set into and read from the
-        /// program, as ProgrammingData does); ports 1-4 without a sensor, as SensorPortManager.LoadSettings stops
+        /// program, as ProgrammingData does); ports 0-4 without a sensor, as SensorPortManager.LoadSettings stops
         /// under Mono in its channels; other members give their type's default.
         /// </summary>
         private class ProgrammingDataProxy : RealProxy
@@ -211,7 +211,7 @@ namespace FSDataDesktop.Tests.FL1500
             private readonly ProgramSettings _program;
             private readonly GeneralSettings _general;
             private readonly ObservableCollection<ActiveSystemAlarm> _alarms = new ObservableCollection<ActiveSystemAlarm>();
-            private readonly SensorPortManager[] _ports = Enumerable.Range(1, 4).Select(port => new SensorPortManager(port, null)).ToArray();
+            private readonly SensorPortManager[] _ports = Enumerable.Range(0, 5).Select(port => new SensorPortManager(port, null)).ToArray();
 
             public ProgrammingDataProxy(ProgramSettings program, GeneralSettings general)
                 : base(typeof(IProgrammingData))
@@ -237,7 +237,7 @@ namespace FSDataDesktop.Tests.FL1500
                     case "set_SamplerPacingFlowSource": _program.FlowPaceSource = (Modbus.Garlavia.FS950.Enumerations.FlowSourceType)call.Args[0]; break;
                     case "get_SamplerPacingFlowSource": result = _program.FlowPaceSource; break;
                     case "get_AnalogInputSettings": result = new AnalogInputSettings(_program); break;
-                    case "get_Port1Sensor": case "get_Port2Sensor": case "get_Port3Sensor": case "get_Port4Sensor": result = _ports[call.MethodName[8] - '1']; break;
+                    case "get_Port0Sensor": case "get_Port1Sensor": case "get_Port2Sensor": case "get_Port3Sensor": case "get_Port4Sensor": result = _ports[call.MethodName[8] - '0']; break;
                 }
 
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);

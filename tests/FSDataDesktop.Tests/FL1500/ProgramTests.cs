@@ -3,6 +3,8 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Runtime.Serialization;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Comparables;
@@ -186,14 +188,55 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// A port's channel as BuildChannels makes it, without its constructor (it reaches the WPF MeasurementUnitConverter):
-        /// its type, its original type and its port's number.
+        /// Issue 54: the internal analog input, loaded as Flow, set to Level by the general tab's type selector (which
+        /// sets its channel's type; the rest of that setter reaches the WPF MeasurementUnitConverter): the channel's
+        /// detail panel lists the level units, not the flow units.
         /// </summary>
-        private static SensorChannelManager PortChannel(int port, ChannelType type)
+        [Fact]
+        public void AnAnalogInputSwitchedFromFlowToLevelOffersLevelUnits()
+        {
+            var input = PortChannel(5, ChannelType.FlowRate, ChannelType.AnalogInput0_20Milliamps);
+            input.UnitList = new[] { UnitType.Gpm, UnitType.Cfs };
+            input.ChannelType = ChannelType.LevelMain;
+
+            var units = new ProgramGeneralSettingsViewModel.PortChannel(null) { Source = input }.UnitList.Select(u => u.MeasurementUnit).ToList();
+            Assert.Contains(UnitType.In, units);
+            Assert.DoesNotContain(UnitType.Gpm, units);
+        }
+
+        /// <summary>
+        /// Issue 54: the open alarms tab rebuilds its rows when the general tab ticks or unticks an analog input (the
+        /// logged channel list's change, as ProgrammingData.LoggedChannelListUpdated raises it). A row cannot be made
+        /// under Mono (ChannelAlarm's constructor calls AddListener), so the tab, opened while the internal input was
+        /// ticked, holds the row of its Hi alarm, and the input is unticked (not enabled in the program read): the row
+        /// goes. The tab is made without its constructor (CollectionViewSource), its view one that is never empty.
+        /// </summary>
+        [Fact]
+        public void TheOpenAlarmsTabDropsTheRowOfAnAnalogInputUnticked()
+        {
+            var data = FL1500Fixture.ReadProgram();
+            Assert.False(data.AnalogInputSettings.InternalAnalogInputSettings.IsEnabled);
+            var row = (ChannelAlarm)FormatterServices.GetUninitializedObject(typeof(ChannelAlarm));
+            row.ChannelAlarmManager = new ChannelAlarmManager(PortChannel(5, ChannelType.AnalogInput0_20Milliamps), ChannelAlarmTriggerType.Hi) { IsEnabled = true };
+            var rows = new ObservableCollection<ChannelAlarm> { row };
+            var alarmsTab = (ProgramAlarmsViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramAlarmsViewModel));
+            typeof(ProgramAlarmsViewModel).GetProperty("ProgrammingData").SetValue(alarmsTab, data);
+            typeof(ProgramAlarmsViewModel).GetProperty("ChannelAlarmList", hidden).SetValue(alarmsTab, rows);
+            typeof(ProgramAlarmsViewModel).GetField("_enabledChannelAlarms", hidden).SetValue(alarmsTab, new Defaults(typeof(ICollectionView)).GetTransparentProxy());
+
+            alarmsTab.ReceiveWeakEvent(typeof(PropertyChangedEventManager), data, new PropertyChangedEventArgs("LoggedChannelListChanged"));
+            Assert.Empty(rows);
+        }
+
+        /// <summary>
+        /// A port's (or analog input's) channel as BuildChannels (or ProgrammingData) makes it, without its constructor (it
+        /// reaches the WPF MeasurementUnitConverter): its type, its original type (the type unless given) and its port's number.
+        /// </summary>
+        private static SensorChannelManager PortChannel(int port, ChannelType type, ChannelType? original = null)
         {
             var channel = (SensorChannelManager)FormatterServices.GetUninitializedObject(typeof(SensorChannelManager));
             typeof(SensorChannelManager).GetField("_channelType", hidden).SetValue(channel, type);
-            typeof(SensorChannelManager).GetProperty("OriginalChannelType").SetValue(channel, type);
+            typeof(SensorChannelManager).GetProperty("OriginalChannelType").SetValue(channel, original ?? type);
             typeof(SensorChannelManager).GetProperty("PortNumber").SetValue(channel, port);
             return channel;
         }
@@ -205,6 +248,19 @@ namespace FSDataDesktop.Tests.FL1500
             typeof(ProgramSamplerViewModel).GetProperty("ProgrammingData").SetValue(tab, data);
             typeof(ProgramSamplerViewModel).GetMethod("LoadSamplerPacingFlowSourceList", hidden).Invoke(tab, null);
             return tab;
+        }
+
+        /// <summary>An interface whose members give their type's default.</summary>
+        private class Defaults : RealProxy
+        {
+            public Defaults(Type type) : base(type) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null, null, 0, call.LogicalCallContext, call);
+            }
         }
     }
 }
