@@ -206,7 +206,7 @@ namespace FSDataDesktop.Tests.FL1500
         /// program, as ProgrammingData does); ports 0-4 without a sensor, as SensorPortManager.LoadSettings stops
         /// under Mono in its channels; other members give their type's default.
         /// </summary>
-        private class ProgrammingDataProxy : RealProxy
+        private class ProgrammingDataProxy : Defaults
         {
             private readonly ProgramSettings _program;
             private readonly GeneralSettings _general;
@@ -220,11 +220,9 @@ namespace FSDataDesktop.Tests.FL1500
                 _general = general;
             }
 
-            public override IMessage Invoke(IMessage msg)
+            protected override object Answer(IMethodCallMessage call)
             {
-                var call = (IMethodCallMessage)msg;
-                var returnType = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = returnType.IsValueType && returnType != typeof(void) ? Activator.CreateInstance(returnType) : null;
+                var result = base.Answer(call);
                 switch (call.MethodName)
                 {
                     case "get_ProgramSettings": result = _program; break;
@@ -240,7 +238,26 @@ namespace FSDataDesktop.Tests.FL1500
                     case "get_Port0Sensor": case "get_Port1Sensor": case "get_Port2Sensor": case "get_Port3Sensor": case "get_Port4Sensor": result = _ports[call.MethodName[8] - '0']; break;
                 }
 
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+                return result;
+            }
+        }
+
+        /// <summary>An interface whose members give their type's default.</summary>
+        internal class Defaults : RealProxy
+        {
+            public Defaults(Type type) : base(type) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                return new ReturnMessage(Answer(call), null, 0, call.LogicalCallContext, call);
+            }
+
+            /// <summary>What the member called gives: its return type's default.</summary>
+            protected virtual object Answer(IMethodCallMessage call)
+            {
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
+                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
             }
         }
 

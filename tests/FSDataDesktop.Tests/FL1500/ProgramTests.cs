@@ -3,8 +3,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Runtime.Serialization;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
 using Garlavia.Melmedor.FS950.Comparables;
@@ -222,7 +220,7 @@ namespace FSDataDesktop.Tests.FL1500
             var alarmsTab = (ProgramAlarmsViewModel)FormatterServices.GetUninitializedObject(typeof(ProgramAlarmsViewModel));
             typeof(ProgramAlarmsViewModel).GetProperty("ProgrammingData").SetValue(alarmsTab, data);
             typeof(ProgramAlarmsViewModel).GetProperty("ChannelAlarmList", hidden).SetValue(alarmsTab, rows);
-            typeof(ProgramAlarmsViewModel).GetField("_enabledChannelAlarms", hidden).SetValue(alarmsTab, new Defaults(typeof(ICollectionView)).GetTransparentProxy());
+            typeof(ProgramAlarmsViewModel).GetField("_enabledChannelAlarms", hidden).SetValue(alarmsTab, new FL1500Fixture.Defaults(typeof(ICollectionView)).GetTransparentProxy());
 
             alarmsTab.ReceiveWeakEvent(typeof(PropertyChangedEventManager), data, new PropertyChangedEventArgs("LoggedChannelListChanged"));
             Assert.Empty(rows);
@@ -248,19 +246,6 @@ namespace FSDataDesktop.Tests.FL1500
             typeof(ProgramSamplerViewModel).GetProperty("ProgrammingData").SetValue(tab, data);
             typeof(ProgramSamplerViewModel).GetMethod("LoadSamplerPacingFlowSourceList", hidden).Invoke(tab, null);
             return tab;
-        }
-
-        /// <summary>An interface whose members give their type's default.</summary>
-        private class Defaults : RealProxy
-        {
-            public Defaults(Type type) : base(type) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                var type = ((MethodInfo)call.MethodBase).ReturnType;
-                return new ReturnMessage(type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null, null, 0, call.LogicalCallContext, call);
-            }
         }
     }
 }
