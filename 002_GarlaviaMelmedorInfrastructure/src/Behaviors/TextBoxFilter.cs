@@ -12,6 +12,7 @@ namespace Garlavia.Melmedor.Infrastructure.Behaviors {
         /// </summary>
         private static readonly List<Key> ControlKeys = new List<Key> {
                                                                             Key.Back,
+                                                                            Key.Delete,
                                                                             Key.Capital,
                                                                             Key.RightCtrl,
                                                                             Key.LeftCtrl,
