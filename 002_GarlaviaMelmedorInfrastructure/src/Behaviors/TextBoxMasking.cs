@@ -137,7 +137,7 @@ namespace Garlavia.Melmedor.Infrastructure.Behaviors
             if (mask == null)
             {
                 textBox.ClearValue(MaskProperty);
-                textBox.ClearValue(MaskExpressionProperty);
+                textBox.ClearValue(MaskExpressionPropertyKey);
             }
             else
             {
