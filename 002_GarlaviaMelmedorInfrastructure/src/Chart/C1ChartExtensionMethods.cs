@@ -75,9 +75,9 @@ namespace Garlavia.Melmedor.Infrastructure.Chart
             TimeSpan timeToDisplay = (timeAxis.MaximumDisplayValue.Value - timeAxis.MinimumDisplayValue.Value);
 
             c1Axis.Scale = timeToDisplay.TotalDays / totalTime.TotalDays;
-            // When the displayed range equals the allowable one, Scale is 1 and this divides by
-            // zero, giving NaN or infinity.
-            c1Axis.Value = ((timeAxis.MinimumDisplayValue.Value - timeAxis.MinimumAllowableDisplayValue.Value).TotalDays) / (totalTime.TotalDays * (1 - c1Axis.Scale));
+            // When the displayed range equals the allowable one, Scale is 1 and the scroll
+            // position is set to 0.
+            c1Axis.Value = c1Axis.Scale == 1 ? 0 : ((timeAxis.MinimumDisplayValue.Value - timeAxis.MinimumAllowableDisplayValue.Value).TotalDays) / (totalTime.TotalDays * (1 - c1Axis.Scale));
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Garlavia.Melmedor.Infrastructure.Chart
             // Example: allowable 0 to 100, displayed 40 to 60 gives Scale 0.2 and Value 40 / 80 =
             // 0.5.
             c1Axis.Scale = timeToDisplay / totalTime;
-            c1Axis.Value = (axis.MinimumDisplayValue - axis.MinimumAllowableDisplayValue) / (totalTime * (1 - c1Axis.Scale));
+            c1Axis.Value = c1Axis.Scale == 1 ? 0 : (axis.MinimumDisplayValue - axis.MinimumAllowableDisplayValue) / (totalTime * (1 - c1Axis.Scale));
         }
     }
 }
