@@ -110,6 +110,10 @@ namespace Garlavia.Melmedor.Infrastructure.Controls
                 {
                     deg = 89;
                 }
+                else if (deg < 0)
+                {
+                    deg = 0;
+                }
             }
             catch (Exception ex)
             {
