@@ -186,7 +186,7 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
             // none checked gives false. No children also gives false.
             var count = Children.Count(cn => cn.CheckState == true);
             if (count < 1)
-                return false;
+                return Children.Any(cn => cn != DummyChild && cn.CheckState == null) ? (bool?)null : false;
 
             if (count == Children.Count)
             // If the number of check-marked items equals the number of items, return true
