@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
@@ -282,6 +283,7 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
             SelectedSiteNode = null;
 
             _siteNodes.Clear();
+            _checkedVolumeChannels.Clear();
 
             foreach (var site in RepositoryManager.Sites.GetAll())
                 _siteNodes.Add(new SiteNodeViewModel(this, site, HandleNodeEvent));
@@ -356,9 +358,8 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
             if (handler != null)
                 handler(sender, channelNode, checkState);
 
-            // Only these channel types touch _isVolumeVisible, and the most recent check or
-            // uncheck among them decides it. For example, checking two of them and then unchecking
-            // one leaves it false.
+            // Only these channel types touch _isVolumeVisible, which stays true while any of them
+            // is still checked.
             if (channelNode.ChannelType == ChannelType.LogLeveled || channelNode.ChannelType == ChannelType.LogDischargeVelocity ||
                  channelNode.ChannelType == ChannelType.ManningDischargeVelocity || channelNode.ChannelType == ChannelType.PlatformDischargeVelocity ||
                  channelNode.ChannelType == ChannelType.ConveyanceDischargeVelocity || channelNode.ChannelType == ChannelType.WeirCalculatedDischargeVelocity || 
@@ -366,12 +367,16 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
             {
                 // Based on wether the CheckState is True or False choose to Show/Hide the dropdown in the SiteChannelSelector.xaml
                 if (checkState)
+                {
                     // 1. set to true is easy
+                    _checkedVolumeChannels.Add(channelNode);
                     _isVolumeVisible = true;
+                }
                 else
                 {
-                    // 2. otherwise set to false
-                    _isVolumeVisible = false;
+                    // 2. otherwise set to false once no such channel remains checked
+                    _checkedVolumeChannels.Remove(channelNode);
+                    _isVolumeVisible = _checkedVolumeChannels.Count > 0;
                 }
             }
 
@@ -481,6 +486,8 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
         }
 
         private bool _isVolumeVisible;  
+
+        private readonly HashSet<ChannelNodeViewModel> _checkedVolumeChannels = new HashSet<ChannelNodeViewModel>();
 
         /// <summary>
         /// This Property isn't actually DataBound to SiteChannelSelectorViewModel.xaml 
