@@ -120,6 +120,11 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
             {
                 if (disposing)
                 {
+                    if (MeasurementManager != null)
+                    {
+                        MeasurementManager.PropertyChanged -= OnMeasurementManagerPropertyChanged;
+                    }
+
                     try
                     {
                         var eventAggregator = ServiceLocator.Current.GetInstance<IEventAggregator>();
