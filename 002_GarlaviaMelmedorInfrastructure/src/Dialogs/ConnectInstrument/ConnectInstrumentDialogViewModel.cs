@@ -285,9 +285,9 @@ namespace Garlavia.Melmedor.Infrastructure.Dialogs.ConnectInstrument
                         // without this the counter would keep posting messages forever.
                         _tokenSource.Cancel();
 
-                        // Only AppException failures are reported to the user; any other exception
-                        // is swallowed here apart from restoring the buttons and leaving the
-                        // window open.
+                        // AppException failures show their own message; any other exception is
+                        // logged and reported with a general message. Either way the buttons are
+                        // restored and the window is left open.
                         if (task.Exception != null)
                         {
                             var appException = task.Exception.InnerException as AppException;
@@ -295,6 +295,11 @@ namespace Garlavia.Melmedor.Infrastructure.Dialogs.ConnectInstrument
                             {
                                 Logger.Log(appException.ToString(), Category.Exception, Priority.High);
                                 CommonDialogService.ShowMessageBox(GetTopWindow(), appException.Message, Resources.Infrastructure_Dialogs_ConnectInstrument_ConnectInstrumentDialogViewModel_ConnectError_Message, MessageBoxButton.OK, MessageBoxImage.Error);
+                            }
+                            else
+                            {
+                                Logger.Log(task.Exception.ToString(), Category.Exception, Priority.High);
+                                CommonDialogService.ShowMessageBox(GetTopWindow(), "Instrument failed to establish a connection", Resources.Infrastructure_Dialogs_ConnectInstrument_ConnectInstrumentDialogViewModel_ConnectError_Message, MessageBoxButton.OK, MessageBoxImage.Error);
                             }
                             CancelButtonMode = true;
                             return;
