@@ -218,7 +218,9 @@ namespace Garlavia.Melmedor.Infrastructure.Export
                     if(values[i].GetType() == typeof (String))
                     {
                         record += StringDelineationString;
-                        record += values[i];
+                        record += String.IsNullOrEmpty(StringDelineationString)
+                            ? (String)values[i]
+                            : ((String)values[i]).Replace(StringDelineationString, StringDelineationString + StringDelineationString);
                         record += StringDelineationString;
                     }
                     else
