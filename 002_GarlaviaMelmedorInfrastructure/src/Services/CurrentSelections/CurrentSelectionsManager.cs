@@ -110,6 +110,7 @@ namespace Garlavia.Melmedor.Infrastructure.Services.CurrentSelections
 				// Set directly on the field, so construction publishes no site change. The site is
 				// null when there are no sites.
 				_site = sites.FirstOrDefault();
+				InitializeTimeRanges();
 			}
 
 			EventAggregator.GetEvent<RepositoryChangedEvent>().Subscribe(OnRepositoryChanged);
