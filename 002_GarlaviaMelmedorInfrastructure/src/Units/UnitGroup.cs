@@ -192,7 +192,7 @@ namespace Garlavia.Melmedor.Infrastructure.Units
             UnitGroupTypeByChannelType[ChannelType.ADEPT_DIGIFLOWTOTAL] = UnitGroupType.Flow;
             UnitGroupTypeByChannelType[ChannelType.ADEPT_BFLOW] = UnitGroupType.Flow;
             UnitGroupTypeByChannelType[ChannelType.ADEPT_TEMPERATURE] = UnitGroupType.Temperature;
-            UnitGroupTypeByChannelType[ChannelType.ADEPT_PRIMARY_OPEN_PIPE_DIGESTER_FLOW] = UnitGroupType.Temperature;
+            UnitGroupTypeByChannelType[ChannelType.ADEPT_PRIMARY_OPEN_PIPE_DIGESTER_FLOW] = UnitGroupType.Flow;
             UnitGroupTypeByChannelType[ChannelType.ADEPT_RECIRCULATION_BOILER_TEMPERATURE] = UnitGroupType.Temperature;
             UnitGroupTypeByChannelType[ChannelType.ADEPT_RETURN_TEMPERATURE] = UnitGroupType.Temperature;
             UnitGroupTypeByChannelType[ChannelType.ADEPT_DIGITEMP] = UnitGroupType.Temperature;
