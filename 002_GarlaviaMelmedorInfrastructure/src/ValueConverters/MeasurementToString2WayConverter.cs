@@ -163,8 +163,8 @@ namespace Garlavia.Melmedor.Infrastructure.ValueConverters
 
             float floatValue;
 
-            // Parses with the current thread culture, not the culture argument.
-            if (float.TryParse((string)value, out floatValue) == false)
+            // Parses with the culture argument, the same culture Convert formats with.
+            if (float.TryParse((string)value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, culture, out floatValue) == false)
             {
                 throw new Exception();
             }
