@@ -28,6 +28,11 @@ namespace Garlavia.Melmedor.Infrastructure.ValueConverters
                 throw new ArgumentException("targetType");
             }
 
+            if (value == null)
+            {
+                return "";
+            }
+
             Type valueType = value.GetType();
 
             double dValue;
