@@ -49,9 +49,9 @@ namespace Garlavia.Melmedor.Infrastructure.ValueConverters
                 return Convert((SystemAlarmType)value);
             }
 
-            // A boxed short? with a value arrives as a plain short, and there is no short branch
-            // here. Such a value falls through to the Invalid text.
-            if (valueType == typeof(short?))
+            // A boxed short? with a value arrives as a plain short, so this short branch
+            // handles it.
+            if (valueType == typeof(short))
             {
                 return Convert((short?)value);
             }
