@@ -1133,10 +1133,16 @@ namespace Garlavia.Melmedor.FS950.Communications
                                                  this.DisconnectNow();
                                                  this.Logger.Log(
                                                      "Attempting to reconnect after reboot.", Category.Info, Priority.None);
-                                                 this.WaitForRebootToComplete(5000);
+                                                 try
+                                                 {
+                                                     this.WaitForRebootToComplete(5000);
+                                                 }
+                                                 finally
+                                                 {
+                                                     rebootCancellationTokenSource.Cancel();
+                                                 }
                                                  this.Logger.Log(
                                                      "Reconnect after reboot successful.", Category.Info, Priority.None);
-                                                 rebootCancellationTokenSource.Cancel();
                                                  FS950ConnectionPayloadBase fs950ConnectionPayloadBase =
                                                      new FS950ConnectionPayloadBase();
                                                  // Success is reported only after the reconnect has
@@ -2096,6 +2102,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                     }
 
                     programmingData.GeneralSettings.SaveToStream(generalSettingsStream);
+                    generalSettingsStream.Seek(0, SeekOrigin.Begin);
 
                     // General settings are written before the program settings are built. If
                     // anything after this point fails, the instrument keeps the new general
@@ -2108,6 +2115,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                     // diagnostic display end times that go into the saved file.
                     WriteLogDiagnosticsToInstrument(programmingData);
                     programmingData.ProgramSettings.SaveToStream(programSettingsStream);
+                    programSettingsStream.Seek(0, SeekOrigin.Begin);
 
                     this.UploadFileBytesToInstrument(FileType.ProgramSettings, programSettingsStream, null);
                     FS950ConnectionPayloadBase payload = new FS950ConnectionPayloadBase();
@@ -2534,7 +2542,7 @@ namespace Garlavia.Melmedor.FS950.Communications
                         "Could not set file transfer mode: Program sequence result: '{0}'", result));
             }
 
-            this.ModbusSerial.FS950Modbus.OnXferProgressEvent += (sender, state, bytes, maxBytes) =>
+            XferProgressEventHandler xferProgressEventHandler = (sender, state, bytes, maxBytes) =>
                 {
                     FileTransferProgress fileTransferProgress =
                         new FileTransferProgress
@@ -2545,6 +2553,10 @@ namespace Garlavia.Melmedor.FS950.Communications
 
                     progressStatus.Report(fileTransferProgress);
                 };
+            this.ModbusSerial.FS950Modbus.OnXferProgressEvent += xferProgressEventHandler;
+
+            try
+            {
 
             // A cancel between files throws OperationCanceledException, which DownloadData reports
             // as a general download failure. Files already transferred are discarded.
@@ -2612,6 +2624,11 @@ namespace Garlavia.Melmedor.FS950.Communications
             this.CancelIfRequested();
 
             return CreateSiteFileInstance(downloadedData);
+            }
+            finally
+            {
+                this.ModbusSerial.FS950Modbus.OnXferProgressEvent -= xferProgressEventHandler;
+            }
         }
 
         /// <summary>
@@ -3237,6 +3254,8 @@ namespace Garlavia.Melmedor.FS950.Communications
                         }
                     }
 
+                    completionStatus.Report(new ReadSensorDiagnosticPayload { PortNumber = (byte) portNumber });
+
                     this.Logger.Log("FS950 reading Bubbler Program Code Sequence", Category.Debug, Priority.Medium);
                 }
                 catch (FS950Exception exception)
@@ -3617,6 +3636,8 @@ namespace Garlavia.Melmedor.FS950.Communications
                                 string.Format("RecoverFileOpenError - File communication recovery through program sequence {0}", result));
                         }
                     }
+
+                    completionStatus.Report(new ReadSensorDiagnosticPayload { PortNumber = (byte)portNumber });
 
                     this.Logger.Log("RecoverFileOpenError - File communication recovery through program sequence", Category.Debug, Priority.Medium);
                 }
