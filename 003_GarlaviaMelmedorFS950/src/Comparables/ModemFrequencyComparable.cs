@@ -108,7 +108,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
         {
             // Short-circuits the same reference, including when both are null.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
