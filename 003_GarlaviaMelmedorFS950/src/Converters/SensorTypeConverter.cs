@@ -110,6 +110,9 @@ namespace Garlavia.Melmedor.FS950.Converters
                 case Garlavia.Melmedor.DataModel.SensorType.Sensor24inch05:
                     sensorType = SensorType.Sensor24Inch05;
                     break;
+                case Garlavia.Melmedor.DataModel.SensorType.SensorOptimizer350:
+                    sensorType = SensorType.Optimizer350;
+                    break;
             }
 
             return sensorType;
