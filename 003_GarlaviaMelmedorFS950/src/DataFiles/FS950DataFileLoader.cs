@@ -201,9 +201,13 @@ namespace Garlavia.Melmedor.FS950.DataFiles
                 return;
             }
 
+            // Stored times are local, so the file's UTC range is converted before filtering.
+            var localDataStart = TimeZoneInfo.ConvertTimeFromUtc(fileDataStart, timeZoneInfo);
+            var localDataEnd = TimeZoneInfo.ConvertTimeFromUtc(fileDataEnd, timeZoneInfo);
+
             //Filter current measurement data to ones within the file time minumum and maximum.
             var prevMeasurementData = site.MeasurementData
-                                          .Where(d => d.InstrumentTime >= fileDataStart && d.InstrumentTime <= fileDataEnd)
+                                          .Where(d => d.InstrumentTime >= localDataStart && d.InstrumentTime <= localDataEnd)
                                           .OrderBy(d => d.InstrumentTime).ToList();
 
             //For each of the logged channels, get the MeasurementDataRecords to update or insert.
@@ -224,7 +228,7 @@ namespace Garlavia.Melmedor.FS950.DataFiles
                     newMeasurementData.Add(new MeasurementDataRecord
                                                {
                         ChannelTypeId = (short)chanTypeId,
-                        InstrumentTime = dlogRec.RecordTime,
+                        InstrumentTime = TimeZoneInfo.ConvertTimeFromUtc(dlogRec.RecordTime, timeZoneInfo), //Convert from UTC to local time.
                         DataValue = dlogRec.DataValue
                     });
                 }
@@ -264,14 +268,12 @@ namespace Garlavia.Melmedor.FS950.DataFiles
 
                 var insertData = newMeasurementData.Except(prevChannelData, new MeasurementDataRecordComparer1()).ToList();
 
-                // The time conversion happens after the duplicate check, so the comparison uses
-                // the raw file times. Both branches convert in the same way.
+                // The times were converted to local time when the records were created, so the
+                // comparison uses local times. Both branches behave in the same way.
                 if (timeOffsetWithRespectToUTC == 0)
                 {
                     foreach (var data in insertData)
                     {
-                        // Convert from UTC to local time.
-                        data.InstrumentTime = TimeZoneInfo.ConvertTimeFromUtc(data.InstrumentTime, timeZoneInfo);
                         // Each inserted record stores the short standard-time name of the logger's
                         // zone, taken from the zone used for the conversion.
                         data.TimeZoneID = TimeZone.GetTimeZoneStandardTimeShort(timeZoneInfo.Id);
@@ -281,10 +283,9 @@ namespace Garlavia.Melmedor.FS950.DataFiles
                 }
                 else if (timeOffsetWithRespectToUTC != 0)
                 {
-                    // DateTime values are in UTC Format, so need to convert.
+                    // DateTime values were already converted from UTC when the records were created.
                     foreach (var data in insertData)
                     {
-                        data.InstrumentTime = TimeZoneInfo.ConvertTimeFromUtc(data.InstrumentTime, timeZoneInfo);
                         data.TimeZoneID = TimeZone.GetTimeZoneStandardTimeShort(timeZoneInfo.Id);
 
                         site.MeasurementData.Add(data);
@@ -341,10 +342,6 @@ namespace Garlavia.Melmedor.FS950.DataFiles
                 return;
             }
 
-            // Unlike the other logs, the event log is replaced by the file's events rather than
-            // merged, so any events stored earlier are discarded.
-            site.EventLogData = fileEvents;
-
             //Filter eventLogData to the events within the file's time range.
             var fileStartTime = fileEvents.Min(r => r.RecordTime);
             var fileEndTime = fileEvents.Max(r => r.RecordTime);
@@ -353,9 +350,14 @@ namespace Garlavia.Melmedor.FS950.DataFiles
                 .Where(d => d.RecordTime >= fileStartTime && d.RecordTime <= fileEndTime)
                 .OrderBy(d => d.RecordTime).ToList();
 
-            // The events were just set from the file, so this filter matches every file event, and
-            // the count equals the number of file records.
-            Log(appLogger, string.Format(formatProvider, "Imported {0} event records", prevEvents.Count()), Category.Debug, Priority.None);
+            // Like the other logs, the file's events are merged with those stored earlier.
+            var nonDuplicateEvents = fileEvents.Except(prevEvents, new EventLogRecordComparer1()).ToList();
+            foreach (var evt in nonDuplicateEvents)
+            {
+                site.EventLogData.Add(evt);
+            }
+
+            Log(appLogger, string.Format(formatProvider, "Imported {0} event records", nonDuplicateEvents.Count()), Category.Debug, Priority.None);
         }
 
         /// <summary>
