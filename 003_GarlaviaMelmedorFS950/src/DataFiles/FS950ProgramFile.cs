@@ -69,7 +69,7 @@ namespace Garlavia.Melmedor.FS950.DataFiles
             try
             {
                 // Create the file and open it as a binary file.
-                using (var fileStream = new FileStream(fileName, FileMode.CreateNew, FileAccess.ReadWrite))
+                using (var fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
                 {
                     // Save instrument header to the file.
                     try { _instrumentDescriptor.SaveToStream(fileStream); }
