@@ -70,8 +70,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AddChannelAlarmDialog
 
             ProgramAlarmsViewModel = programAlarmsViewModel;
 
-            // Trigger Hi is the default. Selecting a rain channel switches it to Rain1, but
-            // selecting another channel does not switch it back.
+            // Trigger Hi is the default. Selecting a rain channel switches it to Rain1, and
+            // selecting another channel after a rain channel switches it back to Hi.
             AlarmTriggerType = (int)ChannelAlarmTriggerType.Hi;
 
             // Get the ICollectionView for sensor channels collection.
@@ -120,6 +120,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AddChannelAlarmDialog
 
             set
             {
+                var wasRainChannel = this.IsRainChannelEnabled;
                 _selectedChannel = value;
                 this.OnPropertyChanged("SelectedChannel");
 
@@ -128,6 +129,10 @@ namespace Garlavia.Melmedor.FS950.Dialogs.AddChannelAlarmDialog
                 if (this.SelectedChannel != null && this.SelectedChannel.ChannelType == ChannelType.Rain)
                 {
                     AlarmTriggerType = (int)ChannelAlarmTriggerType.Rain1;
+                }
+                else if (this.SelectedChannel != null && wasRainChannel)
+                {
+                    AlarmTriggerType = (int)ChannelAlarmTriggerType.Hi;
                 }
 
                 // Both flags derive from SelectedChannel, so they have to be re-raised on every
