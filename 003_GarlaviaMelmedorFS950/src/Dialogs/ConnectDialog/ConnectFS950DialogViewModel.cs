@@ -55,6 +55,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ConnectDialog
                 // Only the first Dispose saves, so the last selected port is written once even if
                 // Dispose runs again.
                 SaveSettings();
+                AvailablePorts.CollectionChanged -= OnAvailablePortsCollectionChanged;
             }
             
             base.Dispose(disposing);
