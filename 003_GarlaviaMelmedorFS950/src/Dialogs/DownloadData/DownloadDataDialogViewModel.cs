@@ -574,7 +574,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.DownloadData
 
         private void DownloadExecute()
         {
-            // IsDownloading is cleared in OnDownloadCompletion, not on leaving this method.
+            // IsDownloading is cleared in OnDownloadCompletion, or here when starting throws.
             IsDownloading = true;
             StatusMessage = string.Empty;
             DownloadedFile = string.Empty;
@@ -582,6 +582,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.DownloadData
             var instrument = _instrumentConnectionManager.Instrument as IFS950Connection;
             if (instrument == null)
             {
+                IsDownloading = false;
                 throw new NoNullAllowedException("Instrument Connection Manager's Instrument field is null.");
             }
 
@@ -607,6 +608,12 @@ namespace Garlavia.Melmedor.FS950.Dialogs.DownloadData
                     Resources.FSDataDesktop_App_AppName,
                     MessageBoxImage.Error);
                 // Rethrown after the user has been shown the message and the status has been set.
+                IsDownloading = false;
+                throw;
+            }
+            catch (Exception)
+            {
+                IsDownloading = false;
                 throw;
             }
         }
