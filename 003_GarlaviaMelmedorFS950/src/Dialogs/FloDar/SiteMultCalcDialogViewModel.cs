@@ -435,6 +435,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
             _logger.Log("DoTakeSample: OnReadSensorDiagnosticComplete", Category.Info, Priority.None);
 
             string errorMsg = string.Empty;
+            string rejectMsg = string.Empty;
 
             try
             {
@@ -456,7 +457,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 
                 // Setting this property recalculates the multiplier, so a rejected sample forces
                 // the multiplier to 0 and disables OK.
+                StatusText = string.Empty;
                 SensorVelocityFps = GetSensorVelocity(floDarBody);
+                rejectMsg = StatusText;
             }
             catch (Exception ex)
             {
@@ -468,7 +471,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
             }
             finally
             {
-                // A successful read clears StatusText, which also wipes any bad-level, surcharge
+                // A successful read clears StatusText but keeps any bad-level, surcharge
                 // or bad-velocity message set by GetSensorVelocity.
                 if (errorMsg != string.Empty)
                 {
@@ -476,7 +479,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 }
                 else
                 {
-                    StatusText = string.Empty;
+                    StatusText = rejectMsg;
                 }
                 TakeSampleInProgress = false;
                 StatusTimerIsEnabled = false;
