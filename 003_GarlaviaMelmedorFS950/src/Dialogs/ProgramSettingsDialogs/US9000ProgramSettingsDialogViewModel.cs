@@ -341,7 +341,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
 
                     case "AnalogsClear":
                         // re-create velocity source port collection
-                        LoadVelocityInputPortList(0);
+                        LoadVelocityInputPortList(PortNumber);
 
                         break;
 
