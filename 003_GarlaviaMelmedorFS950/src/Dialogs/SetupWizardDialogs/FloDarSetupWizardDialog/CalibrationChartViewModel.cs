@@ -515,7 +515,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                     StatusMessage = statusMsg;
                     ExitTakeSamples();
                 }
-                else
+                else if (TakeSampleInProgress)
                 {
                     StatusMessage = string.Empty;
                 }
@@ -573,7 +573,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                     StatusMessage = statusMsg;
                     ExitTakeSamples();
                 }
-                else
+                else if (TakeSampleInProgress)
                 {
                     StatusMessage = string.Empty;
                 }
@@ -618,7 +618,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                     StatusMessage = statusMsg;
                     ExitTakeSamples();
                 }
-                else
+                else if (TakeSampleInProgress)
                 {
                     StatusMessage = string.Empty;
                 }
@@ -634,6 +634,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
         private void ExitTakeSamplesSuccess()
         {
             //set the status message
+            StatusMessage = string.Empty;
             if (!IsValid())
             {
                 //see if we have been through all the processing
