@@ -261,6 +261,8 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
         /// </summary>
         public override void OnActivate()
         {
+            ErrorMessage = null;
+
             try
             {
                 // calc level calibration from user input level
