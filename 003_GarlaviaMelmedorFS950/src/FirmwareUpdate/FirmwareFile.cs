@@ -141,6 +141,11 @@ namespace Garlavia.Melmedor.FS950.FirmwareUpdate
             if ((indexOfVersion = filenameOnly.IndexOf('.')) > 0)
                 filenameOnly = filenameOnly.Remove(indexOfVersion);
 
+            //keep only the major and minor version tokens, dropping device id and date
+            string[] versionTokens = filenameOnly.Split('_');
+            if (versionTokens.Length > 2)
+                filenameOnly = versionTokens[0] + "_" + versionTokens[1];
+
             //replace underscores with period.
             string versionOnly = filenameOnly.Replace('_', '.');
 
