@@ -338,7 +338,7 @@ namespace Garlavia.Melmedor.FS950.Programming
 
                 // A calibration that is still non-zero after rounding to two decimals resets
                 // LevelAdjust, e.g. 0.004 formats as "0.00" and keeps it, while 0.01 zeroes it.
-                if (string.Format("{0:0.00}", value) != "0.00")
+                if (string.Format(_enUSCultureInfo, "{0:0.00}", value) != "0.00")
                 {
                     _source.LevelAdjust = 0;
                 }
