@@ -175,8 +175,8 @@ namespace Garlavia.Melmedor.FS950.Programming
                         break;
 
                     case "NOL":
-                        // NOL values above 99 are reported.
-                        if (NOL > 99)
+                        // NOL is valid from 0 to 99 inclusive.
+                        if (NOL < 0 || NOL > 99)
                         {
                             msg = Resources.FS950_Programming_FloDarSettings_NOL_Msg;
                         }
