@@ -173,6 +173,8 @@ namespace Garlavia.Melmedor.Infrastructure.PrimaryDevices
             // Windows regional setting.
             var nformat = new NumberFormatInfo() { NumberDecimalSeparator = ".", NumberGroupSeparator = "," };
 
+            _isValid = false;
+
             try
             {
                 MaxHeight = Convert.ToDouble(_fStrings[5].Substring(i + 1), nformat);
@@ -286,24 +288,24 @@ namespace Garlavia.Melmedor.Infrastructure.PrimaryDevices
                 multiplier = _MultiplierValues[i];
 
 
-                // The first and last rows are returned as stored; only inner rows are blended with
-                // the row that follows.
-                if (i > 0 && i < (DataRows - 1))
+                // The first row and levels above the last row are returned as stored; other levels
+                // are blended with the row below.
+                if (i > 0 && level <= i * hStep)
                 {
-                    double h0 = i * hStep;
-                    double h1 = (i + 1) * hStep;
+                    double h0 = (i - 1) * hStep;
+                    double h1 = i * hStep;
 
                     double rangeFract = (level - h0) / (h1 - h0);
 
-                    h0 = area;
-                    h1 = _AreaValues[i + 1];
+                    h0 = _AreaValues[i - 1];
+                    h1 = area;
                     area = (rangeFract * (h1 - h0)) + h0;
 
-                    h0 = multiplier;
-                    h1 = _MultiplierValues[i + 1];
+                    h0 = _MultiplierValues[i - 1];
+                    h1 = multiplier;
 
                     if (h0 > h1)
-                        multiplier = (rangeFract * (h0 - h1)) + h1;
+                        multiplier = h0 - (rangeFract * (h0 - h1));
                     else
                         multiplier = (rangeFract * (h1 - h0)) + h0;
 
