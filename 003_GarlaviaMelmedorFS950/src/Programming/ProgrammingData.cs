@@ -2427,6 +2427,7 @@ namespace Garlavia.Melmedor.FS950.Programming
 
                     // attempting to set up active system alarm list from xml written to   .fl1~ at programmer side.
                     var ssas = _programTemplate.SystemAlarms;
+                    ActiveSystemAlarms.Clear();
                     if (ssas.Length > 0)
                     {
                         
