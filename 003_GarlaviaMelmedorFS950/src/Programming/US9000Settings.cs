@@ -157,13 +157,13 @@ namespace Garlavia.Melmedor.FS950.Programming
                         }
                         break;
                     case "InputRejectionFilterUpperSize":
-                        if (InputRejectionFilterSize < 1 || InputRejectionFilterSize > 50)
+                        if (InputRejectionFilterUpperSize < 0 || InputRejectionFilterUpperSize > 50)
                         {
                             result = Resources.FS950_Programming_US9000Settings_InputRejectionFilterUpperSize_Msg1;
                         }
                         break;
                     case "InputRejectionFilterLowerSize":
-                        if (InputRejectionFilterSize < 1 || InputRejectionFilterSize > 50)
+                        if (InputRejectionFilterLowerSize < 0 || InputRejectionFilterLowerSize > 50)
                         {
                             result = Resources.FS950_Programming_US9000Settings_InputRejectionFilterLowerSize_Msg1;
                         }
