@@ -369,6 +369,8 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 {
                     _diagRecord = null;
                     SensorDiagnosticData = null;
+                    SubMeasurements = new List<ExpandoObject>();
+                    SpectrumDisplayData = new List<Point>();
                     // A null property name asks bindings to refresh every property at once.
                     OnPropertyChanged(null);
                     return;
