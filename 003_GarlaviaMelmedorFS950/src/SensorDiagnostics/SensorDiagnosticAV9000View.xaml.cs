@@ -69,8 +69,14 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                         // command.
                         if (this.ViewModel.IsCopyToClipboardInProgress)
                         {
-                            this.CopyToClipboard();
-                            this.ViewModel.IsCopyToClipboardInProgress = false;
+                            try
+                            {
+                                this.CopyToClipboard();
+                            }
+                            finally
+                            {
+                                this.ViewModel.IsCopyToClipboardInProgress = false;
+                            }
                         }
 
                         break;
@@ -203,6 +209,11 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
             if (this.Disposed)
             {
                 return;
+            }
+
+            if (disposing)
+            {
+                this.ViewModel.PropertyChanged -= this.ViewModelOnPropertyChanged;
             }
 
             this.Disposed = true;
