@@ -558,6 +558,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 }
                 else
                 {
+                    this._diagRecord = null;
                     var serializer = new XmlSerializer(typeof(Av9000RecordBody));
                     using (var xmlReader = XmlReader.Create(new StringReader(this.SelectedDiagnosticRecord.Data)))
                     {
