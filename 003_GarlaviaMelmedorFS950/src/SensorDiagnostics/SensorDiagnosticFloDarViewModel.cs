@@ -219,15 +219,16 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                     return;
                 }
 
-                // Data holds either a full FileLogRecord or only a record body. The check needs ">
-                // 0", so a tag at index 0 is sent to the bare body branch.
-                if (SelectedDiagnosticRecord.Data.IndexOf("<FileLogRecord>") > 0)
+                // Data holds either a full FileLogRecord or only a record body. The check uses ">=
+                // 0", so a tag at index 0 is also treated as a full record.
+                if (SelectedDiagnosticRecord.Data.IndexOf("<FileLogRecord>") >= 0)
                 {
                     _diagRecord = SelectedDiagnosticRecord.Data.FromXml<FileLogRecord>();
                     SensorDiagnosticData = _diagRecord.RecordBody as IFloDarRecordBody;
                 }
                 else
                 {
+                    _diagRecord = null;
                     var xmlserializer = new XmlSerializer(typeof(FloDarRecordBody));
                     using (var reader = XmlReader.Create(new StringReader(SelectedDiagnosticRecord.Data)))
                     {
