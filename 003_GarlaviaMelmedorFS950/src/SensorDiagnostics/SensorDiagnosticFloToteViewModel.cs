@@ -141,9 +141,9 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                     return;
                 }
 
-                // The check needs "> 0", so Data that begins with the FileLogRecord tag is sent to
-                // the bare body deserializer.
-                if (SelectedDiagnosticRecord.Data.IndexOf("<FileLogRecord>") > 0)
+                // Data that contains the FileLogRecord tag at any index, including the start, is
+                // parsed as a full record.
+                if (SelectedDiagnosticRecord.Data.IndexOf("<FileLogRecord>") >= 0)
                 {
                     _diagRecord = SelectedDiagnosticRecord.Data.FromXml<FileLogRecord>();
                     SensorDiagnosticData = _diagRecord.RecordBody as IFloTote3RecordBody;
@@ -152,6 +152,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 {
                     // A bare body leaves _diagRecord null, so PortNumber then comes from the
                     // selected record.
+                    _diagRecord = null;
                     var xmlserializer = new XmlSerializer(typeof(FloTote3RecordBody));
                     using (var reader = XmlReader.Create(new StringReader(SelectedDiagnosticRecord.Data)))
                     {
