@@ -21,7 +21,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
         // This is the string that goes in the left vertical axis column
         public string YAxisTitle
         {
-            get { return string.Format("{0}", DataModel.ChannelType.PressureFeetOfWater.GetShortName()); }
+            get { return string.Format("{0}", DataModel.MeasurementUnitType.PH.GetShortName()); }
         }
 
 
