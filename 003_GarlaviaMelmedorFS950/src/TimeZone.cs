@@ -249,7 +249,7 @@ namespace Garlavia.Melmedor.FS950
 
                 case "Central Standard Time":
                     {
-                        return TimeZoneType.Central_America;
+                        return TimeZoneType.US_Central;
                     }
                 case "Canada Central Standard Time":
                     return TimeZoneType.Canada_Central;
@@ -268,7 +268,7 @@ namespace Garlavia.Melmedor.FS950
                     return TimeZoneType.Atlantic;
                 case "SA Western Standard Time":
                     {
-                        return TimeZoneType.US_Mountain_No_DST;
+                        return TimeZoneType.SA_Western;
                     }
                 case "Pacific SA Standard Time":
                     return TimeZoneType.Pacific_SA;
