@@ -2761,10 +2761,18 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                         siteFile.GeneralSettings.SaveToFile(destinationDirectoryPath + "\\GenSett.bin");
                         siteFile.ProgramSettings.SaveToFile(destinationDirectoryPath + "\\ProgSett.bin");
                         siteFile.MfgSettings.SaveToFile(destinationDirectoryPath + "\\MfrSett.bin");
-                        // Updates the row in place with the written site ID, so the slot shows as
-                        // filled without a rescan.
-                        _selectedFolderInfoRecordExport.SiteName = siteFile.GeneralSettings.SiteId;
-                        _selectedFolderInfoRecordExport.FolderStatus = Properties.Resources.FS950_ViewModels_FS950ImportFromUsbViewModel_StatusComplete;
+                        // Replaces the row with one holding the written folder and site ID, so the
+                        // slot shows as filled without a rescan.
+                        int slotIndex = _selectedFolderInfoRecordExport.SavedIndex;
+                        var updatedRecord = new SelectedFolders(string.Empty, "Sett" + slotIndex, destinationDirectoryPath, System.DateTime.Now, slotIndex, siteFile.GeneralSettings.SiteId);
+                        updatedRecord.IsSelected = _selectedFolderInfoRecordExport.IsSelected;
+                        updatedRecord.FolderStatus = Properties.Resources.FS950_ViewModels_FS950ImportFromUsbViewModel_StatusComplete;
+                        int recordPosition = _selectedFolderInfoExport.IndexOf(_selectedFolderInfoRecordExport);
+                        if (recordPosition >= 0)
+                        {
+                            _selectedFolderInfoExport[recordPosition] = updatedRecord;
+                        }
+                        _selectedFolderInfoRecordExport = updatedRecord;
                     }
                 }
                 finally
