@@ -1127,13 +1127,14 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         }
 
         /// <summary>
-        /// Starts a bubbler purge on ports 1 to 4. The finally block runs on every exit, including
-        /// the early return at the guard. It shows the success box only when BubblerManualPurge
-        /// returned an empty message, then restores the tabs, polling and command state.
+        /// Starts a bubbler purge on ports 1 to 4. Once the request is sent,
+        /// OnManualPurgeRecordComplete shows the result and restores the tabs, polling and command
+        /// state. The finally block restores them only when the request could not be sent.
         /// </summary>
         private void ManualPurgeRecord(byte portNumber)
         {
             var message = String.Empty;
+            var ownsCommand = false;
             try
             {
                 if (portNumber < 1 || portNumber > 4 || CommandRunning)
@@ -1143,6 +1144,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
                 ProgramGeneralSettingsTab.IsEnabled = false;
                 ProgramSensorsTab.IsEnabled = false;
+                ownsCommand = true;
                 CommandRunning = true;
                 SetCurrentStatusPollingState(false);
                 CurrentDiagnosticRecord = null;
@@ -1155,6 +1157,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 var operationStatus = new CompletionStatus<ReadSensorDiagnosticPayload>(OnManualPurgeRecordComplete);
 
                 instrumentConnection.BubblerManualPurge(portNumber, operationStatus, out message);
+                ownsCommand = false;
                 return;
             }
             catch (Exception e)
@@ -1177,26 +1180,30 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
             finally
             {
-                // This blocks the UI thread for one second before the result box is shown.
-                Thread.Sleep(1000);
-                if (message == String.Empty)
+                if (ownsCommand)
                 {
-                    _commonDialog.ShowMessageBox(Application.Current.MainWindow, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_BL900PurgeSuccessful,
-                                                 Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Error_BL900PurgeCaption, MessageBoxImage.Asterisk);
+                    // This blocks the UI thread for one second before the state is restored.
+                    Thread.Sleep(1000);
+                    if (message == String.Empty)
+                    {
+                        _commonDialog.ShowMessageBox(Application.Current.MainWindow, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_BL900PurgeSuccessful,
+                                                     Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Error_BL900PurgeCaption, MessageBoxImage.Asterisk);
+                    }
+                    ProgramGeneralSettingsTab.IsEnabled = true;
+                    ProgramSensorsTab.IsEnabled = true;
+                    SetCurrentStatusPollingState(true);
+                    CommandRunning = false;
+                    StatusTimerIsEnabled = false;
+                    StatusText = string.Empty;
+                    Mouse.OverrideCursor = null;
                 }
-                ProgramGeneralSettingsTab.IsEnabled = true;
-                ProgramSensorsTab.IsEnabled = true;
-                SetCurrentStatusPollingState(true);
-                CommandRunning = false;
-                StatusTimerIsEnabled = false;
-                StatusText = string.Empty;
-                Mouse.OverrideCursor = null;
             }
         }
 
         /// <summary>
-        /// Completion for the purge. Only an exception in the payload produces the failure box and
-        /// status text. CommandRunning is always cleared.
+        /// Completion for the purge. An exception in the payload produces the failure box and
+        /// status text; otherwise the success box is shown. The tabs, polling and command state
+        /// are always restored.
         /// </summary>
         private void OnManualPurgeRecordComplete(ReadSensorDiagnosticPayload payload)
         {
@@ -1233,10 +1240,17 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 }
                 else
                 {
+                    _commonDialog.ShowMessageBox(Application.Current.MainWindow, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_BL900PurgeSuccessful,
+                                                 Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Error_BL900PurgeCaption, MessageBoxImage.Asterisk);
                     StatusText = string.Empty;
                 }
 
+                ProgramGeneralSettingsTab.IsEnabled = true;
+                ProgramSensorsTab.IsEnabled = true;
+                SetCurrentStatusPollingState(true);
                 CommandRunning = false;
+                StatusTimerIsEnabled = false;
+                Mouse.OverrideCursor = null;
             }
         }
 
@@ -1353,6 +1367,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             }
             finally
             {
+                _isResetTemplate = false;
                 SetCurrentStatusPollingState(true);
                 CommandRunning = false;
             }
@@ -2840,6 +2855,8 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             catch (Exception e)
             {
                 string message = e.ToString();
+                SetCurrentStatusPollingState(true);
+                CommandRunning = false;
                 if (string.IsNullOrEmpty(message))
                 {
                     return;
