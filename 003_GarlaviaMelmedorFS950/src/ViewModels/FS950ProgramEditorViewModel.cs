@@ -313,11 +313,11 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 IDataFileLoader dataFileLoader = null;
 
                 // Path.GetExtension returns an empty string, not null, for a chosen file with no
-                // extension, so Substring(1) can throw there. For "Site.FL1PRG" the extension
+                // extension, so that file goes to ProgrammingData. For "Site.FL1PRG" the extension
                 // ".FL1PRG" becomes the loader name "fl1prg".
                 string fileExtension = Path.GetExtension(initialDirectory);
 
-                if (fileExtension != null)
+                if (!string.IsNullOrEmpty(fileExtension))
                 {
                     // The en-US culture is used for lowercasing so the loader name does not change
                     // with the user's locale.
