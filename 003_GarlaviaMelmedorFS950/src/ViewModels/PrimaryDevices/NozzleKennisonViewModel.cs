@@ -27,7 +27,8 @@ namespace Garlavia.Melmedor.FS950.ViewModels.PrimaryDevices
             _prevSelectedIndex = -1;
 
             var index = FindSelectedIndex(_portInfo.FlowSettings.PrimaryDeviceArgumentValue1);
-            // Because the search returns the first match, a stored 6 always reopens as index 0.
+            // A stored 6 reopens as index 0, or as index 1 when argument 2 holds 0.
+            if (index == 0 && _portInfo.FlowSettings.PrimaryDeviceArgumentValue2 == 0) index = 1;
             // Any other unlisted size falls back to index 1.
             this.SelectedIndex = index == -1 ? 1 : index;
         }
