@@ -599,6 +599,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 {
                     return;
                 }
+                _selectedPulseVolumeUnit = value.MeasurementUnit;
                 this.ProgrammingData.AnalogInputSettings.InternalAnalogInputSettings.PulseVolumeUnit = value.MeasurementUnit;
                 // Changing the unit also changes VolumeUserUnit, and PulseFlowVolume is re-read so
                 // its display follows the new unit.
