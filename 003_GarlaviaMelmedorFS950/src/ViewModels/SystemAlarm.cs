@@ -605,7 +605,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 {
                     // SingleOrDefault throws on more than one match. UpdateAlarmActionTypeList
                     // adds each action once, so at most one entry matches.
-                    var selected = AlarmActionTypeList.Where(x => x.AlarmActionType == selectedAlarmActionType).SingleOrDefault();
+                    var selected = _systemAlarmInfo == null ? null : AlarmActionTypeList.Where(x => x.AlarmActionType == _systemAlarmInfo.AlarmAction).SingleOrDefault();
                     // When AlarmAction holds a combination or an action not in the list, such as
                     // SMSFromLogger, nothing matches and the selection is empty.
                     if (selected == null)
@@ -628,6 +628,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                     // The text is derived from AlarmAction, so it has to be re-read after each
                     // change.
                     OnPropertyChanged("AlarmActionTypeText");
+                    ProgramSettingsModifiedFlags |= SettingsModifiedType.DestructiveModified;
 
                     return;
                 }
