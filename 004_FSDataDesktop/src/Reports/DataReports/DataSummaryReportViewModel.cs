@@ -165,6 +165,7 @@ namespace FSDataDesktop.Reports.DataReports
 			{
 				Mouse.OverrideCursor = Cursors.Wait;
 				_reportCreateTime = DateTime.Now;
+				timeZone = String.Empty;
 
 				_pdf = new C1PdfDocument();
 
@@ -266,11 +267,14 @@ namespace FSDataDesktop.Reports.DataReports
 		    {
 		        foreach (KeyValuePair<Site, SortedSet<IDataChannel>> item in MeasurementsManager.Channels)
 		        {
+		            if (!Equals(item.Key, SelectedSite))
+		                continue;
+
 		            foreach (IDataChannel melemnt in item.Value.OrderBy(item1 => item1.ChannelType))
 		            {
                         // A channel is kept when any selected node has the same ChannelType. The
-                        // match is by type and not by node, so same-type channels of other sites
-                        // in Channels also pass.
+                        // match is by type and not by node; channels of other sites are skipped
+                        // above.
                         if (SelectedChannels.All(chid => chid.ChannelType != melemnt.ChannelType))
                             continue;
 
