@@ -344,8 +344,8 @@ namespace FSDataDesktop.Reports.DataReports
 				var tEnd = intervalEndTime <= endTime ? intervalEndTime : endTime;
 
 				// Only the last slot reaches one second past the end, so a record stamped exactly
-				// at the end is counted; inner slots share their boundary time with the next slot.
-				var subSet = tblRows.Where(rec => rec.InstrumentTime >= tStart && rec.InstrumentTime <= (tEnd == endTime ? tEnd.AddSeconds(1) : tEnd)).Select(rec => rec);
+				// at the end is counted; inner slots leave their boundary time to the next slot.
+				var subSet = tblRows.Where(rec => rec.InstrumentTime >= tStart && (tEnd == endTime ? rec.InstrumentTime <= tEnd.AddSeconds(1) : rec.InstrumentTime < tEnd)).Select(rec => rec);
 
 				if (subSet.Any())
 				{
