@@ -398,9 +398,9 @@ namespace FSDataDesktop.Reports.DataReports
             rectPage.Width = DatachanWidth;
             _pdf.DrawString(Resources.FSDataDesktop_Reports_DataReports_SummaryStatisticsReportViewModel_DataChannel, _rptSubHeaderFont, _fontColor, rectPage, sfLeft);
 
-            // The time zone suffix is looked up only while the field is still empty, so the first
-            // value found stays for later reports from this shared instance. It is only read for
-            // instrument type 134.
+            // The time zone suffix is looked up again for every report, so it belongs to the
+            // current site. It is only read for instrument type 134.
+            timeZone = string.Empty;
             if (string.IsNullOrEmpty(timeZone) && (SiteSelViewModel != null) && (SiteSelViewModel.CurrentSelectionsManager != null) && (SiteSelViewModel.CurrentSelectionsManager.Site.InstrumentTypeId == 134))
             {
                 timeZone = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault().TimeZoneID;
@@ -530,8 +530,8 @@ namespace FSDataDesktop.Reports.DataReports
 
                         MeasurementUnitType totalunitType = chan.TotalUnitId;
                         string totalunitname = totalunitType.GetShortName();
-                        // The total column prints this plain parenthesized unit, not the scaled
-                        // label built below.
+                        // A plain parenthesized unit. The total column prints the label built
+                        // below.
                         string totalUnitNameWithParenthesis = string.Format("({0})", totalunitname);
                         if (!string.IsNullOrEmpty(totalunitname))
                         {
@@ -603,7 +603,7 @@ namespace FSDataDesktop.Reports.DataReports
                                 nfi1.NumberDecimalDigits = this._selectedDigit;
                             }
 
-                            value = string.Format(nfi1, "{0:F} {1}", chan.OverallTotal.Data, totalUnitNameWithParenthesis);
+                            value = string.Format(nfi1, "{0:F} {1}", chan.OverallTotal.Data, totalunitname);
                             rectTotVal = RenderParagraph(value, _rptDataFont, rectTotVal, rectPage, sfLeft);
                         }
                         else
