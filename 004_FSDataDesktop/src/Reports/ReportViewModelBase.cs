@@ -328,10 +328,10 @@ namespace FSDataDesktop.Reports
             this.SiteSelViewModel.SetSelectedSite(this.SelectedSite);
 
             // initialize start and end
-            if (this.CurrentSelectionsManager.Site != null)
+            if (this.SelectedSite != null)
             {
-                this.TimeRangeSelViewModel.Earliest = this.CurrentSelectionsManager.Site.GetEarliest(this.Context);
-                this.TimeRangeSelViewModel.Latest = this.CurrentSelectionsManager.Site.GetLatest(this.Context);
+                this.TimeRangeSelViewModel.Earliest = this.SelectedSite.GetEarliest(this.Context);
+                this.TimeRangeSelViewModel.Latest = this.SelectedSite.GetLatest(this.Context);
             }
         }
 
