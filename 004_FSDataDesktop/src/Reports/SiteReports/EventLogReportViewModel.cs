@@ -98,6 +98,7 @@ namespace FSDataDesktop.Reports.SiteReports
                             EventCount = eventType.Count()
                         })).ToList();
 
+                timeZone = string.Empty;
                 _pdf = new C1PdfDocument();
 
                 BuildReportHeader();
@@ -245,16 +246,18 @@ namespace FSDataDesktop.Reports.SiteReports
             double top = y;
             var pageRect = _pdf.PageRectangle;
 
-            // The time zone suffix is computed once and cached in timeZone, so later pages and
-            // later reports reuse the first value found; it is added only for instrument type 134.
+            // The time zone suffix is computed once per report and cached in timeZone, so later
+            // pages reuse the first value found; it is added only for instrument type 134.
             if (string.IsNullOrEmpty(timeZone) && SiteSelViewModel != null && SiteSelViewModel.CurrentSelectionsManager != null
                           && SiteSelViewModel.CurrentSelectionsManager.Site.InstrumentTypeId == 134)
             {
-                // FirstOrDefault returns null when there is no measurement data, and reading
-                // TimeZoneID would then throw; the catch in OnCreateReport turns that into the
-                // error message box.
-                timeZone = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault().TimeZoneID;
-                timeZone = " (" + timeZone + ")";
+                // FirstOrDefault returns null when there is no measurement data; the suffix is
+                // then left empty.
+                var measurement = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault();
+                if (measurement != null)
+                {
+                    timeZone = " (" + measurement.TimeZoneID + ")";
+                }
             }
 
             pageRect.X = num;
