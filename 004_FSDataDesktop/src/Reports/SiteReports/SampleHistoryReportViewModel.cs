@@ -65,8 +65,8 @@ namespace FSDataDesktop.Reports.SiteReports
         private readonly string _dateTimeFormat;
         private ICommand _createReportCommand;
         /// <summary>
-        /// Empty until a column header first fills it. After that it holds " (zone)" and is reused
-        /// for every later header and report.
+        /// Cleared when each report starts, then filled by the first column header. After that it
+        /// holds " (zone)" and is reused for every later header of that report.
         /// </summary>
         private string timeZone = string.Empty;
 
@@ -120,6 +120,7 @@ namespace FSDataDesktop.Reports.SiteReports
             try
             {
                 Mouse.OverrideCursor = Cursors.Wait;
+                timeZone = string.Empty;
                 _pdf = new C1PdfDocument();
                 // The header is drawn first. The sub-header then places the summary, the column
                 // header and the data rows below it, starting from fixed Y offsets.
@@ -257,8 +258,9 @@ namespace FSDataDesktop.Reports.SiteReports
                && SiteSelViewModel.CurrentSelectionsManager != null
                && SiteSelViewModel.CurrentSelectionsManager.Site.InstrumentTypeId == 134)
             {
-                timeZone = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault().TimeZoneID;
-                timeZone = " (" + timeZone + ")";
+                var firstMeasurement = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault();
+                if (firstMeasurement != null)
+                    timeZone = " (" + firstMeasurement.TimeZoneID + ")";
             }
 
             rect.X = fieldX;
@@ -363,13 +365,14 @@ namespace FSDataDesktop.Reports.SiteReports
         }
 
         /// <summary>
-        /// The log is reloaded after the base handler runs. The filtered list is left as it is
-        /// until the next time-range change.
+        /// The log is reloaded after the base handler runs. The filtered list is then rebuilt
+        /// from the new log for the current time range.
         /// </summary>
         protected override void OnCurrentSiteChanged()
         {
             base.OnCurrentSiteChanged();
             InitializeSampleLog();
+            OnTimeRangeChanged();
         }
 
         #endregion
