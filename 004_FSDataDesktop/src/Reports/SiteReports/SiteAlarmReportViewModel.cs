@@ -52,8 +52,8 @@ namespace FSDataDesktop.Reports.SiteReports
         private readonly string _dateTimeFormat;
         private ICommand _createReportCommand;
         /// <summary>
-        /// Filled once by the first column header that qualifies, then reused on every page and in
-        /// every later report.
+        /// Filled by the first column header of each report that qualifies, then reused on every
+        /// page of that report.
         /// </summary>
         private string timeZone = string.Empty;
 
@@ -104,6 +104,7 @@ namespace FSDataDesktop.Reports.SiteReports
             {
                 Mouse.OverrideCursor = Cursors.Wait;
                 _pdf = new C1PdfDocument();
+                timeZone = string.Empty;
                 BuildReportHeader();
                 BuildReportColumnHeader(32, 110);
                 BuildReportData(32, 125);
@@ -259,6 +260,7 @@ namespace FSDataDesktop.Reports.SiteReports
         {
             base.OnCurrentSiteChanged();
             InitializeAlarmLog();
+            OnTimeRangeChanged();
         }
         
         #endregion
