@@ -226,6 +226,11 @@ namespace FSDataDesktop.ViewModels
                     // The list is rebuilt on every activation, so assemblies loaded since the last
                     // visit appear.
                     this.UpdateAssemblyList();
+                    var exportCommand = this._exportCommand as DelegateCommand;
+                    if (exportCommand != null)
+                    {
+                        exportCommand.RaiseCanExecuteChanged();
+                    }
                 }
             }
             catch (ArgumentNullException ex)
@@ -331,9 +336,9 @@ namespace FSDataDesktop.ViewModels
 
         private bool CanExecuteExport()
         {
-            // AssemblyList stays null until the first activation, so this throws if the command is
+            // AssemblyList stays null until the first activation, so the command is disabled if
             // queried earlier.
-            return (AssemblyList.Count > 0);
+            return (AssemblyList != null && AssemblyList.Count > 0);
         }
 
         public class AssemblyListInfo
