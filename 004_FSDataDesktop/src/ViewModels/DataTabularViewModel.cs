@@ -143,12 +143,13 @@ namespace FSDataDesktop.ViewModels
         }
 
         /// <summary>
-        /// Only the first column with the node's channel type changes; when several sites share a
-        /// channel type, the others keep their visibility.
+        /// Only the column with the node's channel type under the node's own site changes; columns
+        /// of other sites keep their visibility.
         /// </summary>
         private void OnChannelCheckedChanged(object sender, ChannelNodeViewModel channelNode, bool checkState)
         {
-            var col = ColumnInfo.FirstOrDefault(c => c.ChannelType == channelNode.ChannelType);
+            var siteNode = _siteChannelSelectorViewModel.SiteList.FirstOrDefault(s => s.Children.Any(n => n == channelNode));
+            var col = ColumnInfo.FirstOrDefault(c => c.ChannelType == channelNode.ChannelType && (siteNode == null || c.CustomerName == siteNode.SiteId));
             if (col == null) return;
             col.Visible = checkState;
             DataDisplayed = ColumnInfo.Any(rec => rec.Visible);
