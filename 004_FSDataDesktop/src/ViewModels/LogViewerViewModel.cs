@@ -651,6 +651,10 @@ namespace FSDataDesktop.ViewModels
             // Setup data as needed and update counts
 
             BuildEventTypesFilter();
+            ApplyFilterToEventLog();
+            ApplyFilterToSensorDiagnostics();
+            ApplyFilterToAlarmLog();
+            ApplyFilterToSampleLog();
             UpdateSampleHistoryLogStatistics();
 
             if (CurrentSelectionsManager.Site != null)
