@@ -87,10 +87,9 @@ namespace FSDataDesktop.Views.Graphs
                 return;
             }
 
-            // This detaches from the current ViewModel, not from the argument, which is only
-            // tested for null.
-            ViewModel.PropertyChanged -= OnViewModelPropertyChanged;
-            ViewModel.GraphSettings.PropertyChanged -= OnGraphSettingsChanged;
+            // This detaches from the view model passed as the argument.
+            oldViewModel.PropertyChanged -= OnViewModelPropertyChanged;
+            oldViewModel.GraphSettings.PropertyChanged -= OnGraphSettingsChanged;
         }
 
         protected virtual void OnAxisXPropertyChanged(object sender, PropertyChangedEventArgs e)
