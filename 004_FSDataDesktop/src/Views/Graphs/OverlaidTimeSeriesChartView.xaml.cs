@@ -118,7 +118,7 @@ namespace FSDataDesktop.Views.Graphs
 
     protected override void OnAxisYPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-      if (e.PropertyName == "Value")
+      if (e.PropertyName == "Scale" || e.PropertyName == "Value")
       {
         var axis = sender as Axis;
         if (axis != null)
