@@ -150,6 +150,8 @@ namespace FSDataDesktop.Views.Graphs
             // Detach from the old model before attaching to the new one, so a replaced model no
             // longer drives this chart; a null old model is skipped.
             UnsubscribeToViewModelEvents(e.OldValue as SingleScatterPlotGraphViewModel);
+            if (ViewModel == null)
+                return;
             SubscribeToViewModelEvents();
 
             // A model that already has a site selected is drawn now, because no later change
