@@ -22,8 +22,11 @@ namespace FSDataDesktop.Views.Graphs
 
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
-            // Each new model gets this handler attached; a null DataContext would throw here.
-            ViewModel.PropertyChanged += OnViewModelPropertyChanged;
+            // Each new model gets this handler attached; a null or other DataContext is skipped.
+            if (ViewModel != null)
+            {
+                ViewModel.PropertyChanged += OnViewModelPropertyChanged;
+            }
         }
 
         private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
