@@ -81,13 +81,13 @@ namespace Garlavia.Melmedor.FL900.ClearData
             var clearTask = Task.Factory.
                 StartNew(() => RunClearDataTask(uiScheduler, ClearDataTaskType.DataLog, clearDataSelections.DataLog),
                     TaskCreationOptions.LongRunning).
-                ContinueWith(task => RunClearDataTask(uiScheduler, ClearDataTaskType.EventLog,
-                    clearDataSelections.EventLog), TaskContinuationOptions.OnlyOnRanToCompletion).
-                ContinueWith(task => RunClearDataTask(uiScheduler, ClearDataTaskType.AlarmLog,
-                    clearDataSelections.AlarmLog), TaskContinuationOptions.OnlyOnRanToCompletion).
+                ContinueWith(task => { task.GetAwaiter().GetResult(); RunClearDataTask(uiScheduler, ClearDataTaskType.EventLog,
+                    clearDataSelections.EventLog); }, TaskContinuationOptions.None).
+                ContinueWith(task => { task.GetAwaiter().GetResult(); RunClearDataTask(uiScheduler, ClearDataTaskType.AlarmLog,
+                    clearDataSelections.AlarmLog); }, TaskContinuationOptions.None).
                 ContinueWith(
-                    task => RunClearDataTask(uiScheduler, ClearDataTaskType.SampleLog, clearDataSelections.SampleLog),
-                    TaskContinuationOptions.OnlyOnRanToCompletion);
+                    task => { task.GetAwaiter().GetResult(); RunClearDataTask(uiScheduler, ClearDataTaskType.SampleLog, clearDataSelections.SampleLog); },
+                    TaskContinuationOptions.None);
 
             // If an exception occurred, notify the client
             clearTask.ContinueWith(task => DoClearDataFailed(task.Exception), CancellationToken.None,
