@@ -1120,7 +1120,7 @@ namespace Garlavia.Melmedor.FL900.Communications
 
                         // Any result other than the success code throws, including a sequence
                         // still in progress when time ran out.
-                        if (sequenceResultCode != NBLProgramSequenceCodes.EraseSampleLog.Result_Successful)
+                        if (sequenceResultCode != NBLProgramSequenceCodes.EraseDataLog.Result_Successful)
                         {
                             throw new InvalidOperationException(string.Format(_enUSCultureInfo, "Connection status: {0}.", sequenceResultCode));
                         }
