@@ -19,7 +19,8 @@ namespace Garlavia.Melmedor.FL900.Converters
         {
             switch (value)
             {
-                // The device's US gallon code is the one read as the model's plain gallon unit.
+                // The device's gallon and US gallon codes are both read as the model's plain gallon unit.
+                case TNBLUnits.eNBLUnitID.kNBL_UnitIDgal:
                 case TNBLUnits.eNBLUnitID.kNBL_UnitIDgalUS:
                     return MeasurementUnitType.kNBL_UnitIDgal;
 
