@@ -442,9 +442,9 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ClearData
             {
                 _logger.Log(ex.ToString(), Category.Exception, Priority.High);
                 StatusMessage = ex.Message;
-                // The status message is set before rethrowing, so the failure stays visible while
-                // the exception goes on to the caller.
-                throw;
+                // The status message is set so the failure stays visible, and Clear and Cancel are
+                // enabled again so the user can retry or leave.
+                IsInProgress = false;
             }
         }
 
