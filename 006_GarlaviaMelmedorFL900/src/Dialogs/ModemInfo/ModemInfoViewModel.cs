@@ -2640,6 +2640,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ModemInfo
 
                         // append directory, file extension and path.
                         fileName = Path.Combine(directory, "GARLAVIA", string.Format("{0:MMddyyyyhhmmss}.bin", DateTime.Now));
+                        Directory.CreateDirectory(Path.GetDirectoryName(fileName));
 
                         // write the file.
                         using (var fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
