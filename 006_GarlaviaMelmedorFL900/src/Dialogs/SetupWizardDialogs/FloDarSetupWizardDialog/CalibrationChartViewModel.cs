@@ -144,9 +144,9 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 {
                     return 0;
                 }
-                // The selection markers are in ft/s from the raw FFT indexes and are not converted
-                // to VelocityUserUnit, unlike the chart points and Graph1MaxX.
-                return FFTIndexToVelocityFps(RawSensorReadings[0].FFTLowIndex);
+                // The selection markers are computed in ft/s from the raw FFT indexes and converted
+                // to VelocityUserUnit, like the chart points and Graph1MaxX.
+                return (float)DataConverter.Convert(FFTIndexToVelocityFps(RawSensorReadings[0].FFTLowIndex), MeasurementUnitType.FEET_PER_SECOND, VelocityUserUnit);
             }
         }
 
@@ -158,7 +158,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 {
                     return 0;
                 }
-                return FFTIndexToVelocityFps(RawSensorReadings[0].FFTHighIndex);
+                return (float)DataConverter.Convert(FFTIndexToVelocityFps(RawSensorReadings[0].FFTHighIndex), MeasurementUnitType.FEET_PER_SECOND, VelocityUserUnit);
             }
         }
 
@@ -211,7 +211,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 {
                     return 0;
                 }
-                return FFTIndexToVelocityFps(RawSensorReadings[1].FFTLowIndex);
+                return (float)DataConverter.Convert(FFTIndexToVelocityFps(RawSensorReadings[1].FFTLowIndex), MeasurementUnitType.FEET_PER_SECOND, VelocityUserUnit);
             }
         }
 
@@ -223,7 +223,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 {
                     return 0;
                 }
-                return FFTIndexToVelocityFps(RawSensorReadings[1].FFTHighIndex);
+                return (float)DataConverter.Convert(FFTIndexToVelocityFps(RawSensorReadings[1].FFTHighIndex), MeasurementUnitType.FEET_PER_SECOND, VelocityUserUnit);
             }
         }
 
@@ -278,7 +278,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 {
                     return 0;
                 }
-                return FFTIndexToVelocityFps(RawSensorReadings[2].FFTLowIndex);
+                return (float)DataConverter.Convert(FFTIndexToVelocityFps(RawSensorReadings[2].FFTLowIndex), MeasurementUnitType.FEET_PER_SECOND, VelocityUserUnit);
             }
         }
 
@@ -290,7 +290,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                 {
                     return 0;
                 }
-                return FFTIndexToVelocityFps(RawSensorReadings[2].FFTHighIndex);
+                return (float)DataConverter.Convert(FFTIndexToVelocityFps(RawSensorReadings[2].FFTHighIndex), MeasurementUnitType.FEET_PER_SECOND, VelocityUserUnit);
             }
         }
         #endregion Graph3
