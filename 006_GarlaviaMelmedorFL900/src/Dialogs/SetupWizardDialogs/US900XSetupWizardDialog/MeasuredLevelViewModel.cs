@@ -133,6 +133,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
                 // the user unit read it again.
                 PortInfo.LevelUnit = value.MeasurementUnit;
                 OnPropertyChanged("LevelUserUnit");
+                OnPropertyChanged("LevelUserUnitText");
                 OnPropertyChanged("MeasuredLevel");
             }
         }
