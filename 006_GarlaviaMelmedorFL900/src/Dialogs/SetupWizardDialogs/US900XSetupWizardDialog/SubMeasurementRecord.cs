@@ -3,7 +3,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
 {
     /// <summary>
     /// An immutable record of one numbered distance reading and the unit chosen for display. The
-    /// base unit is always meters.
+    /// base unit is always inches.
     /// </summary>
     public class SubMeasurementRecord
     {
@@ -19,7 +19,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
 
         public MeasurementUnitType BaseDistanceUnit
         {
-            get { return MeasurementUnitType.MeasurementUnit_Meters; }
+            get { return MeasurementUnitType.Inches; }
         }
 
         public MeasurementUnitType UserDistanceUnit { get; private set; }
