@@ -195,8 +195,8 @@ namespace Garlavia.Melmedor.FL900.Programming {
 
         #region Internal Methods
         /// <summary>
-        /// Reading from the source never marks anything modified, so the constructor,
-        /// ClearAlarmActions and Clear leave the modified flags as they were.
+        /// Reading from the source never marks anything modified, so the constructor
+        /// and Clear leave the modified flags as they were.
         /// </summary>
         internal void ValueTypeDataFromSource() {
             _alarmActions.Clear();
@@ -216,6 +216,7 @@ namespace Garlavia.Melmedor.FL900.Programming {
         public void ClearAlarmActions() {
             _source.ClearAlarmActions();
             ValueTypeDataFromSource();
+            ProgramSettingsModifiedFlags |= SettingsModifiedType.NonDestructiveModified;
         }
 
         public void Clear() {
