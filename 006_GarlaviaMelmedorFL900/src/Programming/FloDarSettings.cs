@@ -192,8 +192,8 @@ namespace Garlavia.Melmedor.FL900.Programming
 
                     case "NOL":
                         // Checks the cached value, so an entry that did not fit the source byte is
-                        // still reported here when above 99.
-                        if (NOL > 99)
+                        // still reported here when below 0 or above 99.
+                        if ((NOL < 0) || (NOL > 99))
                         {
                             return Garlavia.Melmedor.Infrastructure.Properties.Resources.FL900_Programming_FloDarSettings_NOL_Msg;
                         }
@@ -317,7 +317,7 @@ namespace Garlavia.Melmedor.FL900.Programming
                         break;
 
                     case "AutoCalTriggerCount":
-                        if ((SurchargeLevelAutoCalEnabled) && (AutoCalTriggerCount > 50))
+                        if ((SurchargeLevelAutoCalEnabled) && ((AutoCalTriggerCount < 0) || (AutoCalTriggerCount > 50)))
                         {
                             return Garlavia.Melmedor.Infrastructure.Properties.Resources.FL900_Programming_FloDarSettings_AutoCalTriggerCount_Msg;
                         }
