@@ -173,7 +173,7 @@ namespace Garlavia.Melmedor.FL900.Programming
 
             set
             {
-                if (value == _source.ModbusAddress)
+                if (value == ModbusAddress)
                 {
                     return;
                 }
