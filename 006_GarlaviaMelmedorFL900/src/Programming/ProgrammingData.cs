@@ -1307,7 +1307,7 @@ namespace Garlavia.Melmedor.FL900.Programming
             try
             {
                 var ext = Path.GetExtension(fileName);
-                if (ext == null)
+                if (string.IsNullOrEmpty(ext) || !new[] { FL9PRG_Ext, FL9_Ext, SDF_Ext, BIN_Ext }.Contains(ext, StringComparer.OrdinalIgnoreCase))
                 {
                     throw new ArgumentException(string.Format("File type unknown for '{0}'.", fileName));
                 }
@@ -1350,9 +1350,6 @@ namespace Garlavia.Melmedor.FL900.Programming
 
                         this.InstrumentDescriptor.SetSource(instrumentDescriptor);
                         _programTemplate.SetXMLString(siteFile.GetXMLString());
-
-                        ValueTypeDataFromSource(false);
-                        OnPropertyChanged(null);
                     }
 
                     // A .bin descriptor may hold a port type that sorts below
@@ -1374,6 +1371,9 @@ namespace Garlavia.Melmedor.FL900.Programming
                             }
                         }
                     }
+
+                    ValueTypeDataFromSource(false);
+                    OnPropertyChanged(null);
                 }
             }
             catch (Exception e)
