@@ -463,7 +463,7 @@ namespace Garlavia.Melmedor.FL900.Programming
 							errorMsg = Resources.FL900_Programming_US9000Settings_InputRejectionFilterUpperSize_Msg2;
 						break;
 					case "InputRejectionFilterLowerSize":
-						if (InputRejectionFilterSize < 1 || InputRejectionFilterSize > 50)
+						if (InputRejectionFilterLowerSize < 0 || InputRejectionFilterLowerSize > 50)
 							errorMsg = Resources.FL900_Programming_US9000Settings_InputRejectionFilterLowerSize_Msg1;
 						else if (InputRejectionFilterUpperSize < InputRejectionFilterLowerSize)
 							errorMsg = Resources.FL900_Programming_US9000Settings_InputRejectionFilterLowerSize_Msg2;
