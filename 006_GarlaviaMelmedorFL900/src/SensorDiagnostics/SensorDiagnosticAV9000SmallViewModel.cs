@@ -333,6 +333,7 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 if (!isSensorAv9000)
                 {
                     SensorDiagnosticData = null;
+                    SpectrumDisplayData = null;
                     OnPropertyChanged(null);
                     return;
                 }
@@ -402,6 +403,7 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
             catch
             {
                 SensorDiagnosticData = null;
+                SpectrumDisplayData = null;
                 SubMeasurements = new List<ExpandoObject>();
             }
             finally
@@ -446,9 +448,10 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 return;
             }
 
-            // Without any stored spectrum, the chart and axis titles are not touched.
+            // Without any stored spectrum, the chart is cleared and the axis titles are not touched.
             if (SensorDiagnosticData.DiagFile.SpectrumCount <= 0)
             {
+                SpectrumDisplayData = null;
                 return;
             }
 
