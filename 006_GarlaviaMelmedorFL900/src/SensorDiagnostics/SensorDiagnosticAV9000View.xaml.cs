@@ -186,6 +186,11 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 return;
             }
 
+            if (disposing && ViewModel != null)
+            {
+                ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
+            }
+
             Disposed = true;
         }
 
