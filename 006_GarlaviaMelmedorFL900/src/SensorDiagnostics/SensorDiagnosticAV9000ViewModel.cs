@@ -622,6 +622,8 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 if (!isAv9000)
                 {
                     SensorDiagnosticData = null;
+                    SubMeasurements = new List<ExpandoObject>();
+                    SpectrumDisplayData = new List<Point>();
                     // A null property name tells WPF to refresh every binding. The finally block
                     // raises it again on this path too.
                     OnPropertyChanged(null);
