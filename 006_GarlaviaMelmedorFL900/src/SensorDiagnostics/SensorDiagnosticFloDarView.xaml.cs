@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -48,8 +50,20 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 case "IsCopyToClipboardInProgress":
                     if (ViewModel.IsCopyToClipboardInProgress)
                     {
-                        CopyToClipboard();
-                        ViewModel.IsCopyToClipboardInProgress = false;
+                        try
+                        {
+                            CopyToClipboard();
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
+                        catch (ExternalException)
+                        {
+                        }
+                        finally
+                        {
+                            ViewModel.IsCopyToClipboardInProgress = false;
+                        }
                     }
                     break;
                 case null:
