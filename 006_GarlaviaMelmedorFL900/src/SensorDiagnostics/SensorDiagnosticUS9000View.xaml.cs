@@ -38,9 +38,22 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
             switch (propertyChangedEventArgs.PropertyName)
             {
                 case nameof(ViewModel.IsCopyToClipboardInProgress) when ViewModel.IsCopyToClipboardInProgress == true:
-                    CopyToClipboard();
-
-                    ViewModel.IsCopyToClipboardInProgress = false;
+                    try
+                    {
+                        CopyToClipboard();
+                    }
+                    catch (System.Runtime.InteropServices.ExternalException)
+                    {
+                        // The clipboard is held by another application; the copy is skipped.
+                    }
+                    catch (System.ArgumentException)
+                    {
+                        // The graph has no rendered size; there is nothing to copy.
+                    }
+                    finally
+                    {
+                        ViewModel.IsCopyToClipboardInProgress = false;
+                    }
                     break;
             }
         }
