@@ -93,6 +93,14 @@ namespace Garlavia.Melmedor.FL900.ViewModels
       }
 
       NetworkProviderList = new System.Collections.ObjectModel.ObservableCollection<NetworkProviderComparable>();
+      if (ProgrammingData.ModemType == eModemType.SIERRA_MC7455 || ProgrammingData.ModemType == eModemType.NTELOS_LM_900)
+      {
+        InitializeNetworkProviderList();
+      }
+      else if (ProgrammingData.ModemType == eModemType.LAT_3)
+      {
+        GetNewtworkProvidersForLAT3();
+      }
 
       CallIntervalList = new List<CallIntervalComparable>();
       foreach (eCallInterval callInterval in Enum.GetValues(typeof(eCallInterval)))
@@ -453,11 +461,13 @@ namespace Garlavia.Melmedor.FL900.ViewModels
               ProgrammingData.ModemType == eModemType.NTELOS_LM_900)
           {
             InitializeNetworkProviderList();
+            SelectedNetworkProvider = NetworkProviderList.FirstOrDefault();
           }
 
           if (ProgrammingData.ModemType == eModemType.LAT_3)
           {
             GetNewtworkProvidersForLAT3();
+            SelectedNetworkProvider = NetworkProviderList.FirstOrDefault();
           }
 
           // These are raised after the list is rebuilt, so the view rebinds the items before it
@@ -502,13 +512,10 @@ namespace Garlavia.Melmedor.FL900.ViewModels
               ModemParameter3Name = Garlavia.Melmedor.Infrastructure.Properties.Resources.FL900_ViewModels_ProgramCommunicationsViewModel_Password;
 
               // The provider is not stored. It is recovered from the saved access point and
-              // service center address. InitNetworkProvider then rewrites those same fields from
-              // the preset, so a match reapplies the preset and a non-match gives Unknown, leaving
-              // user values alone.
+              // service center address; a non-match gives Unknown. The saved values are left alone.
               _selectedNetworkProviderType = NetworkProviderComparable.GetNetworkProviderType(
                 ProgrammingData.NetworkSettings.ModemParameterString1,
                 ProgrammingData.SmsSettings.ServiceCenterAddress);
-              InitNetworkProvider();
               break;
 
             default:
@@ -699,10 +706,10 @@ namespace Garlavia.Melmedor.FL900.ViewModels
       NetworkProviderList.Add(new NetworkProviderComparable(NetworkProviderComparable.NetworkProviderType.CanadaTelus));
       NetworkProviderList.Add(new NetworkProviderComparable(NetworkProviderComparable.NetworkProviderType.CanadaBell));
 
-      // Selecting the first item, Unknown, runs the Unknown branch of the setter. That clears all
+      // On a modem type change the caller selects the first item, Unknown, which runs the Unknown
+      // branch of the setter. That clears all
       // four modem parameter strings plus the SMS gateway and service center address. Any entered
       // access point or login is wiped each time the modem type changes to LAT_3.
-      SelectedNetworkProvider = NetworkProviderList.FirstOrDefault();
     }
 
     /// <summary>
@@ -722,10 +729,10 @@ namespace Garlavia.Melmedor.FL900.ViewModels
         NetworkProviderList.Add(new NetworkProviderComparable(NetworkProviderComparable.NetworkProviderType.CanadaRogers1));
         NetworkProviderList.Add(new NetworkProviderComparable(NetworkProviderComparable.NetworkProviderType.CanadaRogers2));
 
-        // As with the LAT_3 list, selecting Unknown here clears the modem parameter strings and
+        // As with the LAT_3 list, the caller selecting Unknown on a modem type change clears the
+        // modem parameter strings and
         // SMS settings. So switching to SIERRA_MC7455 or NTELOS_LM_900 always starts from empty
         // network settings.
-        SelectedNetworkProvider = NetworkProviderList.FirstOrDefault();
     }
   }
 }
