@@ -220,6 +220,10 @@ namespace Garlavia.Melmedor.Infrastructure.Controls
                 {
                     deg = 179;
                 }
+                else if (deg < 0)
+                {
+                    deg = 0;
+                }
             }
             catch (Exception ex)
             {
