@@ -78,8 +78,9 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
         }
 
         /// <summary>
-        /// The Disposed flag turns repeat calls into no-ops. Only the RepositoryChangedEvent
-        /// subscription is released here, and an ActivationException from the locator is swallowed.
+        /// The Disposed flag turns repeat calls into no-ops. The measurement manager handler and the
+        /// RepositoryChangedEvent subscription are released here, and an ActivationException from
+        /// the locator is swallowed.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -88,6 +89,8 @@ namespace Garlavia.Melmedor.Infrastructure.Controls.SiteChannelSelector
                 if (disposing)
                 {
                     // Release any managed resources here...
+                    if (MeasurementManager != null)
+                        MeasurementManager.PropertyChanged -= OnMeasurementManagerPropertyChanged;
 
                     try
                     {
