@@ -254,7 +254,9 @@ namespace Garlavia.Melmedor.Infrastructure.Export
                         }
                         else
                         {
-                            streamWriter.WriteLine(StringDelineationString+header+StringDelineationString);
+                            streamWriter.WriteLine(StringDelineationString + (String.IsNullOrEmpty(StringDelineationString)
+                                ? header
+                                : header.Replace(StringDelineationString, StringDelineationString + StringDelineationString)) + StringDelineationString);
                         }
                     }
                 }
