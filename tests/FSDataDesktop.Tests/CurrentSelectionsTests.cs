@@ -78,6 +78,20 @@ namespace FSDataDesktop.Tests
         }
 
         [Fact]
+        public void AManagerMadeOverALoadedSiteTakesItsRangesFromThatSite()
+        {
+            var repository = new Garlavia.Melmedor.MemoryDal.MemoryRepositoryManager();
+            var site = repository.Sites.AddEntity(SiteWithData());
+            var selections = new CurrentSelectionsManager(new EventAggregator(), repository);
+
+            Assert.Same(site, selections.Site);
+            var measurement = selections.TimeRanges[CurrentSelectionsContextsEnum.Measurement];
+            Assert.Equal(TimeRangeEnum.Custom, measurement.RangeEnum);
+            Assert.Equal(First, measurement.RangeStart);
+            Assert.Equal(Last, measurement.RangeEnd);
+        }
+
+        [Fact]
         public void ChoosingARangeKindMovesStartAndEndButCustomKeepsThem()
         {
             var selector = new TimeRangeSelectorViewModel { RangeEnum = TimeRangeEnum.Custom, RangeStart = First, RangeEnd = Last };
