@@ -97,7 +97,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
         {
             // The same reference, or two nulls, gives zero without further work.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
