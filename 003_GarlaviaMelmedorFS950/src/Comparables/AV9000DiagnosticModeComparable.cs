@@ -166,7 +166,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
 
             if (first == null)
             {
-                return 1;
+                return -1;
             }
 
             return first.CompareTo(second);
