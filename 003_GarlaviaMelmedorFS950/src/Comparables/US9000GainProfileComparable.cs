@@ -70,7 +70,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
 
         public static int Compare(US9000GainProfileComparable first, US9000GainProfileComparable second)
         {
-            // Uses the overloaded ==, so two nulls give 0. A null first argument returns 1.
+            // Uses the overloaded ==, so two nulls give 0. A null first argument returns -1.
             if (first == second)
             {
                 return 0;
@@ -78,7 +78,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
 
             if (first == null)
             {
-                return 1;
+                return -1;
             }
 
             return first.CompareTo(second);
