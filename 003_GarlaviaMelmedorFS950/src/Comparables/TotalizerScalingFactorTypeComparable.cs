@@ -106,7 +106,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
         {
             // Identical references, including two nulls, are equal straight away.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
