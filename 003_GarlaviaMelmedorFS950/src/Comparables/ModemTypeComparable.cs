@@ -103,7 +103,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
         {
             // The same reference, or two nulls, compares equal at once.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
