@@ -87,7 +87,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
             // Short-circuits identical references, including the case where both arguments are
             // null.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
