@@ -88,7 +88,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
         {
             // Returns early for the same reference, which also covers two null arguments.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
