@@ -103,7 +103,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
         {
             // Same reference, or two nulls, compares equal before any member is read.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
