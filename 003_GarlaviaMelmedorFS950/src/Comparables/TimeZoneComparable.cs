@@ -80,7 +80,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
 
         public static int Compare(TimeZoneComparable first, TimeZoneComparable second)
         {
-            // Uses the overloaded ==, so two nulls give 0. A null first argument returns 1.
+            // Uses the overloaded ==, so two nulls give 0. A null first argument returns -1.
             if (first == second)
             {
                 return 0;
@@ -88,7 +88,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
 
             if (first == null)
             {
-                return 1;
+                return -1;
             }
 
             return first.CompareTo(second);
