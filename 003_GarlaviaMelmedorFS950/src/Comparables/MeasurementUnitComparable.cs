@@ -97,7 +97,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
         {
             // Identical references, including two nulls, compare equal without further checks.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
