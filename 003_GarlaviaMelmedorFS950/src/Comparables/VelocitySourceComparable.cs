@@ -69,7 +69,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
 
         public static int Compare(VelocitySourceComparable first, VelocitySourceComparable second)
         {
-            // Uses the overloaded ==, so two nulls give 0. A null first argument returns 1.
+            // Uses the overloaded ==, so two nulls give 0. A null first argument returns -1.
             if (first == second)
             {
                 return 0;
@@ -77,7 +77,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
 
             if (first == null)
             {
-                return 1;
+                return -1;
             }
 
             return first.CompareTo(second);
