@@ -112,7 +112,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
       }
       if ((object)first == null)
       {
-        return 1;
+        return -1;
       }
       return first.CompareTo(second);
     }
