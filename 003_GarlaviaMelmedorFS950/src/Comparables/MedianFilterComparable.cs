@@ -95,7 +95,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
         {
             // Identical references, including both null, are equal immediately.
             if (ReferenceEquals(first, second)) { return 0; }
-            if (first == null) { return 1; }
+            if (first == null) { return -1; }
             return first.CompareTo(second);
         }
 
