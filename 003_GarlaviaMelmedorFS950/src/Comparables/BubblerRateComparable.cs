@@ -85,7 +85,7 @@ namespace Garlavia.Melmedor.FS950.Comparables
             }
             if (ReferenceEquals(first, null))
             {
-                return 1;
+                return -1;
             }
             return first.CompareTo(second);
         }
