@@ -215,9 +215,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
                     // Unit changes are left to the base class.
                     return base.ReceiveWeakEvent(managerType, sender, e);
                 case "AnalogsClear":
-                    // Passing 0 instead of PortNumber means the exclusion test compares against 0,
-                    // not this port.
-                    LoadVelocityInputPortList(0);
+                    LoadVelocityInputPortList(PortNumber);
                     break;
             }
             return true;
