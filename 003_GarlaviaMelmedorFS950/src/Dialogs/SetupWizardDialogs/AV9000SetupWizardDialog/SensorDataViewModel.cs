@@ -460,15 +460,15 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
             }
             finally
             {
-                // On success this only clears the status text. ExitTakeSamples is reached through
-                // ExitTakeSamplesSuccess on the last sample.
+                // On success this only clears the status text while sampling goes on. ExitTakeSamples
+                // is reached through ExitTakeSamplesSuccess on the last sample.
                 if (errorMessage != string.Empty)
                 {
                     string msg = string.Format(Resources.FS950_Dialogs_SetupWizardDialogs_AV9000SetupWizardDialog_SensorDataViewModel_ErrorMessage, SetupWizardData.PortNumber);
                     StatusMessage = msg;
                     ExitTakeSamples();
                 }
-                else
+                else if (TakeSampleInProgress)
                 {
                     StatusMessage = string.Empty;
                 }
@@ -478,6 +478,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
 
         private void ExitTakeSamplesSuccess()
         {
+            StatusMessage = string.Empty;
             if (!IsValid())
             {
                 StatusMessage = Resources.FS950_Dialogs_SetupWizardDialogs_US900XSetupWizardDialog_SensorDataViewModel_StatusMsg;
