@@ -4,6 +4,7 @@ using System.Linq;
 using Garlavia.Melmedor.FS950.ClearData;
 using Garlavia.Melmedor.FS950.Converters;
 using Garlavia.Melmedor.FS950.Communications.Payloads;
+using Garlavia.Melmedor.FS950.Communications.Progress;
 using Garlavia.Melmedor.FS950.DownloadData;
 using Modbus.Garlavia.FS950.Enumerations;
 using Xunit;
@@ -84,6 +85,21 @@ namespace FSDataDesktop.Tests.FL1500
                             program.LogChannels[5 + i].Clear();
                     });
             }
+        }
+
+        /// <summary>A finished download's progress object hears nothing of the next download.</summary>
+        [Fact]
+        public void AFinishedDownloadsProgressHearsNothingOfTheNext()
+        {
+            var connection = FL1500Fixture.Connect();
+            var reports = 0;
+            Garlavia.Melmedor.Infrastructure.Communications.IProgress<FileTransferProgress> first = null;
+            FL1500Fixture.Ui(() => first = new Garlavia.Melmedor.Infrastructure.Communications.Progress<FileTransferProgress>(p => reports++));
+            Assert.Null(FL1500Fixture.Run<DownloadDataPayload>(done => connection.DownloadData(DownloadType.DownloadAll, done, first)).Exception);
+            var afterFirst = reports;
+
+            Assert.Null(FL1500Fixture.Download(DownloadType.DownloadAll).Exception);
+            Assert.Equal(afterFirst, reports);
         }
 
         private static double[] LevelHours(DownloadType type)
