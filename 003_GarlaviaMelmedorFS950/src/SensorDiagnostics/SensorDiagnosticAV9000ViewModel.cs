@@ -541,6 +541,8 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 {
                     this._diagRecord = null;
                     this.SensorDiagnosticData = null;
+                    this.SubMeasurements = new List<ExpandoObject>();
+                    this.SpectrumDisplayData = new List<Point>();
                     // A null name refreshes every binding, so all readings fall back to their
                     // empty values.
                     this.OnPropertyChanged(null);
@@ -551,7 +553,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 // PortNumber; other text is read as a bare Av9000RecordBody. A body of another
                 // type yields null here, and the next access to DiagFile throws into the catch
                 // below.
-                if (this.SelectedDiagnosticRecord.Data.IndexOf("<FileLogRecord>") > 0)
+                if (this.SelectedDiagnosticRecord.Data.IndexOf("<FileLogRecord>") >= 0)
                 {
                     this._diagRecord = this.SelectedDiagnosticRecord.Data.FromXml<FileLogRecord>();
                     this.SensorDiagnosticData = this._diagRecord.RecordBody as Modbus.Garlavia.FS950.FileLog.IAv9000RecordBody;
