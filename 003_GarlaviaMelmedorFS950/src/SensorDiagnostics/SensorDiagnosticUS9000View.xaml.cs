@@ -38,9 +38,14 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
             switch (propertyChangedEventArgs.PropertyName)
             {
                 case nameof(ViewModel.IsCopyToClipboardInProgress) when ViewModel.IsCopyToClipboardInProgress == true:
-                    CopyToClipboard();
-
-                    ViewModel.IsCopyToClipboardInProgress = false;
+                    try
+                    {
+                        CopyToClipboard();
+                    }
+                    finally
+                    {
+                        ViewModel.IsCopyToClipboardInProgress = false;
+                    }
                     break;
             }
         }
