@@ -226,6 +226,16 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Empty(rows);
         }
 
+        [Fact]
+        public void AUS9000RejectionUpperSizeIsCheckedOnItsOwnFieldAndTheDefaultZeroPasses()
+        {
+            var us9000 = new US9000Settings(new Modbus.Garlavia.FS950.ProgramSettings.Us9000Template());
+            Assert.True(string.IsNullOrEmpty(us9000["InputRejectionFilterUpperSize"]));
+            Assert.True(string.IsNullOrEmpty(us9000["InputRejectionFilterLowerSize"]));
+            us9000.InputRejectionFilterUpperSize = 60;
+            Assert.False(string.IsNullOrEmpty(us9000["InputRejectionFilterUpperSize"]));
+        }
+
         /// <summary>
         /// A port's (or analog input's) channel as BuildChannels (or ProgrammingData) makes it, without its constructor (it
         /// reaches the WPF MeasurementUnitConverter): its type, its original type (the type unless given) and its port's number.

@@ -23,5 +23,16 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.Equal(Garlavia.Melmedor.DataModel.TimeZoneType.DublinEdinburghLisbonLondon, TimeZoneConverter.GetTimeZoneType(TimeZoneType.GMT));
             Assert.Equal(Garlavia.Melmedor.DataModel.TimeZoneType.FijiKamchatkaMarshallIsland, TimeZoneConverter.GetTimeZoneType(TimeZoneType.Fiji));
         }
+
+        [Fact]
+        public void TheWindowsIdChosenForTheLoggerGivesBackAZoneWithThatId()
+        {
+            // The program dialog sets the logger's zone from the PC's Windows id (GetTimeZoneID).
+            foreach (TimeZoneType zone in Enum.GetValues(typeof(TimeZoneType)))
+            {
+                string id = Garlavia.Melmedor.FS950.TimeZone.GetTimeZoneStandardTime((int)zone);
+                Assert.Equal(id, Garlavia.Melmedor.FS950.TimeZone.GetTimeZoneStandardTime((int)Garlavia.Melmedor.FS950.TimeZone.GetTimeZoneID(id)));
+            }
+        }
     }
 }
