@@ -478,10 +478,13 @@ namespace FSDataDesktop.Reports.DataReports
             List<DataSummaryRptHelper.ChannelInfo> chanInfoList = new List<DataSummaryRptHelper.ChannelInfo>();
             DataSummaryRptHelper.Summary stat;
 
-            // Collects every channel the measurements manager holds. Filtering down to the checked
-            // channels happens when rows are written.
+            // Collects every channel the measurements manager holds for the selected site.
+            // Filtering down to the checked channels happens when rows are written.
             foreach (KeyValuePair<Site, SortedSet<IDataChannel>> site in MeasurementsManager.Channels)
             {
+                if (!Equals(site.Key, SelectedSite))
+                    continue;
+
                 foreach (IDataChannel channel in site.Value)
                 {
                     DataSummaryRptHelper.ChannelInfo chanInfo = new DataSummaryRptHelper.ChannelInfo
