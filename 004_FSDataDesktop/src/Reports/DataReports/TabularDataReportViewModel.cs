@@ -123,6 +123,7 @@ namespace FSDataDesktop.Reports.DataReports
             try
             {
                 Mouse.OverrideCursor = Cursors.Wait;
+                timeZone = string.Empty;
                 _pdf = new C1PdfDocument();
                 BuildReportHeader();
                 BuildReportSubHeader();
@@ -262,8 +263,8 @@ namespace FSDataDesktop.Reports.DataReports
             };
             rect.X = x;
             rect.Y = y;
-            // timeZone is a field and is filled only once. After that it stays the same for later
-            // reports and pages, even if the site changes.
+            // timeZone is cleared for each report and filled once. After that it stays the same for
+            // the later pages of that report.
             if (string.IsNullOrEmpty(timeZone))
             {
                 if ((SiteSelViewModel != null) && (SiteSelViewModel.CurrentSelectionsManager != null)
@@ -346,7 +347,7 @@ namespace FSDataDesktop.Reports.DataReports
                             foreach (var dataRecord in data.Measurements)
                             {
                                 var channelShortName = GetChannelShortName(dataRecord);
-                                if (channelNode.ChannelShortName == channelShortName)
+                                if (channelNode.ChannelShortName == channelShortName && MeasurementsManager.GetChannelFromKey(dataRecord.Key).Site == SelectedSite)
                                 {
                                     var measuredValue = GetDataForDisplay(dataRecord, channelNode.GetDataChannel().DisplayUnits);
                                     Rect rectData = new Rect(rect.X, rect.Y, 60, 22);
