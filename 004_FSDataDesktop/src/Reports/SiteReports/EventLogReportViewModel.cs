@@ -225,6 +225,7 @@ namespace FSDataDesktop.Reports.SiteReports
         {
             base.OnCurrentSiteChanged();
             InitializeEventLog();
+            OnTimeRangeChanged();
         }
 
         private Rect RenderSubHeaderParagraph(string text, Font font, Rect rect, Rect rectPage, StringFormat sf)
