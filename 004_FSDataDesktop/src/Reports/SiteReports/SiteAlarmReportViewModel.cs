@@ -175,8 +175,9 @@ namespace FSDataDesktop.Reports.SiteReports
                && SiteSelViewModel.CurrentSelectionsManager != null
                && SiteSelViewModel.CurrentSelectionsManager.Site.InstrumentTypeId == 134)
             {
-                timeZone = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault().TimeZoneID;
-                timeZone = " (" + timeZone + ")";
+                var firstMeasurement = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault();
+                if (firstMeasurement != null)
+                    timeZone = " (" + firstMeasurement.TimeZoneID + ")";
             }
 
             rect.X = fieldX;
