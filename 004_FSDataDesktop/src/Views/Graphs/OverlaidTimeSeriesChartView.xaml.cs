@@ -164,6 +164,8 @@ namespace FSDataDesktop.Views.Graphs
     protected override void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
     {
       UnsubscribeToViewModelEvents(e.OldValue as OverlaidTimeSeriesGraphViewModel);
+      if (ViewModel == null)
+        return;
       SubscribeToViewModelEvents();
 
       // Replays the four time-axis notifications to bring a chart built for a new view model into
