@@ -37,5 +37,19 @@ namespace FSDataDesktop.Tests.Reports
             Assert.Equal(new[] { 2.0, 3 }, level.IntervalSummaries.Select(i => i.Average.Data));
             Assert.Null(summary.Channels[1].OverallMaximum);
         }
+
+        [Fact]
+        public void AnHourlyTotalCountsARecordOnTheHourInOneSlotOnly()
+        {
+            Assert.NotNull(Program.Container);
+            var start = new DateTime(2020, 3, 1, 10, 0, 0);
+            var records = new[] { 1.0, 2, 4, 8, 16 }.Select((value, i) => new MeasurementsRecord(start.AddMinutes(30 * i),
+                new[] { "North.Total" }, new Dictionary<string, double?> { { "North.Total", value } })).ToList();
+            var channel = new DataSummaryRptHelper.ChannelInfo { ChannelType = ChannelType.Flow_Total, FieldName = "North.Total", DataUnits = MeasurementUnitType.Liters };
+
+            var summary = DataSummaryRptHelper.GetReportData(start, start.AddHours(2), records, DataSummaryRptHelper.Summary.eSummaryType.Hourly, new[] { channel });
+
+            Assert.Equal(new[] { 3.0, 28 }, summary.Channels[0].IntervalSummaries.Select(i => i.Total.Data));
+        }
     }
 }
