@@ -542,7 +542,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramFL900Dialog
                                                            fl900Connection.RunProgramSequence(
                                                                NBLProgramSequenceCodes.EraseDataLog.Code,
                                                                NBLProgramSequenceCodes.EraseDataLog.Param_Start,
-                                                               NBLProgramSequenceCodes.EraseSampleLog.
+                                                               NBLProgramSequenceCodes.EraseDataLog.
                                                                    Param_GetStatus,
                                                                NBLProgramSequenceCodes.EraseDataLog.Result_Successful,
                                                                NBLProgramSequenceCodes.EraseDataLog.Result_Failed,
