@@ -662,6 +662,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
                 // page sees the same unit. A null value throws here.
                 PortInfo.LevelUnit = value.MeasurementUnit;
                 OnPropertyChanged( "LevelUserUnit" );
+                OnPropertyChanged( "LevelUserUnitText" );
                 OnPropertyChanged( "MeasuredLevel" );
             }
         }
