@@ -35,6 +35,27 @@ namespace FSDataDesktop.Tests.FL900
             Assert.Equal(0, instrument.ReadInstrumentDescriptor().PctDataLogUsed);
         }
 
+        /// <summary>A step that fails before the last one (the logger was disconnected) is reported, and a later clear runs.</summary>
+        [Fact]
+        public void ClearDataReportsAFailedStepAndRunsAgainAfterIt()
+        {
+            var instrument = FL900Fixture.Connect();
+            instrument.Disconnect();
+            var handler = new ClearDataHandler();
+            var done = new ManualResetEventSlim();
+            Exception error = null;
+            handler.ClearDataSuccess += (s, a) => done.Set();
+            handler.ClearDataFailed += (s, a) => { error = a.ClearDataException; done.Set(); };
+            FL900Fixture.Run(() => handler.Start(instrument, new ClearDataSelections { DataLog = true, EventLog = true }), done);
+            Assert.NotNull(error);
+
+            FL900Fixture.Connect();
+            error = null;
+            done.Reset();
+            FL900Fixture.Run(() => handler.Start(instrument, new ClearDataSelections { EventLog = true }), done);
+            Assert.Null(error);
+        }
+
         [Fact]
         public void FirmwareUpdateWritesTheImageAndRestoresTheProgramAfterTheReboot()
         {

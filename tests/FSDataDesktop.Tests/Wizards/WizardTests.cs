@@ -12,6 +12,9 @@ using Modbus.Garlavia.NBL.FileLog;
 using Modbus.Garlavia.NBL.RPTemplate;
 using Xunit;
 using FL900Port = Garlavia.Melmedor.FL900.Programming.SensorPortManager;
+using FL900ProgrammingData = Garlavia.Melmedor.FL900.Programming.ProgrammingData;
+using FloDarWizardData = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.WizardData;
+using FloDarSvsPage = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.SVSViewModel;
 using FL900SetupComplete = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardDialog.SetupCompleteViewModel;
 
 namespace FSDataDesktop.Tests.Wizards
@@ -81,6 +84,32 @@ namespace FSDataDesktop.Tests.Wizards
 
             Assert.Equal(538.60, (float)calculateFlow.Invoke(page, new object[] { 6f, 2f }), 2);
             Assert.Equal(1122.08, (float)calculateFlow.Invoke(page, new object[] { 12.5f, 2f }), 2);
+        }
+
+        /// <summary>
+        /// The FL900 FloDar wizard's SVS page (its wizard data made without the constructor, which builds a
+        /// ProgrammingData): a port whose program takes its velocity from the SVS on port 2 keeps that source when the
+        /// user goes on; a port with no SVS goes on without one.
+        /// </summary>
+        [Fact]
+        public void FL900FloDarWizardKeepsTheStoredSvsSource()
+        {
+            Assert.NotNull(Program.Container);
+            var programming = (FL900ProgrammingData)FormatterServices.GetUninitializedObject(typeof(FL900ProgrammingData));
+            programming.Port1Sensor = new FL900Port(1);
+            programming.Port1Sensor.LoadSettings(1, TNBLSensorTypes.eSensorTypeID.FloDar, new TProgramTemplate(), false);
+            programming.Port1Sensor.FloDarSettings.SVSSource = TNBLDataSource.eDataSourceID.DataSource2;
+            programming.Port3Sensor = new FL900Port(3);
+            programming.Port3Sensor.LoadSettings(3, TNBLSensorTypes.eSensorTypeID.FloDar, new TProgramTemplate(), false);
+            var data = (FloDarWizardData)FormatterServices.GetUninitializedObject(typeof(FloDarWizardData));
+            typeof(FloDarWizardData).GetProperty("WizardProgrammingData").SetValue(data, programming);
+
+            typeof(FloDarWizardData).GetProperty("PortNumber").SetValue(data, (byte)1);
+            Assert.True(new FloDarSvsPage(null, data).IsValid());
+            Assert.Equal(TNBLDataSource.eDataSourceID.DataSource2, programming.Port1Sensor.FloDarSettings.SVSSource);
+
+            typeof(FloDarWizardData).GetProperty("PortNumber").SetValue(data, (byte)3);
+            Assert.True(new FloDarSvsPage(null, data).IsValid());
         }
     }
 }
