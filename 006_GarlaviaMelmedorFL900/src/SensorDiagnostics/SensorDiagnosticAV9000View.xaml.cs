@@ -47,10 +47,22 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 case nameof(SensorDiagnosticAV9000ViewModel.IsCopyToClipboardInProgress):
                     if (ViewModel.IsCopyToClipboardInProgress)
                     {
-                        CopyToClipboard();
-                        // The handler acts only when the flag is true, so clearing it here runs no
-                        // second copy.
-                        ViewModel.IsCopyToClipboardInProgress = false;
+                        try
+                        {
+                            CopyToClipboard();
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
+                        catch (System.Runtime.InteropServices.ExternalException)
+                        {
+                        }
+                        finally
+                        {
+                            // The handler acts only when the flag is true, so clearing it here runs no
+                            // second copy.
+                            ViewModel.IsCopyToClipboardInProgress = false;
+                        }
                     }
                     break;
                 default:
