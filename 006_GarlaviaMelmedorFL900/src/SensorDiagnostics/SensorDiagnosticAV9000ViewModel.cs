@@ -705,6 +705,7 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
                 SensorDiagnosticData = null;
                 // Resetting to an empty list rather than null keeps the table binding valid.
                 SubMeasurements = new List<ExpandoObject>();
+                SpectrumDisplayData = new List<Point>();
             }
             finally
             {
@@ -741,7 +742,7 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
 
         /// <summary>
         /// Redraws the spectrum from the current selections and sets both axis titles. It does
-        /// nothing until a record with at least one spectrum is loaded.
+        /// nothing until a record is loaded, and a record without a spectrum clears the chart.
         /// </summary>
         private void UpdateGraph()
         {
@@ -752,6 +753,7 @@ namespace Garlavia.Melmedor.FL900.SensorDiagnostics
 
             if (SensorDiagnosticData.DiagFile.SpectrumCount <= 0)
             {
+                SpectrumDisplayData = new List<Point>();
                 return;
             }
 
