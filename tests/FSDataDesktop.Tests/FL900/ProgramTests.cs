@@ -42,6 +42,46 @@ namespace FSDataDesktop.Tests.FL900
             Assert.Equal(SettingsModifiedType.NothingModified, new SensorPortManager(1).ProgramSettingsModifiedFlags);
         }
 
+        /// <summary>A port loaded as ProgrammingData loads it; an entry the byte field cannot hold must fail the port's validation.</summary>
+        private static SensorPortManager Port(TNBLSensorTypes.eSensorTypeID sensorType, TProgramTemplate template = null)
+        {
+            _ = Program.Container;
+            var port = new SensorPortManager(1);
+            port.LoadSettings(1, sensorType, template ?? new TProgramTemplate(), false);
+            Assert.True(port.Validate());
+            return port;
+        }
+
+        [Fact]
+        public void ANegativeFloDarNolFailsValidation()
+        {
+            var port = Port(TNBLSensorTypes.eSensorTypeID.eSensorTypeFloDar);
+            port.FloDarSettings.NOL = -1;
+            Assert.False(port.Validate());
+        }
+
+        [Fact]
+        public void ANegativeUS9000LowerFilterSizeFailsValidation()
+        {
+            var port = Port(TNBLSensorTypes.eSensorTypeID.eSensorTypeUS9000);
+            port.US9000Settings.InputRejectionFilterSize = 10;
+            port.US9000Settings.InputRejectionFilterLowerSize = -1;
+            Assert.False(port.Validate());
+        }
+
+        [Fact]
+        public void ReenteringTheStoredIM9001AddressClearsAnOutOfRangeEntry()
+        {
+            var template = new TProgramTemplate();
+            template.IM9001Settings[0].ModbusAddress = 5;
+            template.IM9001Settings[0].BaudRate = 9600;
+            var port = Port(TNBLSensorTypes.eSensorTypeID.eSensorTypeRS232PressureMantaroy, template);
+            port.IM9001Settings.ModbusAddress = 300;
+            Assert.False(port.Validate());
+            port.IM9001Settings.ModbusAddress = 5;
+            Assert.True(port.Validate());
+        }
+
         /// <summary>
         /// The communications tab edits the wrappers that ProgrammingData's constructor puts once around its template's
         /// sub-objects; CopyFrom then loads the logger's program into that template and GetProgramTemplateCopy hands
