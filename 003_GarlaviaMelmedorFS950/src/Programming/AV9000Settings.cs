@@ -279,7 +279,7 @@ namespace Garlavia.Melmedor.FS950.Programming
         /// message means everything passed. Lines follow reflection order, which is not guaranteed
         /// to match declaration order.
         /// </summary>
-        public bool Validate(out string errorMessage)//Bug#94844
+        public bool Validate(out string errorMessage)
         {
             errorMessage = string.Empty;
 

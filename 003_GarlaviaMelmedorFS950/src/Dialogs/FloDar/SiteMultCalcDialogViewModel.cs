@@ -215,7 +215,6 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
 
         private bool OkEnabled()
         {
-            // See SCR #16122 for reasoning behind this change
             return !TakeSampleInProgress && Math.Abs(SiteMultiplier) > 0.00009F;
         }
 
@@ -341,7 +340,6 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 return 0.0F;
             }
 
-            //SCR 22599 change level calibration calculation
             var calibratedLevel = floDarBody.Level + floDarSettings.LevelCal;
 
             // Check the level value before using this to calc velocity. It must not be below the sensor's offset (LowLevelCutout).
@@ -400,7 +398,6 @@ namespace Garlavia.Melmedor.FS950.Dialogs.FloDar
                 // arrives.
                 CurrentDiagnosticRecord = null;
 
-                // Ref: SCR #22155
                 var status = new CompletionStatus<ReadSensorDiagnosticPayload>(OnReadSensorDiagnosticComplete);
 
                 // The read is asynchronous; results arrive in OnReadSensorDiagnosticComplete.
