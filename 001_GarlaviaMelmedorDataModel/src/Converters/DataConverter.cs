@@ -158,9 +158,8 @@ namespace Garlavia.Melmedor.DataModel.Converters
                 case MeasurementUnitType.CubicFeet:
                     switch (newUnit)
                     {
-                        // 28316.847 here is the same value as cfToMl, written inline.
                         case MeasurementUnitType.Milliliters:
-                            return data * 28316.847;
+                            return data * cfToMl;
                         case MeasurementUnitType.AcreFeet:
                             return data * cfToAf;
                         case MeasurementUnitType.Gallons:

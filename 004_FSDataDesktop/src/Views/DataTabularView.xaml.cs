@@ -759,8 +759,8 @@ namespace FSDataDesktop.Views
                         tzId = " (" + tzId + ")";
                     }
 
-                    ((Column) dgStatsGrid.Columns[2]).Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_DataTabularView_Stats_MaximumTime + tzId;
-                    ((Column) dgStatsGrid.Columns[4]).Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_DataTabularView_Stats_MinimumTime + tzId;
+                    dgStatsGrid.Columns[ColumnMaxDateTime].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_DataTabularView_Stats_MaximumTime + tzId;
+                    dgStatsGrid.Columns[ColumnMinDateTime].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_DataTabularView_Stats_MinimumTime + tzId;
                 }
             }
 
