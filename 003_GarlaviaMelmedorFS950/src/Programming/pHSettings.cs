@@ -75,9 +75,7 @@ namespace Garlavia.Melmedor.FS950.Programming
             {
                 // A null result means the named property is valid; at present that is true for
                 // every name.
-                string result = null;
-
-                return result;
+                return null;
             }
         }
 

@@ -708,8 +708,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
             {
                 if (LoggerInstrumentDescriptor == null) return string.Empty;
                 FS950.ExtensionMethods.ModemTypeExtensions.GetName(LoggerInstrumentDescriptor.ModemType);
-                var unknown = string.Empty;
-                return unknown;
+                return string.Empty;
             }
         }
 

@@ -607,8 +607,7 @@ namespace FSDataDesktop.ViewModels.Graphs
             }
 
             // Fit and pan are only offered when at least one axis is zoomed in.
-            bool result = !this.XAxis.IsMaximized || !this.YAxis.IsMaximized;
-            return result;
+            return !this.XAxis.IsMaximized || !this.YAxis.IsMaximized;
         }
 
         protected override void Fit()
@@ -624,8 +623,7 @@ namespace FSDataDesktop.ViewModels.Graphs
                 return false;
             }
 
-            bool result = !this.XAxis.IsMaximized || !this.YAxis.IsMaximized;
-            return result;
+            return !this.XAxis.IsMaximized || !this.YAxis.IsMaximized;
         }
 
         protected override bool SetZoomInModeCanExecute()
@@ -739,8 +737,7 @@ namespace FSDataDesktop.ViewModels.Graphs
 
         protected override bool SetZoomRubberBandModeCanExecute()
         {
-            bool result = this.ScatterPlotPoints.Count > 0;
-            return result;
+            return this.ScatterPlotPoints.Count > 0;
         }
 
         #endregion // Methods
