@@ -52,7 +52,7 @@ namespace FSDataDesktop.Tests.Data
         }
 
         /// <summary>
-        /// Issue 51: the FL1500's internal analog input set to Flow downloads as InternalFlow in gpm. The units dialog
+        /// The FL1500's internal analog input set to Flow downloads as InternalFlow in gpm. The units dialog
         /// offers it cfs as it offers a port's flow, and its readings show in cfs as Flow1's do.
         /// </summary>
         [Fact]

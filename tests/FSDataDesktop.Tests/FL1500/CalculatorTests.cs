@@ -62,7 +62,7 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// Issue 35: Start Purge on the simulated logger's bubbler (port 2). The dialog's Take Sample worker runs Purge
+        /// Start Purge on the simulated logger's bubbler (port 2). The dialog's Take Sample worker runs Purge
         /// with the connection it is handed (DoTakeSample sets Mouse.OverrideCursor, so Purge is called on a pool
         /// thread as the worker calls it): the logger runs the purge on the BL9000's port and refuses it on the
         /// FloDar's, whose failure is the worker's Result, the error the completion shows.
@@ -84,7 +84,7 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// Issue 40: Start Purge's OK on a port whose stored US9000 sensor is neither of the two the dialog lists (port
+        /// Start Purge's OK on a port whose stored US9000 sensor is neither of the two the dialog lists (port
         /// 1's template sensor, DownLooking, which a port changed to BL9000 keeps) stores the zero-level distance and
         /// leaves the sensor as it is. The dialog, made without its constructor, gets the two sensors that constructor lists.
         /// </summary>

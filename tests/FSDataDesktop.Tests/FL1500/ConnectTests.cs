@@ -3,7 +3,7 @@ using Xunit;
 
 namespace FSDataDesktop.Tests.FL1500
 {
-    /// <summary>Job 1: connect on the simulated logger's port (after its hardware detection) and disconnect.</summary>
+    /// <summary>Connect on the simulated logger's port (after its hardware detection) and disconnect.</summary>
     public class ConnectTests
     {
         [Fact]

@@ -13,7 +13,7 @@ using DataModel = Garlavia.Melmedor.DataModel.ChannelType;
 namespace FSDataDesktop.Tests.FL1500
 {
     /// <summary>
-    /// Jobs 5 and 6: clear the data log, then download all data and since the last download, as the dialogs start
+    /// Clear the data log, then download all data and since the last download, as the dialogs start
     /// them on the connection's queue. The logger logs its programmed channels every 15 minutes on its clock.
     /// </summary>
     public class DownloadTests
@@ -37,7 +37,7 @@ namespace FSDataDesktop.Tests.FL1500
         /// The logger's own battery, temperature and rain, programmed on port 0 (source None) as the program writes
         /// them, are downloaded and mapped to the data model's channels by ChannelTypeConverters.GetChannelType, as
         /// the CSV header, FS950DataFileLoader and the status poll map them (those three stop earlier under Mono).
-        /// Issue 48: so is the internal analog input, set to Flow and logged as the program write stores it
+        /// So is the internal analog input, set to Flow and logged as the program write stores it
         /// (the data model's InternalFlow, in the flow base unit).
         /// </summary>
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL1500
 {
     /// <summary>
-    /// Job 6, firmware update: the dialog lists the images (pattern *_0_134_P??_AC_V*.bin) that its file filter keeps
+    /// Firmware update: the dialog lists the images (pattern *_0_134_P??_AC_V*.bin) that its file filter keeps
     /// for the device it selects, the logger (SAMPLER), and refuses another device's. The dialog's constructor builds
     /// WPF collection views, so the filter runs on a dialog view model that has only its selected device.
     /// </summary>

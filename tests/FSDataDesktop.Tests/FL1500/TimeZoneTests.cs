@@ -6,7 +6,7 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL1500
 {
     /// <summary>
-    /// Jobs 2, 3 and 5 convert the logger's zone: by its Windows id to show its clock and readings, and by number into
+    /// The logger's zone is converted: by its Windows id to show its clock and readings, and by number into
     /// the data model's zone of the site a download opens. A new program's zone is Mountain time.
     /// </summary>
     public class TimeZoneTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL1500
 {
     /// <summary>
-    /// Jobs 6 and 7 on the connection's queue: factory defaults with the reboot and reconnect; a sensor diagnostic read
+    /// On the connection's queue: factory defaults with the reboot and reconnect; a sensor diagnostic read
     /// that the FloDar diagnostics views take; diagnostic logging, which the FL1500 takes from the program at a write.
     /// </summary>
     public class ToolsTests

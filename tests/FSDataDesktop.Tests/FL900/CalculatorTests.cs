@@ -12,7 +12,7 @@ using FloDarSiteMultCalc = Garlavia.Melmedor.FL900.Dialogs.FloDar.SiteMultCalcDi
 namespace FSDataDesktop.Tests.FL900
 {
     /// <summary>
-    /// Job 22: the AV9000 site-multiplier calculator, as SiteMultCalcDialogViewModel's TakeSample worker reads the
+    /// The AV9000 site-multiplier calculator, as SiteMultCalcDialogViewModel's TakeSample worker reads the
     /// logger, its completion sets the sensor velocity (CalcSiteMult), the user enters the measured velocity
     /// (CalcSiteMult) and OK puts the multiplier into the port's settings, which the program then writes.
     /// CalcDialogViewModelBase's constructor calls PropertyChangedEventManager.AddListener (NotImplementedException
@@ -48,7 +48,7 @@ namespace FSDataDesktop.Tests.FL900
         }
 
         /// <summary>
-        /// Issue 30: the FloDar calculator checks the sample's NOS and PMR against the velocity-check windows of the
+        /// The FloDar calculator checks the sample's NOS and PMR against the velocity-check windows of the
         /// logger's own program; the simulated FloDar's sample passes them, so the multiplier is the entered velocity
         /// over the sensor's.
         /// </summary>
@@ -72,7 +72,7 @@ namespace FSDataDesktop.Tests.FL900
         }
 
         /// <summary>
-        /// Audit item 9: the FloDar level calculator's record of the sample (its completion's HandleDiagnosticRecord on the
+        /// The FloDar level calculator's record of the sample (its completion's HandleDiagnosticRecord on the
         /// reading DoTakeSample takes) opens "View full sensor diagnostic": SensorDiagnosticDialogViewModel looks the view up
         /// by the record's InstrumentId, under which FL900SensorDiagnosticsView is exported (InstrumentType.FL900, "38"), and
         /// that view shows FloDar under SensorType.FloDar (3). The views need PresentationFramework (followed in code only).

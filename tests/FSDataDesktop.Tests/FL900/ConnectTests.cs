@@ -3,7 +3,7 @@ using Xunit;
 
 namespace FSDataDesktop.Tests.FL900
 {
-    /// <summary>Job 1: connect on the simulated logger's port (the custom slave id checks pass) and disconnect.</summary>
+    /// <summary>Connect on the simulated logger's port (the custom slave id checks pass) and disconnect.</summary>
     public class ConnectTests
     {
         [Fact]

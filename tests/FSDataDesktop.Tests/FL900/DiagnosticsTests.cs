@@ -11,7 +11,7 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL900
 {
     /// <summary>
-    /// Job 6: sensor diagnostics, diagnostic logging, modem call and capture file, as the instrument view model's
+    /// Sensor diagnostics, diagnostic logging, modem call and capture file, as the instrument view model's
     /// workers and the modem information view model's workers call the connection (both view models join through
     /// PropertyChangedEventManager.AddListener, not implemented in Mono's WindowsBase).
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace FSDataDesktop.Tests.FL900
 {
-    /// <summary>Job 4: download through the download handler into a .fl9 site file that holds the logged readings.</summary>
+    /// <summary>Download through the download handler into a .fl9 site file that holds the logged readings.</summary>
     public class DownloadTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL900
 {
     /// <summary>
-    /// Jobs 9, 11 and 14: program files, the offline editor's ports and the primary devices run in ProgrammingData
+    /// Program files, the offline editor's ports and the primary devices run in ProgrammingData
     /// (SaveToFile/LoadFromFile) and AvLevelAreaViewModel.OnLoadTable, which cannot run under Mono: ProgrammingData's
     /// constructor and PrimaryDeviceViewModelBase's call PropertyChangedEventManager.AddListener (NotImplementedException
     /// in Mono's WindowsBase), and OnLoadTable opens its file dialog over Application.Current.MainWindow. Below them:

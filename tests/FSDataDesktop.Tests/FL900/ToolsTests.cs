@@ -11,7 +11,7 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL900
 {
     /// <summary>
-    /// Job 5: the FL900 instrument tools' handlers as their dialogs start them (the dialog view models join through
+    /// The FL900 instrument tools' handlers as their dialogs start them (the dialog view models join through
     /// PropertyChangedEventManager.AddListener, not implemented in Mono's WindowsBase).
     /// </summary>
     public class ToolsTests

@@ -20,7 +20,7 @@ using FL900SetupComplete = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.Fl
 namespace FSDataDesktop.Tests.Wizards
 {
     /// <summary>
-    /// Issue 27: the setup wizards and calculators, below what Mono cannot build. The calculators' constructor
+    /// The setup wizards and calculators, below what Mono cannot build. The calculators' constructor
     /// (CalcDialogViewModelBase) and the wizards' (WizardData, ProgrammingData) call
     /// PropertyChangedEventManager.AddListener (NotImplementedException in Mono's WindowsBase) and set
     /// Mouse.OverrideCursor (PresentationCore): the calculator's background sample runs as DoTakeSample starts it, and
@@ -70,7 +70,7 @@ namespace FSDataDesktop.Tests.Wizards
             port.FlowSettings.PrimaryDeviceArgumentValue3 = 36f;
             Assert.Equal(561.04, (float)calculateFlow.Invoke(page, new object[] { 6f, 2f }), 2);
 
-            // Issue 30: a level-area table is a table device, so the page hands the device its table.
+            // A level-area table is a table device, so the page hands the device its table.
             // A channel 14.4 in wide: 0.1 ft2 of area per inch of level, one table row per inch (32 rows up to 31 in),
             // velocity multiplier 1. At 2 ft/s: 6 in gives 0.6 ft2 x 2 = 1.2 ft3/s x 448.831 = 538.60 gpm; 12.5 in,
             // between the rows of 12 and 13 in, gives 1.25 ft2 x 2 = 2.5 ft3/s = 1122.08 gpm.
