@@ -127,7 +127,7 @@ namespace Garlavia.Melmedor.Infrastructure.Comparables
             if ((object)first == null)
             {
                 // any non-null is greater than null object
-                return 1;
+                return -1;
             }
             // A null second falls through to CompareTo, which returns 1.
             return first.CompareTo(second);
