@@ -83,7 +83,7 @@ namespace Garlavia.Melmedor.Infrastructure.Comparables {
                 return 0;
             }
             if ((object)first == null) {
-                return 1;
+                return -1;
             }
             return first.CompareTo(second);
         }
