@@ -256,7 +256,7 @@ namespace Garlavia.Melmedor.FS950.FirmwareUpdate
 
             if ((object)first == null)
             {
-                return 1;
+                return -1;
             }
 
             return first.CompareTo(second);
