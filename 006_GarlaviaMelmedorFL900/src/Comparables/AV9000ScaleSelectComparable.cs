@@ -77,7 +77,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(AV9000ScaleSelectComparable first, AV9000ScaleSelectComparable second)
         {
             if (first == second) return 0;
-            if (first == (AV9000ScaleSelectComparable)null) return 1;
+            if (first == (AV9000ScaleSelectComparable)null) return -1;
             return first.CompareTo(second);
         }
 
