@@ -77,7 +77,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(AV9000TargetSetComparable first, AV9000TargetSetComparable second)
         {
             if (first == second) return 0;
-            if (first == (AV9000TargetSetComparable)null) return 1;
+            if (first == (AV9000TargetSetComparable)null) return -1;
             return first.CompareTo(second);
         }
 
