@@ -65,7 +65,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(FloDarTransducerTypeComparable first, FloDarTransducerTypeComparable second)
         {
             if (first == second) return 0;
-            if (first == (FloDarTransducerTypeComparable)null) return 1;
+            if (first == (FloDarTransducerTypeComparable)null) return -1;
             return first.CompareTo(second);
         }
 
