@@ -108,7 +108,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
 
             if (first == null)
             {
-                return 1;
+                return -1;
             }
 
             return first.CompareTo(second);
