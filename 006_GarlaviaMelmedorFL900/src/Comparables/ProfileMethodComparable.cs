@@ -78,7 +78,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(ProfileMethodComparable first, ProfileMethodComparable second)
         {
             if (first == second) return 0;
-            if (first == (ProfileMethodComparable)null) return 1;
+            if (first == (ProfileMethodComparable)null) return -1;
             return first.CompareTo(second);
         }
 
