@@ -68,7 +68,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(ProtocolComparable first, ProtocolComparable second)
         {
             if (first == second) return 0;
-            if (first == (ProtocolComparable)null) return 1;
+            if (first == (ProtocolComparable)null) return -1;
             return first.CompareTo(second);
         }
 
