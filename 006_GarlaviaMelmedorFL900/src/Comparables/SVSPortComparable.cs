@@ -74,7 +74,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(SVSPortComparable first, SVSPortComparable second)
         {
             if (first == second) return 0;
-            if (first == (SVSPortComparable)null) return 1;
+            if (first == (SVSPortComparable)null) return -1;
             return first.CompareTo(second);
         }
 
