@@ -74,7 +74,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(SamplerPacingFlowSourceComparable first, SamplerPacingFlowSourceComparable second)
         {
             if (first == second) return 0;
-            if (first == (SamplerPacingFlowSourceComparable)null) return 1;
+            if (first == (SamplerPacingFlowSourceComparable)null) return -1;
             return first.CompareTo(second);
         }
 
