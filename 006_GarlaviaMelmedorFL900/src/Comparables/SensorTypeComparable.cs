@@ -90,7 +90,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         {
             // Two nulls, or two wrappers with the same id, give 0 here through the overloaded ==.
             if (first == second) return 0;
-            if (first == (SensorTypeComparable)null) return 1;
+            if (first == (SensorTypeComparable)null) return -1;
             return first.CompareTo(second);
         }
 
