@@ -74,7 +74,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(TimeZoneComparable first, TimeZoneComparable second)
         {
             if (first == second) return 0;
-            if (first == (TimeZoneComparable) null) return 1;
+            if (first == (TimeZoneComparable) null) return -1;
             return first.CompareTo(second);
         }
 
