@@ -64,7 +64,7 @@ namespace Garlavia.Melmedor.FL900.Comparables
         public static int Compare(US9000GainProfileComparable first, US9000GainProfileComparable second)
         {
             if (first == second) return 0;
-            if (first == (US9000GainProfileComparable)null) return 1;
+            if (first == (US9000GainProfileComparable)null) return -1;
             return first.CompareTo(second);
         }
 
