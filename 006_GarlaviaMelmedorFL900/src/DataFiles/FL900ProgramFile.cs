@@ -90,9 +90,7 @@ namespace Garlavia.Melmedor.FL900.DataFiles
         {
             try
             {
-                // CreateNew throws if the file already exists, so an existing file is never
-                // overwritten here.
-                using (FileStream fs = new FileStream(fileName, FileMode.CreateNew, FileAccess.ReadWrite))
+                using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
                 {
                     if (!_instrumentDescriptor.SaveToStream(fs))
                     {
