@@ -242,7 +242,7 @@ namespace Garlavia.Melmedor.FL900.FirmwareUpdate
 
             if ((object)first == null)
             {
-                return 1;
+                return -1;
             }
 
             return first.CompareTo(second);
