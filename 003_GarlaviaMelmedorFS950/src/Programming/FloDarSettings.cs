@@ -363,8 +363,8 @@ namespace Garlavia.Melmedor.FS950.Programming
 
                         if (SurchargeLevelAutoCalEnabled)
                         {
-                            // Only the upper limit of 50 is reported for the trigger count.
-                            if (AutoCalTriggerCount > 50)
+                            // The trigger count is valid from 0 to 50 inclusive.
+                            if (AutoCalTriggerCount < 0 || AutoCalTriggerCount > 50)
                             {
                                 msg = Resources.FS950_Programming_FloDarSettings_AutoCalTriggerCount_Msg;
                             }
