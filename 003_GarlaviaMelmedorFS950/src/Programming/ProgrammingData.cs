@@ -2376,11 +2376,10 @@ namespace Garlavia.Melmedor.FS950.Programming
             // Each type of file may require different actions.
             try
             {
-                // Path.GetExtension returns null only for a null path. A name with no extension
-                // gives an empty string, which matches none of the types below, so the data is
-                // cleared and nothing is loaded.
+                // A name with no extension or one of another type is refused before the data is
+                // cleared.
                 var ext = Path.GetExtension(fileName);
-                if (null == ext)
+                if (string.IsNullOrEmpty(ext) || !new[] { FS9PRG_Ext, FS9_Ext, SDF_Ext }.Contains(ext, StringComparer.OrdinalIgnoreCase))
                 {
                     throw new ArgumentException(string.Format("File type unknown for '{0}'.", fileName));
                 }
