@@ -448,6 +448,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 // return early.
                 SensorDiagnosticData = null;
                 SubMeasurements = new List<ExpandoObject>();
+                SpectrumDisplayData = new List<Point>();
             }
             finally
             {
@@ -490,7 +491,10 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 return; 
 
             if (SensorDiagnosticData.DiagFile.SpectrumCount <= 0)
+            {
+                SpectrumDisplayData = new List<Point>();
                 return;
+            }
 
             AdjustFftData();
 
