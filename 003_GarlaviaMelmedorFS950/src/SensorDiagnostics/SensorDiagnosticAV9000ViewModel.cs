@@ -641,6 +641,7 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 // cleared, and finally still refreshes every binding.
                 this.SensorDiagnosticData = null;
                 this.SubMeasurements = new List<ExpandoObject>();
+                this.SpectrumDisplayData = new List<Point>();
             }
             finally
             {
@@ -680,14 +681,15 @@ namespace Garlavia.Melmedor.FS950.SensorDiagnostics
                 return;
             }
 
-            // With no spectra, the method returns before the titles are set, leaving chart data
-            // and titles as they were.
+            // With no spectra, the chart is cleared and the method returns before the titles are
+            // set, leaving the titles as they were.
             if (this.SensorDiagnosticData.DiagFile.SpectrumCount > 0)
             {
                 this.AdjustFftData();
             }
             else
             {
+                this.SpectrumDisplayData = new List<Point>();
                 return;
             }
 
