@@ -441,6 +441,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
                     throw new InvalidDataException("Invalid Port Number");
             }
 
+            // Start from the stored settings so an existing source is kept unless the user turns it off.
+            _useSvs = PortInfo.FloDarSettings.IsSvsPortSelected;
+
             // Built once, so the list never contains the port being set up.
             SvsPortList = new List<SVSPortComparable>();
 
