@@ -134,6 +134,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.US900XSetupWizardDi
                 // the user unit read it again.
                 PortInfo.LevelUnit = value.MeasurementUnit;
                 OnPropertyChanged("LevelUserUnit");
+                OnPropertyChanged("LevelUserUnitText");
                 OnPropertyChanged("MeasuredLevel");
             }
         }
