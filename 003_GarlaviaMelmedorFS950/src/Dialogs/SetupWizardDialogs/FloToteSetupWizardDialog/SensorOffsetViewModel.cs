@@ -114,6 +114,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
             {
                 PortInfo.LevelUnit = value.MeasurementUnit;
                 OnPropertyChanged("LevelUserUnit");
+                OnPropertyChanged("LevelUserUnitText");
                 OnPropertyChanged("SensorOffset");
             }
         }
