@@ -107,6 +107,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
                 // page sees the same unit. A null value throws here.
                 PortInfo.LevelUnit = value.MeasurementUnit;
                 OnPropertyChanged( "LevelUserUnit" );
+                OnPropertyChanged( "LevelUserUnitText" );
                 OnPropertyChanged( "MeasuredLevel" );
             }
         }
