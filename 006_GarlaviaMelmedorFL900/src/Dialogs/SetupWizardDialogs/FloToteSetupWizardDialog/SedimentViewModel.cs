@@ -117,6 +117,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
 
                 //send a notification once this property changes so that the other properties will be re queried
                 OnPropertyChanged("LevelUserUnit");
+                OnPropertyChanged("LevelUserUnitText");
                 OnPropertyChanged("Sediment");
             }
         }
