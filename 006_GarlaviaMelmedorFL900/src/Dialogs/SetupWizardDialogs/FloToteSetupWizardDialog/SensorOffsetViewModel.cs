@@ -113,6 +113,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
             {
                 PortInfo.LevelUnit = value.MeasurementUnit;
                 OnPropertyChanged("LevelUserUnit");
+                OnPropertyChanged("LevelUserUnitText");
                 OnPropertyChanged("SensorOffset");
             }
         }
