@@ -214,17 +214,29 @@ namespace FSDataDesktop.Views.Graphs
                 case "IsCopyToClipboardInProgress":
                     if (ViewModel.IsCopyToClipboardInProgress)
                     {
-                        CopyToClipboard();
-                        // The view does the work when the flag turns true. Clearing it raises a
-                        // second change, which the if skips.
-                        ViewModel.IsCopyToClipboardInProgress = false;
+                        try
+                        {
+                            CopyToClipboard();
+                        }
+                        finally
+                        {
+                            // The view does the work when the flag turns true. Clearing it raises a
+                            // second change, which the if skips.
+                            ViewModel.IsCopyToClipboardInProgress = false;
+                        }
                     }
                     break;
                 case "IsExportInProgress":
                     if (ViewModel.IsExportInProgress)
                     {
-                        Export();
-                        ViewModel.IsExportInProgress = false;
+                        try
+                        {
+                            Export();
+                        }
+                        finally
+                        {
+                            ViewModel.IsExportInProgress = false;
+                        }
                     }
                     break;
                 case "IsNewSite":
