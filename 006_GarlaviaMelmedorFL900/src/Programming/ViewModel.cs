@@ -457,7 +457,7 @@ namespace Garlavia.Melmedor.FL900.Programming
 					// The upper size may not be less than the lower size. The lower-size case
 					// below applies the same check, so both fields show an error together.
 					case "InputRejectionFilterUpperSize":
-						if (InputRejectionFilterSize < 1 || InputRejectionFilterSize > 50)
+						if (InputRejectionFilterUpperSize < 0 || InputRejectionFilterUpperSize > 50)
 							errorMsg = Resources.FL900_Programming_US9000Settings_InputRejectionFilterUpperSize_Msg1;
 						else if (InputRejectionFilterUpperSize < InputRejectionFilterLowerSize)
 							errorMsg = Resources.FL900_Programming_US9000Settings_InputRejectionFilterUpperSize_Msg2;
