@@ -14,6 +14,8 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.FS950.Enumerations;
 using Xunit;
+using FloDarSvsPage = Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.SVSViewModel;
+using FloDarWizardData = Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.WizardData;
 
 namespace FSDataDesktop.Tests.FL1500
 {
@@ -234,6 +236,26 @@ namespace FSDataDesktop.Tests.FL1500
             Assert.True(string.IsNullOrEmpty(us9000["InputRejectionFilterLowerSize"]));
             us9000.InputRejectionFilterUpperSize = 60;
             Assert.False(string.IsNullOrEmpty(us9000["InputRejectionFilterUpperSize"]));
+        }
+
+        /// <summary>
+        /// The FloDar wizard's SVS page (its wizard data, program and port made without their constructors): a port whose
+        /// program takes its velocity from the SVS on port 2 keeps that source when the user goes on.
+        /// </summary>
+        [Fact]
+        public void TheFloDarWizardKeepsTheStoredSvsSource()
+        {
+            Assert.NotNull(Program.Container);
+            var programming = (ProgrammingData)FormatterServices.GetUninitializedObject(typeof(ProgrammingData));
+            programming.Port1Sensor = (SensorPortManager)FormatterServices.GetUninitializedObject(typeof(SensorPortManager));
+            typeof(SensorPortManager).GetProperty("FloDarSettings").SetValue(programming.Port1Sensor, new FloDarSettings(new Modbus.Garlavia.FS950.ProgramSettings.FloDarTemplate()));
+            programming.Port1Sensor.FloDarSettings.SVSSource = FloDarSvsSourceType.Port2;
+            var data = (FloDarWizardData)FormatterServices.GetUninitializedObject(typeof(FloDarWizardData));
+            typeof(FloDarWizardData).GetProperty("WizardProgrammingData").SetValue(data, programming);
+            typeof(FloDarWizardData).GetProperty("PortNumber").SetValue(data, (byte)1);
+
+            Assert.True(new FloDarSvsPage(null, data).IsValid());
+            Assert.Equal(FloDarSvsSourceType.Port2, programming.Port1Sensor.FloDarSettings.SVSSource);
         }
 
         /// <summary>
