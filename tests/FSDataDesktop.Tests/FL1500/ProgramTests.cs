@@ -20,7 +20,7 @@ using FloDarWizardData = Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloD
 namespace FSDataDesktop.Tests.FL1500
 {
     /// <summary>
-    /// Job 3 on the connection's queue: read the program from the logger and set its clock; write a changed program
+    /// On the connection's queue: read the program from the logger and set its clock; write a changed program
     /// (through FL1500Fixture.WriteProgram, as ProgrammingData does not construct under Mono) and read it back.
     /// The program-settings view models below don't construct under Mono either: the alarms tab's and the
     /// add-system-alarm dialog's constructors name CollectionViewSource (PresentationFramework), so they are made
@@ -124,7 +124,7 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// Issue 40: a program paced by port 1 written and read back; the sampler tab, open during the read or built
+        /// A program paced by port 1 written and read back; the sampler tab, open during the read or built
         /// after it, lists port 1 (whose FloDar logs velocity) and shows it. The tab is made without its constructor
         /// (AddListener) and builds its list as the constructor does; port 1 gets what LoadSettings gives it, its
         /// sensor and its logged velocity channel made without the channel's constructor (which names WPF types),
@@ -155,7 +155,7 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// Issue 45: after a read, port 1's channels have names (their types' GetName); the
+        /// After a read, port 1's channels have names (their types' GetName); the
         /// internal analog input, logged as a program write stores it (SaveChannels), reads back as the channel a
         /// program read looks for to mark it logged (ProgrammingDataInstallation: InternalAnalogInput).
         /// </summary>
@@ -166,7 +166,7 @@ namespace FSDataDesktop.Tests.FL1500
             var names = program.LogChannels.Where(c => c.LogChannelSource == ChannelSourceType.Port1).Select(c => c.LogChannelParameter.GetName()).ToList();
             Assert.Equal(4, names.Distinct().Count());
             Assert.DoesNotContain(string.Empty, names);
-            // Issue 48: a port's channel is named as that port's (the add-channel-alarm dialog and the output tab list ChannelName).
+            // A port's channel is named as that port's (the add-channel-alarm dialog and the output tab list ChannelName).
             Assert.NotEqual(PortChannel(1, ChannelType.Level).ChannelName, PortChannel(2, ChannelType.Level).ChannelName);
 
             try
@@ -188,7 +188,7 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// Issue 54: the internal analog input, loaded as Flow, set to Level by the general tab's type selector (which
+        /// The internal analog input, loaded as Flow, set to Level by the general tab's type selector (which
         /// sets its channel's type; the rest of that setter reaches the WPF MeasurementUnitConverter): the channel's
         /// detail panel lists the level units, not the flow units.
         /// </summary>
@@ -205,7 +205,7 @@ namespace FSDataDesktop.Tests.FL1500
         }
 
         /// <summary>
-        /// Issue 54: the open alarms tab rebuilds its rows when the general tab ticks or unticks an analog input (the
+        /// The open alarms tab rebuilds its rows when the general tab ticks or unticks an analog input (the
         /// logged channel list's change, as ProgrammingData.LoggedChannelListUpdated raises it). A row cannot be made
         /// under Mono (ChannelAlarm's constructor calls AddListener), so the tab, opened while the internal input was
         /// ticked, holds the row of its Hi alarm, and the input is unticked (not enabled in the program read): the row

@@ -8,7 +8,7 @@ using Xunit;
 namespace FSDataDesktop.Tests.FL900
 {
     /// <summary>
-    /// Job 2: read the program template, change a setting and the server verification code, write them with the
+    /// Read the program template, change a setting and the server verification code, write them with the
     /// clock as the program dialog's worker does, and read back. Below the view models and ProgrammingData, which
     /// join through PropertyChangedEventManager.AddListener (not implemented in Mono's WindowsBase).
     /// </summary>
