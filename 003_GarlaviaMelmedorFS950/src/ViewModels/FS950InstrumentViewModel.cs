@@ -1128,12 +1128,11 @@ namespace Garlavia.Melmedor.FS950.ViewModels
         /// <summary>
         /// Starts a bubbler purge on ports 1 to 4. Once the request is sent,
         /// OnManualPurgeRecordComplete shows the result and restores the tabs, polling and command
-        /// state. The finally block restores them only when the request could not be sent.
+        /// state; the catch restores them when the request could not be sent.
         /// </summary>
         private void ManualPurgeRecord(byte portNumber)
         {
             var message = String.Empty;
-            var ownsCommand = false;
             try
             {
                 if (portNumber < 1 || portNumber > 4 || CommandRunning)
@@ -1143,7 +1142,6 @@ namespace Garlavia.Melmedor.FS950.ViewModels
 
                 ProgramGeneralSettingsTab.IsEnabled = false;
                 ProgramSensorsTab.IsEnabled = false;
-                ownsCommand = true;
                 CommandRunning = true;
                 SetCurrentStatusPollingState(false);
                 CurrentDiagnosticRecord = null;
@@ -1156,7 +1154,6 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 var operationStatus = new CompletionStatus<ReadSensorDiagnosticPayload>(OnManualPurgeRecordComplete);
 
                 instrumentConnection.BubblerManualPurge(portNumber, operationStatus, out message);
-                ownsCommand = false;
                 return;
             }
             catch (Exception e)
@@ -1176,26 +1173,6 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                 StatusText = string.Empty;
                 SetCurrentStatusPollingState(true);
                 CommandRunning = false;
-            }
-            finally
-            {
-                if (ownsCommand)
-                {
-                    // This blocks the UI thread for one second before the state is restored.
-                    Thread.Sleep(1000);
-                    if (message == String.Empty)
-                    {
-                        _commonDialog.ShowMessageBox(Application.Current.MainWindow, Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_BL900PurgeSuccessful,
-                                                     Garlavia.Melmedor.Infrastructure.Properties.Resources.FS950_ViewModels_FS950InstrumentViewModel_Error_BL900PurgeCaption, MessageBoxImage.Asterisk);
-                    }
-                    ProgramGeneralSettingsTab.IsEnabled = true;
-                    ProgramSensorsTab.IsEnabled = true;
-                    SetCurrentStatusPollingState(true);
-                    CommandRunning = false;
-                    StatusTimerIsEnabled = false;
-                    StatusText = string.Empty;
-                    Mouse.OverrideCursor = null;
-                }
             }
         }
 
