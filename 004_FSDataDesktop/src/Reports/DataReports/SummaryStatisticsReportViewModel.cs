@@ -401,7 +401,7 @@ namespace FSDataDesktop.Reports.DataReports
             // The time zone suffix is looked up again for every report, so it belongs to the
             // current site. It is only read for instrument type 134.
             timeZone = string.Empty;
-            if (string.IsNullOrEmpty(timeZone) && (SiteSelViewModel != null) && (SiteSelViewModel.CurrentSelectionsManager != null) && (SiteSelViewModel.CurrentSelectionsManager.Site.InstrumentTypeId == 134))
+            if ((SiteSelViewModel != null) && (SiteSelViewModel.CurrentSelectionsManager != null) && (SiteSelViewModel.CurrentSelectionsManager.Site.InstrumentTypeId == 134))
             {
                 timeZone = SiteSelViewModel.CurrentSelectionsManager.Site.MeasurementData.FirstOrDefault().TimeZoneID;
                 // Stored with a leading space and parentheses so it can be appended directly to
@@ -533,9 +533,6 @@ namespace FSDataDesktop.Reports.DataReports
 
                         MeasurementUnitType totalunitType = chan.TotalUnitId;
                         string totalunitname = totalunitType.GetShortName();
-                        // A plain parenthesized unit. The total column prints the label built
-                        // below.
-                        string totalUnitNameWithParenthesis = string.Format("({0})", totalunitname);
                         if (!string.IsNullOrEmpty(totalunitname))
                         {
                             if ((chan.ChannelTypeId == ChannelType.Totalizer1) ||
