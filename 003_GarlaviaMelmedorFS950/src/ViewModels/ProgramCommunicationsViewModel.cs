@@ -487,19 +487,7 @@ namespace Garlavia.Melmedor.FS950.ViewModels
                             // The preset is worked out from the saved values, so a program whose
                             // strings match a known carrier shows that carrier instead of Default.
                             _selectedNetworkProviderType = NetworkProviderComparable.GetNetworkProviderType(ProgrammingData.NetworkSettings.ModemParameterString1, ProgrammingData.SmsSettings.ServiceCenterAddress);
-                            // When the result is not Default, this rewrites the access point and
-                            // service centre address with the preset values, which is harmless here
-                            // because the match was made from those same values; the other saved
-                            // fields are put back afterwards.
-                            String savedParameter2 = ProgrammingData.NetworkSettings.ModemParameterString2;
-                            String savedParameter3 = ProgrammingData.NetworkSettings.ModemParameterString3;
-                            String savedParameter4 = ProgrammingData.NetworkSettings.ModemParameterString4;
-                            String savedEmailGateway = ProgrammingData.SmsSettings.EmailGateway;
-                            InitNetworkProvider();
-                            ProgrammingData.NetworkSettings.ModemParameterString2 = savedParameter2;
-                            ProgrammingData.NetworkSettings.ModemParameterString3 = savedParameter3;
-                            ProgrammingData.NetworkSettings.ModemParameterString4 = savedParameter4;
-                            ProgrammingData.SmsSettings.EmailGateway = savedEmailGateway;
+                            // The preset is not applied here, so the saved values are left alone.
 
                             return;
                     }

@@ -93,14 +93,7 @@ namespace Garlavia.Melmedor.FL900.ViewModels
       }
 
       NetworkProviderList = new System.Collections.ObjectModel.ObservableCollection<NetworkProviderComparable>();
-      if (ProgrammingData.ModemType == eModemType.SIERRA_MC7455 || ProgrammingData.ModemType == eModemType.NTELOS_LM_900)
-      {
-        InitializeNetworkProviderList();
-      }
-      else if (ProgrammingData.ModemType == eModemType.LAT_3)
-      {
-        GetNewtworkProvidersForLAT3();
-      }
+      LoadNetworkProviderList();
 
       CallIntervalList = new List<CallIntervalComparable>();
       foreach (eCallInterval callInterval in Enum.GetValues(typeof(eCallInterval)))
@@ -457,16 +450,8 @@ namespace Garlavia.Melmedor.FL900.ViewModels
         case "ModemType":
           InitModemType();
           
-          if (ProgrammingData.ModemType == eModemType.SIERRA_MC7455 || 
-              ProgrammingData.ModemType == eModemType.NTELOS_LM_900)
+          if (LoadNetworkProviderList())
           {
-            InitializeNetworkProviderList();
-            SelectedNetworkProvider = NetworkProviderList.FirstOrDefault();
-          }
-
-          if (ProgrammingData.ModemType == eModemType.LAT_3)
-          {
-            GetNewtworkProvidersForLAT3();
             SelectedNetworkProvider = NetworkProviderList.FirstOrDefault();
           }
 
@@ -689,6 +674,28 @@ namespace Garlavia.Melmedor.FL900.ViewModels
     }
 
     #endregion
+
+    /// <summary>
+    /// Fills the preset list of a modem type that uses provider presets; false for any other type,
+    /// whose list is left as it is.
+    /// </summary>
+    private bool LoadNetworkProviderList()
+    {
+      if (ProgrammingData.ModemType == eModemType.SIERRA_MC7455 ||
+          ProgrammingData.ModemType == eModemType.NTELOS_LM_900)
+      {
+        InitializeNetworkProviderList();
+        return true;
+      }
+
+      if (ProgrammingData.ModemType == eModemType.LAT_3)
+      {
+        GetNewtworkProvidersForLAT3();
+        return true;
+      }
+
+      return false;
+    }
 
     /// <summary>
     /// This is the preset list for LAT_3. Unknown comes first so the default selection leaves
