@@ -169,9 +169,8 @@ namespace Garlavia.Melmedor.Infrastructure.Chart
         }
 
         /// <summary>
-        /// Restores in the same order Swap uses minus the position of AutoScale: AutoScale first,
-        /// so the allowable setters that follow may turn it back off if they differ from the saved
-        /// auto-scale values, which are themselves restored only afterwards.
+        /// Restores the auto-scale range first, so AutoScale and the allowable setters that follow
+        /// work with the saved auto-scale values, not with a range computed since the save.
         /// </summary>
         public virtual void RestoreState()
         {
@@ -179,11 +178,11 @@ namespace Garlavia.Melmedor.Infrastructure.Chart
             {
                 throw new System.Exception("A restore was attempted, but state information has not been saved.");
             }
+            this.MinimumAutoScaleDisplayValue = SavedMinimumAutoScaleDisplayValue;
+            this.MaximumAutoScaleDisplayValue = SavedMaximumAutoScaleDisplayValue;
             this.AutoScale = SavedAutoScale;
             this.MinimumAllowableDisplayValue = SavedMinimumAllowableDisplayValue;
             this.MaximumAllowableDisplayValue = SavedMaximumAllowableDisplayValue;
-            this.MinimumAutoScaleDisplayValue = SavedMinimumAutoScaleDisplayValue;
-            this.MaximumAutoScaleDisplayValue = SavedMaximumAutoScaleDisplayValue;
             // The displayed range is assigned last because the allowable setters above overwrite
             // it.
             this.MinimumDisplayValue = SavedMinimumDisplayValue;

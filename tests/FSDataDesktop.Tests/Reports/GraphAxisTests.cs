@@ -35,5 +35,18 @@ namespace FSDataDesktop.Tests.Reports
             Assert.Equal(new[] { 0.0, 10, 0, 10 }, new[] { axis.MinimumAllowableDisplayValue, axis.MaximumAllowableDisplayValue, axis.MinimumDisplayValue, axis.MaximumDisplayValue });
             Assert.Equal(MeasurementUnitType.Meter, axis.Units);
         }
+
+        /// <summary>New data that widens the auto-scale range while the dialog is open does not turn auto-scale off on Cancel.</summary>
+        [Fact]
+        public void CancelKeepsAutoScaleOnAfterNewDataWidensTheAutoScaleRange()
+        {
+            var axis = new AxisDouble { MinimumAutoScaleDisplayValue = 0, MaximumAutoScaleDisplayValue = 10, AutoScale = true };
+            axis.SaveState();
+            axis.MaximumAutoScaleDisplayValue = 20;
+
+            axis.RestoreState();
+            Assert.True(axis.AutoScale);
+            Assert.Equal(new[] { 10.0, 10, 10 }, new[] { axis.MaximumAutoScaleDisplayValue, axis.MaximumAllowableDisplayValue, axis.MaximumDisplayValue });
+        }
     }
 }
