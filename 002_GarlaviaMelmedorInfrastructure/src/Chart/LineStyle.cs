@@ -83,7 +83,7 @@ namespace Garlavia.Melmedor.Infrastructure.Chart
                     new LineStyle 
                     {
                         Key = LineStyle.DashWithSpace,
-                        Stroke = new DoubleCollection(new List<double>() {2, 2, 0, 2, 0, 2}) 
+                        Stroke = new DoubleCollection(new List<double>() {2, 4}) 
                     },
 
                 };
