@@ -185,10 +185,10 @@ namespace Garlavia.Melmedor.Infrastructure.ValueConverters
                 double number;
                 // Text is parsed with NumberStyles.Number in the binding culture, so group
                 // separators such as "1,234.5" are accepted in en-US. Text that cannot be parsed
-                // becomes 0 rather than a validation error.
+                // writes nothing back, so the stored measurement is kept.
                 if (!double.TryParse( (string)value, System.Globalization.NumberStyles.Number, culture, out number) )
                 {
-                    number = 0d;
+                    return Binding.DoNothing;
                 }
 
                 dValue = number;
