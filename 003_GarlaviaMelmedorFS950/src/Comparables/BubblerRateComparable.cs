@@ -25,9 +25,9 @@ namespace Garlavia.Melmedor.FS950.Comparables
                 switch (BubblerRate)
                 {
                     case BubblerRateType.BubbleEvery30Seconds:
-                        return "2";
-                    case BubblerRateType.BubbleEvery60Seconds:
                         return "1";
+                    case BubblerRateType.BubbleEvery60Seconds:
+                        return "2";
                     case BubblerRateType.BubbleEvery300Seconds:
                         return "3";
                     case BubblerRateType.BubbleEvery30Minutes:
