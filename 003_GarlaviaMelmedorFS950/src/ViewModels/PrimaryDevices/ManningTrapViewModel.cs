@@ -116,13 +116,13 @@ namespace Garlavia.Melmedor.FS950.ViewModels.PrimaryDevices
                 switch (fieldName)
                 {
                     case "BottomWidthValue":
-                        msg = FlowSettings["PrimaryDeviceArgumentValue1"];
+                        msg = FlowSettings["PrimaryDeviceArgumentValue3"];
                         break;
                     case "HeightValue":
                         msg = FlowSettings["PrimaryDeviceArgumentValue2"];
                         break;
                     case "TopWidthValue":
-                        msg = FlowSettings["PrimaryDeviceArgumentValue3"];
+                        msg = FlowSettings["PrimaryDeviceArgumentValue1"];
                         break;
                     case "SlopeValue":
                         msg = FlowSettings["PrimaryDeviceArgumentValue4"];
