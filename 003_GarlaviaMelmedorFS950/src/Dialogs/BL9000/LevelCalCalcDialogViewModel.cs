@@ -503,13 +503,13 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
         }
 
         /// <summary>
-        /// Returns the threshold in the user's level unit; for inches it is always 6, whatever
-        /// value is passed, and any unit not listed returns 0.
+        /// Returns the threshold in the user's level unit; for inches it is the value passed, and
+        /// any unit not listed returns 0.
         /// </summary>
         public double MinimumValueForLevelCalibration(double value = 6)
         {
             if (LevelUserUnitText == "in")
-                return 6;
+                return value;
             else if (LevelUserUnitText == "ft")
                 return DataConverter.Convert(value, MeasurementUnitType.InH2O68F, MeasurementUnitType.FtH2O68F);
             else if (LevelUserUnitText == "m")
