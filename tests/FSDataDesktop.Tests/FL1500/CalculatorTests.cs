@@ -91,16 +91,48 @@ namespace FSDataDesktop.Tests.FL1500
         [Fact]
         public void StartPurgeOkOnAPortWithAnUnlistedSensorStoresTheZeroLevelDistance()
         {
-            var port = new SensorPortManager(1, null);
-            typeof(SensorPortManager).GetProperty("US9000Settings").SetValue(port, new US9000Settings(FL1500Fixture.ReadProgram().ProgramSettings.Us9000Settings[0]));
-            var dialog = Calculator<PurgeRateCalcDialogViewModel>(port);
-            typeof(PurgeRateCalcDialogViewModel).GetProperty("USSensorTypeList").SetValue(dialog, new List<US9000SensorTypeComparable>
-                { new US9000SensorTypeComparable(Us9000SensorType.Q45), new US9000SensorTypeComparable(Us9000SensorType.Q70) });
+            var port = Port1WithItsUS9000Settings();
+            var dialog = PurgeDialog(port);
             dialog.ActualLevel = 7f;
             dialog.OkCommand.Execute(null);
 
             Assert.Equal(7f, port.US9000Settings.ZeroLevelDistance);
             Assert.Equal(Us9000SensorType.DownLooking, port.US9000Settings.Sensor);
+        }
+
+        /// <summary>
+        /// Start Purge's sensor choice reaches the port at OK only: Q45 picked and then cancelled leaves port 1's
+        /// stored sensor (DownLooking); picked and confirmed, it is stored.
+        /// </summary>
+        [Fact]
+        public void StartPurgeCancelDiscardsThePickedSensorAndOkStoresIt()
+        {
+            var port = Port1WithItsUS9000Settings();
+            var dialog = PurgeDialog(port);
+            dialog.SelectedSensorType = dialog.USSensorTypeList[0];
+            dialog.CancelCommand.Execute(null);
+            Assert.Equal(Us9000SensorType.DownLooking, port.US9000Settings.Sensor);
+
+            dialog = PurgeDialog(port);
+            dialog.SelectedSensorType = dialog.USSensorTypeList[0];
+            dialog.OkCommand.Execute(null);
+            Assert.Equal(Us9000SensorType.Q45, port.US9000Settings.Sensor);
+        }
+
+        private static SensorPortManager Port1WithItsUS9000Settings()
+        {
+            var port = new SensorPortManager(1, null);
+            typeof(SensorPortManager).GetProperty("US9000Settings").SetValue(port, new US9000Settings(FL1500Fixture.ReadProgram().ProgramSettings.Us9000Settings[0]));
+            return port;
+        }
+
+        /// <summary>The dialog, made without its constructor, with the two sensors that constructor lists.</summary>
+        private static PurgeRateCalcDialogViewModel PurgeDialog(SensorPortManager port)
+        {
+            var dialog = Calculator<PurgeRateCalcDialogViewModel>(port);
+            typeof(PurgeRateCalcDialogViewModel).GetProperty("USSensorTypeList").SetValue(dialog, new List<US9000SensorTypeComparable>
+                { new US9000SensorTypeComparable(Us9000SensorType.Q45), new US9000SensorTypeComparable(Us9000SensorType.Q70) });
+            return dialog;
         }
 
         private static T Calculator<T>(SensorPortManager port) where T : CalcDialogViewModelBase

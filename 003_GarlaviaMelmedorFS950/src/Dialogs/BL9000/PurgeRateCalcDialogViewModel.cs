@@ -40,6 +40,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
         private float _actualLevel;
         private float _sensorDistance;
         private float _zeroLevelDistance;
+        private US9000SensorTypeComparable _selectedSensorType;
         private bool _takeSampleInProgress;
         private ICommand _viewFullSensorDiagnosticCommand;
         private ICommand _takeSampleCommand;
@@ -86,15 +87,14 @@ namespace Garlavia.Melmedor.FS950.Dialogs.BL9000
         {
             get
             {
-                // Returns null when the stored sensor is neither of the two types in
-                // USSensorTypeList.
-                return this.USSensorTypeList.Where(x => x.SensorType == this.SensorPortMgr.US9000Settings.Sensor).FirstOrDefault();
+                // Until the user picks one, the stored sensor; null when it is neither of the two
+                // types in USSensorTypeList.
+                return _selectedSensorType ?? this.USSensorTypeList.Where(x => x.SensorType == this.SensorPortMgr.US9000Settings.Sensor).FirstOrDefault();
             }
             set
             {
-                // A null value throws here; the setting is written straight to the port settings
-                // rather than waiting for OK.
-                this.SensorPortMgr.US9000Settings.Sensor = value.SensorType;
+                // Kept here until OK writes it to the port settings, so Cancel discards it.
+                _selectedSensorType = value;
                 OnPropertyChanged("SelectedSensorType");
             }
         }
