@@ -351,10 +351,6 @@ namespace FSDataDesktop.Reports.DataReports
                                 {
                                     var measuredValue = GetDataForDisplay(dataRecord, channelNode.GetDataChannel().DisplayUnits);
                                     Rect rectData = new Rect(rect.X, rect.Y, 60, 22);
-                                    // X moves forward only when a value matches the channel. If a
-                                    // record has no value for a channel, later values shift left
-                                    // into that channel's column.
-                                    rect.X = rect.X + 60;
                                     if (!string.IsNullOrEmpty(measuredValue))
                                     {
                                         if (isFirstRecord)
@@ -371,6 +367,9 @@ namespace FSDataDesktop.Reports.DataReports
                                 }
                             }
                         }
+                        // X moves forward once per channel, so a record with no value for a
+                        // channel leaves that column empty and later values stay under their headers.
+                        rect.X = rect.X + 60;
                     }
                 }
                 // When a row ends below 740, a new page is started and the column header is
