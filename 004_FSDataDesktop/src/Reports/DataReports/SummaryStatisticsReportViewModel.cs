@@ -612,6 +612,21 @@ namespace FSDataDesktop.Reports.DataReports
                             // column stays on the same line as the other columns of the row.
                             rectTotVal = RenderParagraph(string.Empty, _rptDataFont, rectTotVal, rectPage, sfLeft);
                         }
+
+                        // When the next row would end past 540, where the footer is drawn, a new page
+                        // is started with the column header at Y 45, and rows resume at 65.
+                        if (rectChan.Bottom > 540)
+                        {
+                            _pdf.NewPage();
+                            BuildReportColumnHeader(29, 45);
+                            rectChan.Y = 65;
+                            rectMaxTime.Y = 65;
+                            rectMaxVal.Y = 65;
+                            rectMinTime.Y = 65;
+                            rectMinVal.Y = 65;
+                            rectAvgVal.Y = 65;
+                            rectTotVal.Y = 65;
+                        }
                     }
                 }
             }
