@@ -79,19 +79,19 @@ namespace FSDataDesktop.Views
                     tzString = GetTimeZoneStandardTimeShort(tzString);
                     tzString = " (" + tzString + ")";
                 }
-
-                // event tab
-                this.EventsGrid.Columns[0].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_LogViewerView_EventsGrid_Time + tzString;
-
-                // diagnostics
-                this.SensorDiagnosticsGrid.Columns[1].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_LogViewerView_SensorDiagnosticsGrid_Time + tzString;
-
-                // alarms
-                this.AlarmsGrid.Columns[0].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_LogViewerView_AlarmsGrid_Time + tzString;
-
-                // samples
-                this.SamplesGrid.Columns[0].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_LogViewerView_SampleHistoryGrid_Time + tzString;
             }
+
+            // event tab
+            this.EventsGrid.Columns[0].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_LogViewerView_EventsGrid_Time + tzString;
+
+            // diagnostics
+            this.SensorDiagnosticsGrid.Columns[1].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_LogViewerView_SensorDiagnosticsGrid_Time + tzString;
+
+            // alarms
+            this.AlarmsGrid.Columns[0].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_LogViewerView_AlarmsGrid_Time + tzString;
+
+            // samples
+            this.SamplesGrid.Columns[0].Header = Garlavia.Melmedor.Infrastructure.Properties.Resources.FSDataDesktop_Views_LogViewerView_SampleHistoryGrid_Time + tzString;
         }
 
         /// <summary>
