@@ -61,10 +61,10 @@ namespace FSDataDesktop.Graphs
                 else
                     view.Dispatcher.Invoke(new System.Action(view.Close));
             };
-            // ShowDialog blocks until the dialog closes, so the Unloaded handler below is attached
-            // only after that.
-            view.ShowDialog();
+            // ShowDialog blocks until the dialog closes, so the Unloaded handler is attached
+            // before it.
             view.Unloaded += (sender, args) => view.Cleanup();
+            view.ShowDialog();
         }
     }
 }
