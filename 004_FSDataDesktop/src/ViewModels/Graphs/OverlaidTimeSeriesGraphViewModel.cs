@@ -268,12 +268,12 @@ namespace FSDataDesktop.ViewModels.Graphs
 
             Site site = siteNode.Source;
 
+            if (MeasurementsManager.Channels[site] == null) { return; }
+
             // The channel of the same type is looked up among the channels the measurements
             // manager holds for the site of the checked node; the node's parent must be a site
             // node, otherwise an exception is thrown.
             IDataChannel channel = MeasurementsManager.Channels[site].FirstOrDefault(item => (item.ChannelType == channelType));
-
-            if (MeasurementsManager.Channels[site] == null) { return; }
 
             MeasurementCurve curve = MeasurementCurveManager[channel];
 
