@@ -1204,10 +1204,13 @@ namespace Garlavia.Melmedor.FL900.Communications
                         ushort sequenceResultCode;
                         var err = _modbusSerial.NBLModbus.RunProgramSequence(ModbusAddress, NBLProgramSequenceCodes.ForceSensorQuery.Code, (ushort)parameter, 5000, out sequenceResultCode);
 
-                        // Status is polled back to back until the result leaves InProgress; there
-                        // is no delay or deadline in this loop.
-                        while (sequenceResultCode == NBLProgramSequenceCodes.ForceSensorQuery.Result_InProgress)
+                        // Status is polled about once a second until the result leaves InProgress,
+                        // for up to 60 s; a query still in progress then fails below as not successful.
+                        var endTime = Environment.TickCount + 60000;
+                        while (endTime > Environment.TickCount && sequenceResultCode == NBLProgramSequenceCodes.ForceSensorQuery.Result_InProgress)
                         {
+                            Thread.Sleep(1000);
+
                             err = _modbusSerial.NBLModbus.RunProgramSequence(ModbusAddress, NBLProgramSequenceCodes.ForceSensorQuery.Code, NBLProgramSequenceCodes.ForceSensorQuery.Param_GetStatus, 5000, out sequenceResultCode);
                         }
 
