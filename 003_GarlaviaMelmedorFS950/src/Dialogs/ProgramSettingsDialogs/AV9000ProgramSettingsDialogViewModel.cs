@@ -620,6 +620,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
             }
             // This runs after FlowSettings.Clear because the default PrimaryDeviceId can differ
             // from the previous one. FindIndex returns -1 when the id is not in PrimaryDeviceList.
+            // Forgetting the current index makes the setter load the device's defaults and a new
+            // device view also when the default device is already selected.
+            _previousSelectedIndex = -1;
             PrimaryDeviceSelectedIndex = PrimaryDeviceList.FindIndex(item => item.Type == PortInfo.FlowSettings.PrimaryDeviceId);
 
             // Change all Flows to their preferred unit

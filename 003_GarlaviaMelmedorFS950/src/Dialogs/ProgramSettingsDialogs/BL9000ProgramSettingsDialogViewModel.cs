@@ -415,7 +415,10 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
             // BL9000FlowSettings may be null, in which case it is skipped.
             if (PortInfo.BL9000Settings.BL9000FlowSettings != null)
               PortInfo.BL9000Settings.BL9000FlowSettings.Clear();
-            // FindIndex gives -1 when no primary device matches the default id.
+            // FindIndex gives -1 when no primary device matches the default id. Forgetting the
+            // current index makes the setter load the device's defaults and a new device view also
+            // when the default device is already selected.
+            _previousSelectedIndex = -1;
             PrimaryDeviceSelectedIndex = PrimaryDeviceList.FindIndex(item => item.Type == PortInfo.FlowSettings.PrimaryDeviceId);
 
             // Display units are reset after the clear and before the full refresh, so the

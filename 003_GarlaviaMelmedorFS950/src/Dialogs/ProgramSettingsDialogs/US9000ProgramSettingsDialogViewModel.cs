@@ -419,7 +419,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
                 PortInfo.US9000Settings.US9000FlowSettings.Clear();
             }
             // FindIndex returns -1 when the default device id is not in PrimaryDeviceList, which
-            // leaves nothing selected.
+            // leaves nothing selected. Forgetting the current index makes the setter load the
+            // device's defaults and a new device view also when the default device is already selected.
+            _previousSelectedIndex = -1;
             PrimaryDeviceSelectedIndex = PrimaryDeviceList.FindIndex(item => (item.Type == PortInfo.FlowSettings.PrimaryDeviceId));
 
             // Units are reset after the clear, so the display units end up as the preferred units

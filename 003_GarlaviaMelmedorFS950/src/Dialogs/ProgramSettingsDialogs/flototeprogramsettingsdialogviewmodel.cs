@@ -208,7 +208,9 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
             }
 
             // FindIndex gives -1 when the default primary device id is not in the list, which
-            // leaves no selection.
+            // leaves no selection. Forgetting the current index makes the setter load the
+            // device's defaults and a new device view also when it is already selected.
+            this._previousSelectedIndex = -1;
             this.PrimaryDeviceSelectedIndex = this.PrimaryDeviceList.FindIndex(item => item.Type == this.PortInfo.FlowSettings.PrimaryDeviceId);
             this.PortInfo.SetDisplayUnitsToPreferredUnits();
 

@@ -649,7 +649,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.ProgramSettingsDialogs
 		/// <summary>
 		/// The previous selected index
 		/// </summary>
-		int _previousSelectedIndex;
+		protected int _previousSelectedIndex;
 
 		/// <summary>
 		/// The setup wizard command object.

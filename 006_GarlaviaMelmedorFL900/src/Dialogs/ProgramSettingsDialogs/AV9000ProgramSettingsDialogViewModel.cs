@@ -605,7 +605,9 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
             PortInfo.AV9000Settings.Clear();
             PortInfo.FlowSettings.Clear();
 
-            // set the primary selected index
+            // set the primary selected index; forgetting the current one makes the setter load the
+            // device's defaults and a new device view also when the default device is already selected
+            _previousSelectedIndex = -1;
             PrimaryDeviceSelectedIndex = PrimaryDeviceList.FindIndex(item => item.Type == PortInfo.FlowSettings.PrimaryDeviceId);
             // Display units are reset after the settings are cleared.
             PortInfo.SetDisplayUnitsToPreferredUnits();

@@ -251,6 +251,9 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
             PortInfo.FloDarSettings.Clear();
             PortInfo.FlowSettings.Clear();
 
+            // Forgetting the current index makes the setter load the device's defaults and a new
+            // device view also when the default device is already selected.
+            _previousSelectedIndex = -1;
             PrimaryDeviceSelectedIndex = PrimaryDeviceList.FindIndex(item => item.Type == PortInfo.FlowSettings.PrimaryDeviceId);
             PortInfo.SetDisplayUnitsToPreferredUnits();
 

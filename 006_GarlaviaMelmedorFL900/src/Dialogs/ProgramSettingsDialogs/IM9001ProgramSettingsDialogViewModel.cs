@@ -120,10 +120,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
              _logger.Log(message, Category.Info, Priority.Low);
 
              // Clear first so that the index lookup below finds the default PrimaryDeviceId.
-             // Reselecting a different index also disposes the old device view and reloads that
-             // device's defaults.
+             // Forgetting the current index makes the reselection dispose the old device view and
+             // load that device's defaults, also when the default device is already selected.
              PortInfo.IM9001Settings.Clear();
              PortInfo.FlowSettings.Clear();
+             _previousSelectedIndex = -1;
              PrimaryDeviceSelectedIndex = PrimaryDeviceList.FindIndex(item => item.Type == PortInfo.FlowSettings.PrimaryDeviceId);
              PortInfo.SetDisplayUnitsToPreferredUnits();
              // A null name refreshes every binding, including SelectedBaudRate and the unit texts.

@@ -148,7 +148,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
 
         public string FlowUserUnitText { get { return FlowUserUnit.GetShortName(); } }
   
-        int _previousSelectedIndex;
+        protected int _previousSelectedIndex;
         public int PrimaryDeviceSelectedIndex
         {
             get { return _previousSelectedIndex; }

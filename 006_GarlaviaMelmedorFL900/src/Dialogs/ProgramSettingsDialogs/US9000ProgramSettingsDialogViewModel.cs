@@ -258,6 +258,9 @@ namespace Garlavia.Melmedor.FL900.Dialogs.ProgramSettingsDialogs
             // then reset units and refresh all bindings.
             PortInfo.US9000Settings.Clear();
             PortInfo.FlowSettings.Clear();
+            // Forgetting the current index makes the setter load the device's defaults and a new
+            // device view also when the default device is already selected.
+            _previousSelectedIndex = -1;
             PrimaryDeviceSelectedIndex = PrimaryDeviceList.FindIndex(item => item.Type == PortInfo.FlowSettings.PrimaryDeviceId);
             PortInfo.SetDisplayUnitsToPreferredUnits();
             OnPropertyChanged(null);
