@@ -6,7 +6,10 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using Garlavia.Melmedor.FL900.Dialogs.FloDar;
+using Garlavia.Melmedor.FL900.Exceptions;
 using Garlavia.Melmedor.PrimaryDevice;
+using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.ServiceLocation;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.FileLog;
 using Modbus.Garlavia.NBL.RPTemplate;
@@ -16,6 +19,9 @@ using FL900ProgrammingData = Garlavia.Melmedor.FL900.Programming.ProgrammingData
 using FloDarWizardData = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.WizardData;
 using FloDarSvsPage = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.SVSViewModel;
 using FL900SetupComplete = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardDialog.SetupCompleteViewModel;
+using AV9000WizardData = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.AV9000SetupWizardDialog.WizardData;
+using AV9000SensorDataPage = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.AV9000SetupWizardDialog.SensorDataViewModel;
+using FloDarCalibrationChartPage = Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDialog.CalibrationChartViewModel;
 
 namespace FSDataDesktop.Tests.Wizards
 {
@@ -110,6 +116,63 @@ namespace FSDataDesktop.Tests.Wizards
 
             typeof(FloDarWizardData).GetProperty("PortNumber").SetValue(data, (byte)3);
             Assert.True(new FloDarSvsPage(null, data).IsValid());
+        }
+
+        /// <summary>
+        /// The first sample of a wizard's sensor data page (its page and wizard data made without their constructors),
+        /// as DoTakeSamples starts it, with the logger disconnected: the sample fails, so the chain's final continuation
+        /// runs and brings Back, Next and Cancel back, instead of waiting for a free connection forever.
+        /// </summary>
+        [Fact]
+        public async Task FL900WizardSamplesEndWhenTheLoggerIsDisconnected()
+        {
+            var instrument = FL900.FL900Fixture.Connect();
+            var logger = ServiceLocator.Current.GetInstance<ILoggerFacade>();
+            var pages = new List<object>();
+            var av9000Data = FormatterServices.GetUninitializedObject(typeof(AV9000WizardData));
+            SetProperty(av9000Data, "NumberOfSamples", 1);
+            SetProperty(av9000Data, "PortNumber", (byte)3);
+            var av9000Page = FormatterServices.GetUninitializedObject(typeof(AV9000SensorDataPage));
+            SetProperty(av9000Page, "SetupWizardData", av9000Data);
+            SetProperty(av9000Page, "FL900Connection", instrument);
+            pages.Add(av9000Page);
+            var floDarData = FormatterServices.GetUninitializedObject(typeof(FloDarWizardData));
+            SetProperty(floDarData, "NumberOfSamples", 1);
+            SetProperty(floDarData, "PortNumber", (byte)1);
+            var floDarPage = FormatterServices.GetUninitializedObject(typeof(FloDarCalibrationChartPage));
+            SetProperty(floDarPage, "SetupWizardData", floDarData);
+            SetProperty(floDarPage, "FL900Connection", instrument);
+            SetProperty(floDarPage, "AppLogger", logger);
+            pages.Add(floDarPage);
+
+            instrument.Disconnect();
+            try
+            {
+                foreach (var page in pages)
+                {
+                    var sample = page.GetType().GetMethod("GetSensorSample", BindingFlags.Instance | BindingFlags.NonPublic);
+                    var run = Task.Run(() => sample.Invoke(page, new object[] { TaskScheduler.Default, (byte)1 }));
+                    Assert.Same(run, await Task.WhenAny(run, Task.Delay(TimeSpan.FromSeconds(30))));
+                    var error = await Assert.ThrowsAsync<TargetInvocationException>(() => run);
+                    Assert.IsType<FL900Exception>(error.InnerException);
+                }
+            }
+            finally
+            {
+                FL900.FL900Fixture.Connect();
+            }
+        }
+
+        /// <summary>Sets a property where its type or a base type declares it, private setters included.</summary>
+        private static void SetProperty(object target, string name, object value)
+        {
+            var type = target.GetType();
+            while (type.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) == null)
+            {
+                type = type.BaseType;
+            }
+
+            type.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).SetValue(target, value);
         }
     }
 }

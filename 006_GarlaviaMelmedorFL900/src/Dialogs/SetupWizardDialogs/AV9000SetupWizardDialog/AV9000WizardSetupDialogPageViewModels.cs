@@ -440,11 +440,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
             // chain before any reading is taken.
             if ( 1 == sampleNum )
             {
-                // Busy-waits in steps of 20 ms until the connection is Idle or Connected; there is
-                // no timeout, so a connection stuck in any other state blocks this worker thread
-                // indefinitely.
+                // Busy-waits in steps of 20 ms until the connection is Idle or Connected, or lost:
+                // a disconnected logger makes the read below throw, which ends the chain.
                 while ( ConnectState.Idle != fl900Connection.ConnectState &&
-                        ConnectState.Connected != fl900Connection.ConnectState )
+                        ConnectState.Connected != fl900Connection.ConnectState &&
+                        ConnectState.Disconnected != fl900Connection.ConnectState )
                 {
                     Thread.Sleep( 20 );
                 }
@@ -461,7 +461,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
                                                                         TNBLSensorTypes.GetName( sensorType ) ) );
                 }
                 while ( ConnectState.Idle != fl900Connection.ConnectState &&
-                        ConnectState.Connected != fl900Connection.ConnectState )
+                        ConnectState.Connected != fl900Connection.ConnectState &&
+                        ConnectState.Disconnected != fl900Connection.ConnectState )
                 {
                     Thread.Sleep( 20 );
                 }
@@ -470,7 +471,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.AV9000SetupWizardDi
 
 
             while ( ConnectState.Idle != fl900Connection.ConnectState &&
-                    ConnectState.Connected != fl900Connection.ConnectState )
+                    ConnectState.Connected != fl900Connection.ConnectState &&
+                    ConnectState.Disconnected != fl900Connection.ConnectState )
             {
                 Thread.Sleep( 20 );
             }

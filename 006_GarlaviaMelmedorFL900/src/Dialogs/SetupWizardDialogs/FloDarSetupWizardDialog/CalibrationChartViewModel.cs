@@ -829,7 +829,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
 			{
 				//Wait for any active communications to complete.
 				while (instrument.ConnectState != ConnectState.Idle
-					&& instrument.ConnectState != ConnectState.Fault)
+					&& instrument.ConnectState != ConnectState.Fault
+					&& instrument.ConnectState != ConnectState.Disconnected)
 				{
 					Thread.Sleep(20);
 				}
@@ -840,7 +841,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
 				}
 
 				while (instrument.ConnectState != ConnectState.Idle
-					&& instrument.ConnectState != ConnectState.Fault)
+					&& instrument.ConnectState != ConnectState.Fault
+					&& instrument.ConnectState != ConnectState.Disconnected)
 				{
 					Thread.Sleep(20);
 				}
@@ -849,7 +851,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloDarSetupWizardDi
 
 			//get the data from the FLO-DAR;
 			while (instrument.ConnectState != ConnectState.Idle
-				&& instrument.ConnectState != ConnectState.Fault)
+				&& instrument.ConnectState != ConnectState.Fault
+				&& instrument.ConnectState != ConnectState.Disconnected)
 			{
 				Thread.Sleep(20);
 			}
