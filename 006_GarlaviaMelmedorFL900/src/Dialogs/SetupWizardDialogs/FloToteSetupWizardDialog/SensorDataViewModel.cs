@@ -450,7 +450,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
             {
                 // wait until the sensor is no longer busy
                 while (connection.ConnectState != ConnectState.Connected &&
-                       connection.ConnectState != ConnectState.ConnectedButRecordingLog)
+                       connection.ConnectState != ConnectState.ConnectedButRecordingLog &&
+                       connection.ConnectState != ConnectState.Disconnected)
                 {
                     Thread.Sleep(20);
                 }
@@ -476,10 +477,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
                 }
             }
 
-            // Busy-waits with no timeout; if the connection never returns to Connected or
-            // ConnectedButRecordingLog, this sample task never ends and the page stays locked.
+            // Busy-waits until the connection is Connected or ConnectedButRecordingLog, or lost:
+            // a disconnected logger makes the read below throw, which ends the chain.
             while (connection.ConnectState != ConnectState.Connected &&
-                   connection.ConnectState != ConnectState.ConnectedButRecordingLog)
+                   connection.ConnectState != ConnectState.ConnectedButRecordingLog &&
+                   connection.ConnectState != ConnectState.Disconnected)
             {
                 Thread.Sleep(20);
             }
