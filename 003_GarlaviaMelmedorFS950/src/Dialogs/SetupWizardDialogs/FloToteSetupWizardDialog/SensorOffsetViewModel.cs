@@ -126,7 +126,7 @@ namespace Garlavia.Melmedor.FS950.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
         {
             get
             {
-                return MeasurementUnitType.FootSurcharged;
+                return MeasurementUnitType.inch;
             }
         }
 

@@ -125,7 +125,7 @@ namespace Garlavia.Melmedor.FL900.Dialogs.SetupWizardDialogs.FloToteSetupWizardD
         {
             get
             {
-                return MeasurementUnitType.FootSurcharged;
+                return MeasurementUnitType.inch;
             }
         }
 
