@@ -95,18 +95,19 @@ namespace Modbus.Garlavia.FS950.Enumerations
         Baud115200 = 115200,
     }
 
+    /// <summary>The five rates, numbered 1 to 5 from the fastest; each pumpTimes name is another name of one rate.</summary>
     public enum BubblerRateType
     {
-        BubbleEvery300Seconds = 0,
-        BubbleEvery30Minutes = 1,
-        BubbleEvery30Seconds = 2,
-        BubbleEvery60Minutes = 3,
-        BubbleEvery60Seconds = 4,
-        pumpTimes10 = 5,
-        pumpTimes15 = 6,
-        pumpTimes3 = 7,
-        pumpTimes30 = 8,
-        pumpTimes5 = 9,
+        BubbleEvery30Seconds = 1,
+        BubbleEvery60Seconds = 2,
+        BubbleEvery300Seconds = 3,
+        BubbleEvery30Minutes = 4,
+        BubbleEvery60Minutes = 5,
+        pumpTimes3 = BubbleEvery30Seconds,
+        pumpTimes5 = BubbleEvery60Seconds,
+        pumpTimes10 = BubbleEvery300Seconds,
+        pumpTimes15 = BubbleEvery30Minutes,
+        pumpTimes30 = BubbleEvery60Minutes,
     }
 
     public enum CallInterval

@@ -547,7 +547,7 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
 
     public class Bl9000Template : IBl9000Settings
     {
-        public BubblerRateType BubblerRate { get; set; }
+        public BubblerRateType BubblerRate { get; set; } = BubblerRateType.BubbleEvery30Seconds;
         public bool IsPurgeEnabled { get; set; }
         public float LevelAdjust { get; set; }
         public float LevelCalibration { get; set; }
