@@ -419,7 +419,8 @@ namespace Modbus.Garlavia.FS950.ProgramSettings
             this.Table = new float[ColumnCount * RowCount];
         }
 
-        public int PrimaryDeviceId { get; set; }
+        // A new or cleared program is Level Only (PrimaryDeviceType.LevelOnlyStd), which every device list offers.
+        public int PrimaryDeviceId { get; set; } = 94;
         public float MaxLevel { get; set; } = 10f;
         public UnitType FlowTotalizerUnit { get; set; }
         public VelocityInputSourceType VelocityInputSource { get; set; }

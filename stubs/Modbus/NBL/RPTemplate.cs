@@ -490,7 +490,8 @@ namespace Modbus.Garlavia.NBL.RPTemplate
 
         public void Clear()
         {
-            this.PrimaryDeviceID = 0;
+            // Level Only (PrimaryDeviceType.LevelOnlyStd), which every device list offers.
+            this.PrimaryDeviceID = 94;
             this.MaxLevel = 0;
             this.TotalizerUnit = TNBLUnits.eNBLUnitID.kNBL_UnitIDnone;
             this.VelocityInputSource = TNBLDataSource.eDataSourceID.None;
