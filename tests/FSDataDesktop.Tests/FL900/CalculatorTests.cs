@@ -1,13 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Garlavia.Melmedor.DataModel;
 using Garlavia.Melmedor.FL900.Dialogs;
 using Garlavia.Melmedor.FL900.Dialogs.AV9000;
+using Garlavia.Melmedor.FL900.Exceptions;
 using Garlavia.Melmedor.FL900.Programming;
 using Modbus.Garlavia.NBL;
 using Modbus.Garlavia.NBL.FileLog;
 using Xunit;
 using FloDarLevelCalc = Garlavia.Melmedor.FL900.Dialogs.FloDar.LevelCalCalcDialogViewModel;
 using FloDarSiteMultCalc = Garlavia.Melmedor.FL900.Dialogs.FloDar.SiteMultCalcDialogViewModel;
+using FloDarSensorHeightCalc = Garlavia.Melmedor.FL900.Dialogs.FloDar.SensorHeightCalcDialogViewModel;
+using FloDarSurchargeLevelCalc = Garlavia.Melmedor.FL900.Dialogs.FloDar.SurchargeLevelCalCalcDialogViewModel;
+using US9000LevelCalc = Garlavia.Melmedor.FL900.Dialogs.US9000.LevelCalCalcDialogViewModel;
+using FloToteLevelCalc = Garlavia.Melmedor.FL900.Dialogs.FloTote.LevelCalCalcDialogViewModel;
+using FloToteSiteCoefCalc = Garlavia.Melmedor.FL900.Dialogs.FloTote.SiteCoefCalcDialogViewModel;
 
 namespace FSDataDesktop.Tests.FL900
 {
@@ -87,6 +98,54 @@ namespace FSDataDesktop.Tests.FL900
 
             Assert.Equal((short)InstrumentType.FL900, calculator.CurrentDiagnosticRecord.InstrumentId);
             Assert.Equal((short)SensorType.FloDar, calculator.CurrentDiagnosticRecord.Sensor);
+        }
+
+        /// <summary>
+        /// Each calculator's background sample (DoTakeSample's DoWork, with the connection and port it is started with)
+        /// while the logger is disconnected, as when it is unplugged during a sample (CalcDialogViewModelBase then closes
+        /// the window): the wait for a free connection ends, the read fails and the failure is handed to the completion,
+        /// instead of the worker waiting forever.
+        /// </summary>
+        [Fact]
+        public async Task FL900CalculatorSamplesEndWhenTheLoggerIsDisconnected()
+        {
+            var instrument = FL900Fixture.Connect();
+            var calculators = new CalcDialogViewModelBase[]
+            {
+                Calculator<FloDarSensorHeightCalc>(new SensorPortManager(1)),
+                Calculator<FloDarSurchargeLevelCalc>(new SensorPortManager(1)),
+                Calculator<FloDarSiteMultCalc>(new SensorPortManager(1)),
+                Calculator<FloDarLevelCalc>(new SensorPortManager(1)),
+                Calculator<US9000LevelCalc>(new SensorPortManager(2)),
+                Calculator<FloToteLevelCalc>(new SensorPortManager(2)),
+                Calculator<FloToteSiteCoefCalc>(new SensorPortManager(2)),
+                Calculator<SiteMultCalcDialogViewModel>(new SensorPortManager(3))
+            };
+
+            instrument.Disconnect();
+            try
+            {
+                foreach (var calculator in calculators)
+                {
+                    typeof(CalcDialogViewModelBase).GetProperty("FL900Connection", hidden).SetValue(calculator, instrument);
+                    var type = calculator.GetType();
+                    var work = new[] { type }.Concat(type.GetNestedTypes(BindingFlags.NonPublic))
+                        .SelectMany(t => t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                        .Single(m => m.Name.Contains("DoTakeSample") && m.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { typeof(object), typeof(DoWorkEventArgs) }));
+                    var target = work.IsStatic ? null : work.DeclaringType == type ? calculator : Activator.CreateInstance(work.DeclaringType, true);
+                    var args = new DoWorkEventArgs(new List<object> { instrument, (byte)((SensorPortManager)typeof(CalcDialogViewModelBase).GetProperty("SensorPortMgr", hidden).GetValue(calculator)).PortNumber });
+
+                    var sample = Task.Run(() => work.Invoke(target, new object[] { null, args }));
+
+                    Assert.Same(sample, await Task.WhenAny(sample, Task.Delay(TimeSpan.FromSeconds(30))));
+                    await sample;
+                    Assert.IsType<FL900Exception>(args.Result);
+                }
+            }
+            finally
+            {
+                FL900Fixture.Connect();
+            }
         }
 
         private static T Calculator<T>(SensorPortManager port) where T : CalcDialogViewModelBase

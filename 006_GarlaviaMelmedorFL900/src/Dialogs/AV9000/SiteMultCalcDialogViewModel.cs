@@ -286,7 +286,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.AV9000
                 {
                     //While connecting, reading the sensor data should wait.
                     while (FL900Connection.ConnectState != InstrumentConnection.ConnectState.Connected &&
-                        FL900Connection.ConnectState != InstrumentConnection.ConnectState.Failed)
+                        FL900Connection.ConnectState != InstrumentConnection.ConnectState.Failed &&
+                        FL900Connection.ConnectState != InstrumentConnection.ConnectState.Disconnected)
                     {
                         System.Threading.Thread.Sleep(20);
                     }

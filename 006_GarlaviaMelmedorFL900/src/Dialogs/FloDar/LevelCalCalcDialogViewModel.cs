@@ -322,10 +322,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
 
                 try
                 {
-                    // Polls every 20 ms until the connection reports Closed or ReadsSuspended;
-                    // there is no timeout.
+                    // Polls every 20 ms until the connection reports Closed or ReadsSuspended, or
+                    // is lost, when the read below throws; there is no timeout.
                     while (FL900Connection.ConnectState != Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection.ConnectState.Closed
-                        && FL900Connection.ConnectState != Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection.ConnectState.ReadsSuspended)
+                        && FL900Connection.ConnectState != Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection.ConnectState.ReadsSuspended
+                        && FL900Connection.ConnectState != Garlavia.Melmedor.Infrastructure.Services.InstrumentConnection.ConnectState.Disconnected)
                     {
                         System.Threading.Thread.Sleep(20);
                     }

@@ -291,7 +291,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
                 {
                     // Wait until we're idle
                     while ( (InstrumentConnection.ConnectState.Idle != FL900Connection.ConnectState) &&
-                            (InstrumentConnection.ConnectState.Configuration != FL900Connection.ConnectState) )
+                            (InstrumentConnection.ConnectState.Configuration != FL900Connection.ConnectState) &&
+                            (InstrumentConnection.ConnectState.Disconnected != FL900Connection.ConnectState) )
                     {
                         Thread.Sleep( 20 );
                     }
@@ -312,7 +313,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
 
                     // Wait until we're idle
                     while ( (InstrumentConnection.ConnectState.Idle != FL900Connection.ConnectState) &&
-                            (InstrumentConnection.ConnectState.Configuration != FL900Connection.ConnectState) )
+                            (InstrumentConnection.ConnectState.Configuration != FL900Connection.ConnectState) &&
+                            (InstrumentConnection.ConnectState.Disconnected != FL900Connection.ConnectState) )
                     {
                         Thread.Sleep( 20 );
                     }
@@ -322,7 +324,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
 
                     // Wait until we're idle
                     while ( (InstrumentConnection.ConnectState.Idle != FL900Connection.ConnectState) &&
-                            (InstrumentConnection.ConnectState.Configuration != FL900Connection.ConnectState) )
+                            (InstrumentConnection.ConnectState.Configuration != FL900Connection.ConnectState) &&
+                            (InstrumentConnection.ConnectState.Disconnected != FL900Connection.ConnectState) )
                     {
                         Thread.Sleep( 20 );
                     }

@@ -401,9 +401,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
             byte portNumber = Convert.ToByte(argList[1]);
 
             // This blocks, polling every 20 ms, until the connection is free (Idle or
-            // Configuration). It runs before each instrument request.
+            // Configuration) or lost, when the request below throws. It runs before each
+            // instrument request.
             while (fl900Connection.ConnectState != ConnectState.Idle &&
-                fl900Connection.ConnectState != ConnectState.Configuration)
+                fl900Connection.ConnectState != ConnectState.Configuration &&
+                fl900Connection.ConnectState != ConnectState.Disconnected)
             {
               System.Threading.Thread.Sleep(20);
             }
@@ -417,7 +419,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
                 TNBLSensorTypes.GetName(TNBLSensorTypes.eSensorTypeID.FloDar), portNumber, TNBLSensorTypes.GetName(sensorType)));
 
             while (fl900Connection.ConnectState != ConnectState.Idle &&
-                fl900Connection.ConnectState != ConnectState.Configuration)
+                fl900Connection.ConnectState != ConnectState.Configuration &&
+                fl900Connection.ConnectState != ConnectState.Disconnected)
             {
               System.Threading.Thread.Sleep(20);
             }

@@ -315,10 +315,11 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloDar
         try
         {
           // This blocks, polling every 20 ms, until the connection is free (Idle or
-          // Configuration). Unlike the velocity dialog, the read below is not preceded by a second
-          // wait.
+          // Configuration) or lost; a disconnected logger makes the read below throw. Unlike the
+          // velocity dialog, the read below is not preceded by a second wait.
           while (FL900Connection.ConnectState != ConnectState.Idle &&
-              FL900Connection.ConnectState != ConnectState.Configuration)
+              FL900Connection.ConnectState != ConnectState.Configuration &&
+              FL900Connection.ConnectState != ConnectState.Disconnected)
           {
             System.Threading.Thread.Sleep(20);
           }

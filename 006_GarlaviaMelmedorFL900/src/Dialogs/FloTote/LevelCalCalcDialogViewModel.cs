@@ -358,11 +358,12 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloTote
                     {
                         //  Wait for a connection...
                         while ((FL900Connection.ConnectState != InstrumentConnection.ConnectState.Connected) &&
-                               (FL900Connection.ConnectState != InstrumentConnection.ConnectState.Failed))
+                               (FL900Connection.ConnectState != InstrumentConnection.ConnectState.Failed) &&
+                               (FL900Connection.ConnectState != InstrumentConnection.ConnectState.Disconnected))
                         {
-                            // Polls every 20 ms until the state is Connected or Failed. There is
-                            // no timeout, so the worker keeps waiting while the state is anything
-                            // else.
+                            // Polls every 20 ms until the state is Connected or Failed, or
+                            // Disconnected, when the read below throws. There is no timeout, so
+                            // the worker keeps waiting while the state is anything else.
                             System.Threading.Thread.Sleep(20);
                         }
 

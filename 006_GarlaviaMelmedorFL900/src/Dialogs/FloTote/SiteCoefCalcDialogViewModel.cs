@@ -387,10 +387,12 @@ namespace Garlavia.Melmedor.FL900.Dialogs.FloTote
 
                 try
                 {
-                    // Polls every 20 ms until the connection reports Closed or ReadsSuspended;
-                    // there is no timeout, so this waits indefinitely otherwise.
+                    // Polls every 20 ms until the connection reports Closed or ReadsSuspended, or
+                    // is lost, when the read below throws; there is no timeout, so this waits
+                    // indefinitely otherwise.
                     while (FL900Connection.ConnectState != InstrumentConnection.ConnectState.Closed
-                        && FL900Connection.ConnectState != InstrumentConnection.ConnectState.ReadsSuspended)
+                        && FL900Connection.ConnectState != InstrumentConnection.ConnectState.ReadsSuspended
+                        && FL900Connection.ConnectState != InstrumentConnection.ConnectState.Disconnected)
                     {
                         Thread.Sleep(20);
                     }

@@ -209,7 +209,8 @@ namespace Garlavia.Melmedor.FL900.Dialogs.US9000
                 try
                 {
                     while ((FL900Connection.ConnectState != InstrumentConnection.ConnectState.Connected) &&
-                           (FL900Connection.ConnectState != InstrumentConnection.ConnectState.Failed))
+                           (FL900Connection.ConnectState != InstrumentConnection.ConnectState.Failed) &&
+                           (FL900Connection.ConnectState != InstrumentConnection.ConnectState.Disconnected))
                     {
                         System.Threading.Thread.Sleep(20);
                     }
