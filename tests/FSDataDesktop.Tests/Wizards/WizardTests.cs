@@ -127,23 +127,20 @@ namespace FSDataDesktop.Tests.Wizards
         public async Task FL900WizardSamplesEndWhenTheLoggerIsDisconnected()
         {
             var instrument = FL900.FL900Fixture.Connect();
-            var logger = ServiceLocator.Current.GetInstance<ILoggerFacade>();
-            var pages = new List<object>();
-            var av9000Data = FormatterServices.GetUninitializedObject(typeof(AV9000WizardData));
-            SetProperty(av9000Data, "NumberOfSamples", 1);
-            SetProperty(av9000Data, "PortNumber", (byte)3);
-            var av9000Page = FormatterServices.GetUninitializedObject(typeof(AV9000SensorDataPage));
-            SetProperty(av9000Page, "SetupWizardData", av9000Data);
-            SetProperty(av9000Page, "FL900Connection", instrument);
-            pages.Add(av9000Page);
-            var floDarData = FormatterServices.GetUninitializedObject(typeof(FloDarWizardData));
-            SetProperty(floDarData, "NumberOfSamples", 1);
-            SetProperty(floDarData, "PortNumber", (byte)1);
-            var floDarPage = FormatterServices.GetUninitializedObject(typeof(FloDarCalibrationChartPage));
-            SetProperty(floDarPage, "SetupWizardData", floDarData);
-            SetProperty(floDarPage, "FL900Connection", instrument);
-            SetProperty(floDarPage, "AppLogger", logger);
-            pages.Add(floDarPage);
+            object Page(Type dataType, Type pageType, byte port)
+            {
+                var data = FormatterServices.GetUninitializedObject(dataType);
+                SetProperty(data, "NumberOfSamples", 1);
+                SetProperty(data, "PortNumber", port);
+                var page = FormatterServices.GetUninitializedObject(pageType);
+                SetProperty(page, "SetupWizardData", data);
+                SetProperty(page, "FL900Connection", instrument);
+                return page;
+            }
+
+            var floDarPage = Page(typeof(FloDarWizardData), typeof(FloDarCalibrationChartPage), 1);
+            SetProperty(floDarPage, "AppLogger", ServiceLocator.Current.GetInstance<ILoggerFacade>());
+            var pages = new[] { Page(typeof(AV9000WizardData), typeof(AV9000SensorDataPage), 3), floDarPage };
 
             instrument.Disconnect();
             try
